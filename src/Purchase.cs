@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Purchase : MonoBehaviour 
+{
+		
+	public void PayItemByAds(string coins)
+	{
+		try
+		{
+			PlayerRManager.player.setCoins(PlayerRManager.player.coins + int.Parse(coins));
+		}
+		catch (System.Exception)
+		{
+		}
+	}
+	
+	public	void PayItem(string payitem)
+	{
+	}
+}

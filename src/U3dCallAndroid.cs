@@ -1,0 +1,54 @@
+/*
+ * Static hooks for store, rating, sharing, exit, download, leaderboard, achievement and quest
+ * features. Every method body is empty, so calls have no effect, and c always returns true.
+ */
+using UnityEngine;
+
+public class U3dCallAndroid
+{
+    public static bool bOK=true;
+    public static string a=string.Empty;
+    public static GameObject payObj;
+    public static string payRetMethod;
+
+    public static bool c()
+    {
+        return true;
+    }
+
+    public static void ShowMoreGames()
+    {
+    }
+
+    public static void rateGame()
+    {
+    }
+
+    public static void showRateGame()
+    {
+    }
+
+    public static void ShareOther()
+    {
+    }
+
+    public static void OpenExitDialog()
+    {
+    }
+
+    public static void OpenDownload(string pName)
+    {
+    }
+
+    public static void ShowLeaderboardsRequested(int maxlevel, int type)
+    {
+    }
+
+    public static void ShowAchievementsRequested(int maxlevel)
+    {
+    }
+
+    public static void showQuests(string killcount)
+    {
+    }
+}
