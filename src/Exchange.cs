@@ -50,8 +50,8 @@ public class Exchange : MonoBehaviour
 		{
 			if(GameManagerInterface.ret == 0)
 			{
-				ShowMessage.msg.showMsg((int)GameManagerInterface.good_id);
-				GameR.purchase.PayItem((int)GameManagerInterface.good_id);
+				ShowMessage.msg.showMsg(GameManagerInterface.good_id);
+				GameR.purchase.PayItem(GameManagerInterface.good_id);
 				
 				exchangeObj.SetActive(false);	
 				GameR.SetGameState(preState);	

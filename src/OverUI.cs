@@ -170,8 +170,8 @@ public class OverUI : MonoBehaviour {
 					//购买成功
 					PlayerRManager.player.setCoins(PlayerRManager.player.coins+2000);
 					ShowMessage.msg.showMsg(string.Format(GameR.Instance.GetCharStr("Get1000Coins"), 2000));
-					GameR.weaponManager.GetWeapon(3).setActive(true);
-					GameR.weaponManager.GetWeapon(2).setActive(true);
+					GameR.weaponManager.GetWeapon(3).setActive(true,false);
+					GameR.weaponManager.GetWeapon(2).setActive(true,false);
 					rankObj.SetActive(false);
 				},()=>{
 					loadDataObj.SetActive(false);

@@ -73,7 +73,7 @@ public class PlayerRManager : MonoBehaviour
 	private float beginDoJump;
     void Update()
     {
-        if(GameR.gameState == GameR.GameState.gsInGame && controller)
+        if(GameR.gameState == GameState.GAMEPLAY && controller)
 		{
 			if(bJump)
 				DoJump();
@@ -484,7 +484,7 @@ public class PlayerRManager : MonoBehaviour
 	
 	public void ApplyDamage(float lv)
 	{
-		if(GameR.gameState == GameR.GameState.gsInGame)
+		if(GameR.gameState == GameState.GAMEPLAY)
 		{
 			player.blood -= lv;
 			if(player.blood <= 0)

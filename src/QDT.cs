@@ -149,7 +149,7 @@ public class QDT : MonoBehaviour {
 	
 	void Update () {
 		
-		if(GameR.gameState != GameStateType.GamePlaying)
+		if(GameR.gameState != GameState.GAMEPLAY)
 		{
 			if(bShowBlood)
 			{
@@ -348,7 +348,7 @@ public class QDT : MonoBehaviour {
 		breakBombSlider.value = 0.0f;
 		while(breakBombSlider.value <= 1.0f)
 		{
-			if(GameR.gameState == GameStateType.GamePlaying)
+			if(GameR.gameState == GameState.GAMEPLAY)
 			{
 				breakBombSlider.value += 0.3f * Time.deltaTime;
 				if(breakBombSlider.value >= 1.0f)
@@ -399,7 +399,7 @@ public class QDT : MonoBehaviour {
 		rescueHostageSlider.value = 0.0f;
 		while(rescueHostageSlider.value <= 1.0f)
 		{
-			if(GameR.gameState == GameStateType.GamePlaying)
+			if(GameR.gameState == GameState.GAMEPLAY)
 			{
 				rescueHostageSlider.value += 0.3f * Time.deltaTime;
 				if(rescueHostageSlider.value >= 1.0f)

@@ -153,7 +153,7 @@ public class Sign : MonoBehaviour {
 			case 2:
 				PreviewLabs.PlayerPrefs.SetInt("signedDayIndex", 2);
 				WeaponR weapon1 = GameR.weaponManager.GetWeapon(1);
-				weapon1.setActive(true);
+				weapon1.setActive(true,false);
 				PlayerRManager.player.setCoins(PlayerRManager.player.coins + 1000);
 			ShowPopup.popups.Clear();
 			Popups popcan0 =new Popups(6, 0);
@@ -164,11 +164,11 @@ public class Sign : MonoBehaviour {
 			ShowPopup.popups.Add(pop0);
 			ShowPopup.Showpopup.showPopupList();
 				PropR curgrendes1 = GameR.propManager.getCurSelectedGrenades();
-				curgrendes1.setCount(curgrendes1.getCount() + 2);
+				curgrendes1.setCount(curgrendes1.getCount() + 2,false);
 				int bulletAmount1 = GameR.weaponManager.GetWeapon(8).getBullets() + GameR.weaponManager.GetWeapon(8).getClips() * GameR.weaponManager.GetWeapon(8).getBulletsPerClip() + 2;
 				WeaponR weapon8 = GameR.weaponManager.GetWeapon(8);
-				weapon8.setClips(bulletAmount1 / 6);
-				weapon8.setBullets(bulletAmount1 % 6);
+				weapon8.setClips(bulletAmount1 / 6,false);
+				weapon8.setBullets(bulletAmount1 % 6,false);
 				break;
 			case 3:
 				PreviewLabs.PlayerPrefs.SetInt("signedDayIndex", 3);
@@ -180,11 +180,11 @@ public class Sign : MonoBehaviour {
 			ShowPopup.popups.Add(pop2);
 			ShowPopup.Showpopup.showPopupList();
 				PropR curgrendes2 = GameR.propManager.getCurSelectedGrenades();
-				curgrendes2.setCount(curgrendes2.getCount() + 2);
+				curgrendes2.setCount(curgrendes2.getCount() + 2,false);
 				int bulletAmount2 = GameR.weaponManager.GetWeapon(8).getBullets() + GameR.weaponManager.GetWeapon(8).getClips() * GameR.weaponManager.GetWeapon(8).getBulletsPerClip() + 2;
 				WeaponR weapon2 = GameR.weaponManager.GetWeapon(8);
-				weapon2.setClips(bulletAmount2 / 6);
-				weapon2.setBullets(bulletAmount2 % 6);
+				weapon2.setClips(bulletAmount2 / 6,false);
+				weapon2.setBullets(bulletAmount2 % 6,false);
 				break;
 			case 4:
 				PreviewLabs.PlayerPrefs.SetInt("signedDayIndex", 4);
@@ -196,7 +196,7 @@ public class Sign : MonoBehaviour {
 			ShowPopup.popups.Add(pop4);
 			ShowPopup.Showpopup.showPopupList();
 				PropR prop1 = GameR.propManager.getMedical();
-				prop1.setCount(prop1.getCount() + 2);
+				prop1.setCount(prop1.getCount() + 2,false);
 				break;
 			case 5:
 				PreviewLabs.PlayerPrefs.SetInt("signedDayIndex", 5);
@@ -208,7 +208,7 @@ public class Sign : MonoBehaviour {
 			ShowPopup.popups.Add(pop6);
 			ShowPopup.Showpopup.showPopupList();
 				PropR prop2 = GameR.propManager.getMedical();
-				prop2.setCount(prop2.getCount() + 2);
+				prop2.setCount(prop2.getCount() + 2,false);
 				break;
 			case 6:
 				PreviewLabs.PlayerPrefs.SetInt("signedDayIndex", 6);
@@ -220,16 +220,16 @@ public class Sign : MonoBehaviour {
 			ShowPopup.popups.Add(pop8);
 			ShowPopup.Showpopup.showPopupList();
 				PropR curgrendes = GameR.propManager.getCurSelectedGrenades();
-				curgrendes.setCount(curgrendes.getCount() + 2);
+				curgrendes.setCount(curgrendes.getCount() + 2,false);
 				int bulletAmount = GameR.weaponManager.GetWeapon(8).getBullets() + GameR.weaponManager.GetWeapon(8).getClips() * GameR.weaponManager.GetWeapon(8).getBulletsPerClip() + 2;
 				WeaponR weapon = GameR.weaponManager.GetWeapon(8);
-				weapon.setClips(bulletAmount / 6);
-				weapon.setBullets(bulletAmount % 6);
+				weapon.setClips(bulletAmount / 6,false);
+				weapon.setBullets(bulletAmount % 6,false);
 				break;
 			case 7:
 				PreviewLabs.PlayerPrefs.SetInt("signedDayIndex", 7);
 				WeaponR weapon6 = GameR.weaponManager.GetWeapon(6);
-				weapon6.setActive(true);
+				weapon6.setActive(true,false);
 				PlayerRManager.player.setCoins(PlayerRManager.player.coins + 3000);
 			ShowPopup.popups.Clear();
 			Popups popca =new Popups(7, 0);
@@ -240,11 +240,11 @@ public class Sign : MonoBehaviour {
 			ShowPopup.popups.Add(pop10);
 			ShowPopup.Showpopup.showPopupList();
 				PropR curgrendes_ = GameR.propManager.getCurSelectedGrenades();
-				curgrendes_.setCount(curgrendes_.getCount() + 2);
+				curgrendes_.setCount(curgrendes_.getCount() + 2,false);
 				int bulletAmount_ = GameR.weaponManager.GetWeapon(8).getBullets() + GameR.weaponManager.GetWeapon(8).getClips() * GameR.weaponManager.GetWeapon(8).getBulletsPerClip() + 2;
 				WeaponR weapon_ = GameR.weaponManager.GetWeapon(8);
-				weapon_.setClips(bulletAmount_ / 6);
-				weapon_.setBullets(bulletAmount_ % 6);
+				weapon_.setClips(bulletAmount_ / 6,false);
+				weapon_.setBullets(bulletAmount_ % 6,false);
 				break;
 			   default:
 				break;

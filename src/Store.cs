@@ -824,10 +824,10 @@ public class Store : MonoBehaviour
 
 	public void ShopBtnResponse()
 	{
-		if ("CoinsButton".Equals(BtnClick.btnName))
+		if ("CoinsButton".Equals(BtnClick.btnname))
 		{
 		}
-		else if ("WatchAdButton".Equals(BtnClick.btnName))
+		else if ("WatchAdButton".Equals(BtnClick.btnname))
 		{
 			AdTool.ShowAdAndVideo(AdTool.AdShowType.VideoAd02, delegate
 			{

@@ -10,10 +10,16 @@ public class U3dCallAndroid
     public static string a=string.Empty;
     public static GameObject payObj;
     public static string payRetMethod;
+    public static string data=string.Empty;
 
     public static bool c()
     {
         return true;
+    }
+
+    public static bool IsAndroidPlatForm()
+    {
+        return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
     }
 
     public static void ShowMoreGames()

@@ -1,0 +1,82 @@
+// The scenes of the build, as Unity would load them: each builder creates the root objects that carry
+// the game's components and wires what a scene would (the few children and data the scripts look up).
+using UnityEngine;
+
+namespace GameStart
+{
+    public static class Scenes
+    {
+        public static void Register()
+        {
+            EngineHost.RegisterScene("UI2", UI2);
+        }
+
+        public static GameObject Root(string name)
+        {
+            foreach (GameObject go in EngineHost.Objects)
+                if (go.transform.parent == null && go.name == name)
+                    return go;
+            return new GameObject(name);
+        }
+
+        // The object at a path under the parent, made where it is missing.
+        public static GameObject Path(GameObject parent, string path)
+        {
+            foreach (string part in path.Split('/'))
+            {
+                Transform t = parent.transform.Find(part);
+                if (t == null)
+                {
+                    t = new GameObject(part).transform;
+                    t.parent = parent.transform;
+                }
+                parent = t.gameObject;
+            }
+            return parent;
+        }
+
+        static T Add<T>(string name, string tag = "Untagged") where T : Component
+        {
+            GameObject go = Root(name);
+            go.tag = tag;
+            return go.AddComponent<T>();
+        }
+
+        static T Child<T>(Component owner, string path) where T : Component
+        {
+            GameObject go = Path(owner.gameObject, path);
+            return go.GetComponent<T>() ?? go.AddComponent<T>();
+        }
+
+        static void UI2()
+        {
+            GameObject games = Root("Games");
+            games.tag = "Games";
+            games.AddComponent<GameR>();
+            games.AddComponent<GameSoundResR>();
+            games.AddComponent<GameSoundManager>();
+            Add<Loading>("Loading");
+            Add<LoadData>("LoadData");
+            Add<Menu>("Menu");
+            Store store = Add<Store>("Store");
+            store.Language = Child<UIPopupList>(store, "Language");
+            store.Language.items.Add("English");
+            store.Language.items.Add("Chinese");
+            store.map = Path(store.gameObject, "map");
+            store.rankScores = new UILabel[4];
+            for (int i = 0; i < 4; i++)
+            {
+                store.rankScores[i] = Child<UILabel>(store, "map/Rank" + (i + 1) + "/Score");
+                Path(store.gameObject, "map/Rank" + (i + 1) + "/Label");
+            }
+            store.signBtn = Path(store.gameObject, "signBtn");
+            for (int i = 1; i <= 7; i++)
+                Path(store.signBtn, "SignBtn" + i);
+            Add<ShowMessage>("ShowMessage");
+            Add<ShowPopup>("ShowPopup");
+            Add<CommonUI>("CommonUI");
+            Add<Exit>("Exit");
+            Add<SettingUI>("SettingUI");
+        }
+    }
+}

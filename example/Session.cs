@@ -1,0 +1,127 @@
+// One run of the game: loads a scene and carries out the player's input, one line a command:
+//   click HANDLER BUTTON   an NGUI button named BUTTON (a path such as Frame2/Buy) whose onClick is
+//                          HANDLER (Class.Method) is clicked: BtnClick sets btnname, the handler runs
+//   click OBJECT           an existing active object (a name or a path) receives OnClick
+//   wait SECONDS           frames run for that long
+//   key KEYCODE            a key is pressed for one frame
+//   show                   prints the scene, the game state, the player's coins and the visible labels' texts
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+
+namespace GameStart
+{
+    public static class Session
+    {
+        public static void Begin(string scene)
+        {
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            Scenes.Register();
+            EngineHost.LoadScene(scene);
+            EngineHost.Frame();
+        }
+
+        public static void Run(TextReader input)
+        {
+            string line;
+            while ((line = input.ReadLine()) != null)
+                Execute(line);
+        }
+
+        public static void Execute(string line)
+        {
+            string[] words = line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0 || words[0].StartsWith("#"))
+                return;
+            Console.WriteLine("> " + line.Trim());
+            switch (words[0])
+            {
+            case "click":
+                if (words.Length > 2)
+                    Click(words[1], words[2]);
+                else
+                    Click(words[1]);
+                EngineHost.Frame();
+                break;
+            case "wait":
+                EngineHost.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+                break;
+            case "key":
+                Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+                EngineHost.Frame();
+                break;
+            case "show":
+                Show();
+                break;
+            default:
+                Console.WriteLine("unknown input: " + words[0]);
+                break;
+            }
+        }
+
+        static void Click(string handler, string button)
+        {
+            string[] target = handler.Split('.');
+            MonoBehaviour owner = null;
+            foreach (GameObject go in EngineHost.Objects)
+                if (owner == null && go.GetComponent(target[0]) != null)
+                    owner = (MonoBehaviour)go.GetComponent(target[0]);
+            if (owner == null)
+            {
+                Console.WriteLine("no " + target[0] + " in the scene");
+                return;
+            }
+            GameObject btn = Scenes.Path(Scenes.Root("Buttons"), button);
+            if (btn.GetComponent<BtnClick>() == null)
+                btn.AddComponent<BtnClick>();
+            UIButton uiButton = btn.GetComponent<UIButton>() ?? btn.AddComponent<UIButton>();
+            uiButton.onClick.Clear();
+            uiButton.onClick.Add(new EventDelegate(owner, target[1]));
+            btn.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        }
+
+        static void Click(string name)
+        {
+            GameObject go = Find(name);
+            if (go == null)
+                Console.WriteLine("no active object " + name);
+            else
+                go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        }
+
+        static GameObject Find(string path)
+        {
+            string[] parts = path.Split('/');
+            foreach (GameObject go in EngineHost.Objects)
+            {
+                if (!go.activeInHierarchy || go.name != parts[parts.Length - 1])
+                    continue;
+                Transform t = go.transform;
+                int i = parts.Length - 2;
+                for (; i >= 0 && t.parent != null && t.parent.name == parts[i]; i--)
+                    t = t.parent;
+                if (i < 0)
+                    return go;
+            }
+            return null;
+        }
+
+        static void Show()
+        {
+            Console.WriteLine("scene " + Application.loadedLevelName + ", state " + GameR.gameState
+                + (PlayerRManager.player != null ? ", coins " + PlayerRManager.player.coins : ""));
+            foreach (GameObject go in EngineHost.Objects)
+            {
+                UILabel label = go.GetComponent<UILabel>();
+                if (label != null && label.enabled && go.activeInHierarchy && !string.IsNullOrEmpty(label.text))
+                    Console.WriteLine("  " + PathOf(go.transform) + ": \"" + label.text + "\"");
+            }
+        }
+
+        static string PathOf(Transform t)
+        {
+            return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+        }
+    }
+}

@@ -1,0 +1,4 @@
+public enum GType{
+	GT47,
+	GTM4
+}

@@ -1,0 +1,11 @@
+public enum GameMode{
+	CompetitiveMode,
+	EliteMode,
+	ZombieMode,
+	KnifeMode,
+	SniperMode,
+	BreakBomb,
+	HostageRescue,
+	MixedMode,
+	GangsterQ = CompetitiveMode
+}

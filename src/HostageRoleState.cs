@@ -1,0 +1,6 @@
+public enum HostageRoleState{
+	Up,
+	Down,
+	Stand,
+	Walk
+}

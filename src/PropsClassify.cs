@@ -1,0 +1,8 @@
+public enum PropsClassify{
+	Gloves,
+	Armor,
+	Medical,
+	Grenade,
+	Decoy,
+	Radar
+}

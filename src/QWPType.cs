@@ -1,0 +1,10 @@
+public enum QWPType{
+	ALLWP,
+	HeavyMachineGun,
+	RIFLEWP,
+	SHOTGUN,
+	SNIPERWP,
+	HANDGUN,
+	MAINGUN,
+	SUBGUN
+}

@@ -1,0 +1,7 @@
+public enum RoleAnim{
+	IdleAnim,
+	WalkAnim,
+	ShootAnim,
+	HitedAnim,
+	DieAnim
+}

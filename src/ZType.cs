@@ -1,0 +1,5 @@
+public enum ZType{
+	Zombie1,
+	Zombie2,
+	Boss
+}

@@ -1,0 +1,10 @@
+// Engine stand-in: Unity's AudioRolloffMode, the members the game names.
+namespace UnityEngine
+{
+    public enum AudioRolloffMode
+    {
+        Logarithmic,
+        Linear,
+        Custom
+    }
+}

@@ -1,0 +1,117 @@
+// Engine stand-in: Unity's Component, the members the game calls.
+using System;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject owner;
+
+        public GameObject gameObject
+        {
+            get { return owner; }
+        }
+
+        public Transform transform
+        {
+            get { return owner.transform; }
+        }
+
+        public override string name
+        {
+            get { return owner.name; }
+            set { owner.name = value; }
+        }
+
+        public string tag
+        {
+            get { return owner.tag; }
+            set { owner.tag = value; }
+        }
+
+        internal virtual void Tick()
+        {
+        }
+
+        public bool CompareTag(string t)
+        {
+            return owner.CompareTag(t);
+        }
+
+        public T GetComponent<T>() where T : class
+        {
+            return owner.GetComponent<T>();
+        }
+
+        public Component GetComponent(Type type)
+        {
+            return owner.GetComponent(type);
+        }
+
+        public Component GetComponent(string type)
+        {
+            return owner.GetComponent(type);
+        }
+
+        public T[] GetComponents<T>() where T : class
+        {
+            return owner.GetComponents<T>();
+        }
+
+        public T GetComponentInChildren<T>() where T : class
+        {
+            return owner.GetComponentInChildren<T>();
+        }
+
+        public T[] GetComponentsInChildren<T>() where T : class
+        {
+            return owner.GetComponentsInChildren<T>(false);
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class
+        {
+            return owner.GetComponentsInChildren<T>(includeInactive);
+        }
+
+        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            owner.SendMessage(methodName, value, options);
+        }
+
+        public void SendMessage(string methodName, SendMessageOptions options)
+        {
+            owner.SendMessage(methodName, null, options);
+        }
+
+        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            owner.SendMessageUpwards(methodName, value, options);
+        }
+
+        public void SendMessageUpwards(string methodName, SendMessageOptions options)
+        {
+            owner.SendMessageUpwards(methodName, null, options);
+        }
+
+        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            owner.BroadcastMessage(methodName, value, options);
+        }
+
+        public void BroadcastMessage(string methodName, SendMessageOptions options)
+        {
+            owner.BroadcastMessage(methodName, null, options);
+        }
+
+        public AudioSource audio { get { return owner.audio; } }
+        public Animation animation { get { return owner.animation; } }
+        public Rigidbody rigidbody { get { return owner.rigidbody; } }
+        public Collider collider { get { return owner.collider; } }
+        public Renderer renderer { get { return owner.renderer; } }
+        public Camera camera { get { return owner.camera; } }
+        public Light light { get { return owner.light; } }
+        public GUITexture guiTexture { get { return owner.guiTexture; } }
+        public GUIText guiText { get { return owner.guiText; } }
+        public ParticleSystem particleSystem { get { return owner.particleSystem; } }
+    }
+}

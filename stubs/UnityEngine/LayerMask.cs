@@ -1,0 +1,18 @@
+// Engine stand-in: Unity's LayerMask.
+namespace UnityEngine
+{
+    public struct LayerMask
+    {
+        public int value;
+
+        public static implicit operator int(LayerMask mask)
+        {
+            return mask.value;
+        }
+
+        public static implicit operator LayerMask(int value)
+        {
+            return new LayerMask { value = value };
+        }
+    }
+}

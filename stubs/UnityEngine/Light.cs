@@ -1,0 +1,7 @@
+// Engine stand-in: Unity's Light, the members the game calls.
+namespace UnityEngine
+{
+    public class Light : Behaviour
+    {
+    }
+}

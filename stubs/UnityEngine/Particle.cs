@@ -1,0 +1,8 @@
+// Engine stand-in: Unity's legacy Particle.
+namespace UnityEngine
+{
+    public struct Particle
+    {
+        public Vector3 position;
+    }
+}

@@ -1,0 +1,15 @@
+// Engine stand-in: Unity's Ray.
+namespace UnityEngine
+{
+    public struct Ray
+    {
+        public Vector3 origin;
+        public Vector3 direction;
+
+        public Ray(Vector3 origin, Vector3 direction)
+        {
+            this.origin = origin;
+            this.direction = direction.normalized;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Engine stand-in: Unity's RuntimePlatform, the members the game names.
+namespace UnityEngine
+{
+    public enum RuntimePlatform
+    {
+        OSXEditor,
+        OSXPlayer,
+        WindowsPlayer,
+        WindowsEditor,
+        IPhonePlayer,
+        Android,
+        LinuxPlayer
+    }
+}

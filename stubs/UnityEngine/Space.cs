@@ -1,0 +1,9 @@
+// Engine stand-in: Unity's Space, the members the game names.
+namespace UnityEngine
+{
+    public enum Space
+    {
+        World = 0,
+        Self = 1
+    }
+}

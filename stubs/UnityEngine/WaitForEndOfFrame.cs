@@ -1,0 +1,7 @@
+// Engine stand-in: Unity's WaitForEndOfFrame.
+namespace UnityEngine
+{
+    public sealed class WaitForEndOfFrame : YieldInstruction
+    {
+    }
+}

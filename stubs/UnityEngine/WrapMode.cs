@@ -1,0 +1,12 @@
+// Engine stand-in: Unity's WrapMode, the members the game names.
+namespace UnityEngine
+{
+    public enum WrapMode
+    {
+        Default = 0,
+        Once = 1,
+        Loop = 2,
+        PingPong = 4,
+        ClampForever = 8
+    }
+}

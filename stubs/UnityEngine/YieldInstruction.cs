@@ -1,0 +1,7 @@
+// Engine stand-in: Unity's YieldInstruction, the base of what a coroutine may wait for.
+namespace UnityEngine
+{
+    public class YieldInstruction
+    {
+    }
+}

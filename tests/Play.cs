@@ -1,0 +1,55 @@
+// Runs the start as a player would: a scene, then input lines; returns what it printed. Each run
+// loads the game into a context of its own, so it begins as a new process does.
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class Play : AssemblyLoadContext
+{
+    Play() : base(true)
+    {
+    }
+
+    protected override Assembly Load(AssemblyName name)
+    {
+        string file = Path.Combine(AppContext.BaseDirectory, name.Name + ".dll");
+        return name.Name != "Tests" && File.Exists(file) && !name.Name.StartsWith("xunit") ? LoadFromAssemblyPath(file) : null;
+    }
+
+    public static string NewDataDir()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    public static string RunIn(string dataDir, params string[] lines)
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
+        Play context = new Play();
+        Type session = context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "GameStart.dll")).GetType("GameStart.Session");
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            session.GetMethod("Begin").Invoke(null, new object[] { "UI2" });
+            session.GetMethod("Run").Invoke(null, new object[] { new StringReader(string.Join("\n", lines)) });
+        }
+        finally
+        {
+            Console.SetOut(console);
+            context.Unload();
+        }
+        return output.ToString();
+    }
+
+    public static string Run(params string[] lines)
+    {
+        return RunIn(NewDataDir(), lines);
+    }
+}
