@@ -69,6 +69,7 @@ namespace GameStart
                 store.rankScores[i] = Child<UILabel>(store, "map/Rank" + (i + 1) + "/Score");
                 Path(store.gameObject, "map/Rank" + (i + 1) + "/Label");
             }
+            store.sign = Path(store.gameObject, "sign");
             store.signBtn = Path(store.gameObject, "signBtn");
             for (int i = 1; i <= 7; i++)
                 Path(store.signBtn, "SignBtn" + i);
@@ -77,6 +78,32 @@ namespace GameStart
             Add<CommonUI>("CommonUI");
             Add<Exit>("Exit");
             Add<SettingUI>("SettingUI");
+            store.sign.AddComponent<Sign>();
+            Add<ShopCoinsUI>("ShopCoinsUI");
+            Add<NewPGiftUI>("NewPGiftUI");
+            Add<BuyBigGiftPacks>("BuyBigGiftPacks");
+            Add<KeFu>("KeFu");
+            Add<Exchange>("Exchange");
+            Add<Purchase>("Purchase");
+            ModeUI mode = Add<ModeUI>("ModeUI");
+            mode.modeUI = Path(mode.gameObject, "modeUI");
+            Child<GiftUI>(mode, "modeUI/GiftUI");
+            Add<MapUI>("MapUI");
+            Add<LevelUI>("LevelUI");
+            Add<LevelS>("LevelS");
+            Add<LevelInfoUI>("LevelInfoUI");
+            Add<AESWComm>("AESWComm");
+            Add<WeaponUI>("WeaponUI");
+            Add<EquipUI>("EquipUI");
+            Add<ShopUI>("ShopUI");
+            Add<AttributeUI>("AttributeUI");
+            Add<UpgradeUI>("UpgradeUI");
+            Add<UpgradeTjUI>("UpgradeTjUI");
+            Add<TJWpUI>("TJWpUI");
+            Add<Recommended>("Recommended");
+            Add<RecommandEquiped>("RecommandEquiped");
+            Add<GiftBagInMap>("GiftBagInMap");
+            Add<ProgressUI>("ProgressUI");
         }
     }
 }
