@@ -69,12 +69,29 @@ namespace GameStart
                 store.rankScores[i] = Child<UILabel>(store, "map/Rank" + (i + 1) + "/Score");
                 Path(store.gameObject, "map/Rank" + (i + 1) + "/Label");
             }
+            store.wps = new UISprite[8];
+            for (int i = 0; i < store.wps.Length; i++)
+            {
+                store.wps[i] = Child<UISprite>(store, "weapon/LW" + (i + 1));
+                Child<UILabel>(store, "weapon/LW" + (i + 1) + "/Label");
+            }
+            store.wpPrice = Child<UILabel>(store, "weapon/price/wpPrice");
+            Path(store.gameObject, "weapon/price/Gold");
+            Path(store.gameObject, "weapon/price/addfree");
             store.sign = Path(store.gameObject, "sign");
             store.signBtn = Path(store.gameObject, "signBtn");
             for (int i = 1; i <= 7; i++)
                 Path(store.signBtn, "SignBtn" + i);
-            Add<ShowMessage>("ShowMessage");
-            Add<ShowPopup>("ShowPopup");
+            ShowMessage message = Add<ShowMessage>("ShowMessage");
+            message.msgPanel = Path(message.gameObject, "msgPanel");
+            message.ta = new TweenAlpha[] { Child<TweenAlpha>(message, "msgPanel") };
+            ShowPopup popup = Add<ShowPopup>("ShowPopup");
+            popup.PictureName = new GameObject[9];
+            for (int i = 0; i < popup.PictureName.Length; i++)
+            {
+                popup.PictureName[i] = Path(popup.gameObject, "PopupPanel/Picture" + i);
+                Child<UILabel>(popup, "PopupPanel/Picture" + i + "/num");
+            }
             Add<CommonUI>("CommonUI");
             Add<Exit>("Exit");
             Add<SettingUI>("SettingUI");

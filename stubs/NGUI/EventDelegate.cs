@@ -44,9 +44,4 @@ public class EventDelegate
             if (d != null)
                 d.Execute();
     }
-
-    public override string ToString()
-    {
-        return Valid ? target.GetType().Name + "." + methodName : "(none)";
-    }
 }

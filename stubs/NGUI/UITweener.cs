@@ -1,6 +1,6 @@
 // NGUI stand-in: UITweener, the base of the tweens, with the members the game calls. While enabled, after
 // its delay, a tween moves its factor by RealTime.deltaTime / duration each Update and applies the value.
-// Once: at the end it stops (enabled = false). Loop starts over; PingPong turns round.
+// Once: at the end it stops (enabled = false). Loop starts over.
 using System;
 using UnityEngine;
 
@@ -10,7 +10,6 @@ public abstract class UITweener : MonoBehaviour
     {
         Once,
         Loop,
-        PingPong,
     }
 
     public Style style = Style.Once;
@@ -41,25 +40,8 @@ public abstract class UITweener : MonoBehaviour
                 done = true;
             }
         }
-        else if (style == Style.Loop)
-        {
-            if (factor > 1f || factor < 0f)
-                factor -= (float)Math.Floor(factor);
-        }
-        else
-        {
-            if (factor > 1f)
-            {
-                factor = 2f - factor;
-                direction = -direction;
-            }
-            else if (factor < 0f)
-            {
-                factor = -factor;
-                direction = -direction;
-            }
-            factor = Mathf.Clamp01(factor);
-        }
+        else if (factor > 1f || factor < 0f)
+            factor -= (float)Math.Floor(factor);
         Apply(factor);
         if (done)
             enabled = false;

@@ -33,11 +33,6 @@ namespace UnityEngine
             return true;
         }
 
-        public bool Play()
-        {
-            return current != null && Play(current.name);
-        }
-
         public void CrossFade(string name, float fadeLength = 0.3f)
         {
             if (!IsPlaying(name))

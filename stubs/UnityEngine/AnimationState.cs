@@ -6,7 +6,6 @@ namespace UnityEngine
         public string name;
         public AnimationClip clip = new AnimationClip();
         public float speed = 1f;
-        public float time;
 
         public WrapMode wrapMode
         {

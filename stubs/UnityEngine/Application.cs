@@ -1,5 +1,5 @@
 // Engine stand-in: Unity's Application. The platform is Android; the data folder comes from the
-// setting GAME_DATA_DIR (default ./data); OpenURL and Quit are printed.
+// setting GAME_DATA_DIR (default ./data); OpenURL is printed.
 using System;
 using System.IO;
 
@@ -39,11 +39,6 @@ namespace UnityEngine
             EngineHost.RequestLoad(EngineHost.SceneIndex(name));
         }
 
-        public static AsyncOperation LoadLevelAsync(int index)
-        {
-            return EngineHost.RequestLoadAsync(index);
-        }
-
         public static AsyncOperation LoadLevelAsync(string name)
         {
             return EngineHost.RequestLoadAsync(EngineHost.SceneIndex(name));
@@ -52,11 +47,6 @@ namespace UnityEngine
         public static void OpenURL(string url)
         {
             Console.WriteLine("[platform] OpenURL " + url);
-        }
-
-        public static void Quit()
-        {
-            Console.WriteLine("[platform] Quit");
         }
     }
 }

@@ -3,9 +3,6 @@ namespace UnityEngine
 {
     public enum CollisionFlags
     {
-        None = 0,
-        Sides = 1,
-        Above = 2,
-        Below = 4
+        None = 0
     }
 }

@@ -1,5 +1,4 @@
 // Engine stand-in: Unity's Component, the members the game calls.
-using System;
 
 namespace UnityEngine
 {
@@ -23,29 +22,13 @@ namespace UnityEngine
             set { owner.name = value; }
         }
 
-        public string tag
-        {
-            get { return owner.tag; }
-            set { owner.tag = value; }
-        }
-
         internal virtual void Tick()
         {
-        }
-
-        public bool CompareTag(string t)
-        {
-            return owner.CompareTag(t);
         }
 
         public T GetComponent<T>() where T : class
         {
             return owner.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return owner.GetComponent(type);
         }
 
         public Component GetComponent(string type)
@@ -66,11 +49,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() where T : class
         {
             return owner.GetComponentsInChildren<T>(false);
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class
-        {
-            return owner.GetComponentsInChildren<T>(includeInactive);
         }
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
@@ -103,13 +81,9 @@ namespace UnityEngine
             owner.BroadcastMessage(methodName, null, options);
         }
 
-        public AudioSource audio { get { return owner.audio; } }
         public Animation animation { get { return owner.animation; } }
         public Rigidbody rigidbody { get { return owner.rigidbody; } }
-        public Collider collider { get { return owner.collider; } }
-        public Renderer renderer { get { return owner.renderer; } }
         public Camera camera { get { return owner.camera; } }
-        public Light light { get { return owner.light; } }
         public GUITexture guiTexture { get { return owner.guiTexture; } }
         public GUIText guiText { get { return owner.guiText; } }
         public ParticleSystem particleSystem { get { return owner.particleSystem; } }

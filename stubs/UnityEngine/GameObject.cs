@@ -14,10 +14,6 @@ namespace UnityEngine
 
         public int layer;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -25,12 +21,6 @@ namespace UnityEngine
             t.owner = this;
             components.Add(t);
             EngineHost.Register(this);
-        }
-
-        public GameObject(string name, params Type[] types) : this(name)
-        {
-            foreach (Type type in types)
-                AddComponent(type);
         }
 
         public Transform transform
@@ -47,11 +37,6 @@ namespace UnityEngine
         {
             get { return objTag; }
             set { objTag = value; }
-        }
-
-        public bool CompareTag(string t)
-        {
-            return objTag == t;
         }
 
         public bool activeSelf
@@ -120,14 +105,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components)
-                if (type.IsInstanceOfType(c) && !c.destroyed)
-                    return c;
-            return null;
-        }
-
         public Component GetComponent(string type)
         {
             foreach (Component c in components)
@@ -180,11 +157,6 @@ namespace UnityEngine
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
-        public void SendMessageUpwards(string methodName, SendMessageOptions options)
-        {
-            SendMessageUpwards(methodName, null, options);
-        }
-
         public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             bool received = false;
@@ -192,11 +164,6 @@ namespace UnityEngine
                 received |= EngineHost.Send(t.gameObject, methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options)
-        {
-            BroadcastMessage(methodName, null, options);
         }
 
         public static GameObject Find(string name)
@@ -214,11 +181,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectWithTag(tag);
-        }
-
         public static GameObject FindGameObjectWithTag(string tag)
         {
             GameObject[] found = FindGameObjectsWithTag(tag);
@@ -234,13 +196,9 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-        public Collider collider { get { return GetComponent<Collider>(); } }
-        public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
-        public Light light { get { return GetComponent<Light>(); } }
         public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
         public GUIText guiText { get { return GetComponent<GUIText>(); } }
         public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }

@@ -3,9 +3,6 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None = 0,
-        Backspace = 8,
-        Tab = 9,
         Return = 13,
         Escape = 27,
         Space = 32,
@@ -45,19 +42,9 @@ namespace UnityEngine
         X = 120,
         Y = 121,
         Z = 122,
-        Delete = 127,
         UpArrow = 300,
         DownArrow,
         RightArrow,
-        LeftArrow,
-        LeftShift,
-        RightShift,
-        LeftControl,
-        RightControl,
-        LeftAlt,
-        RightAlt,
-        Mouse0 = 400,
-        Mouse1,
-        Mouse2
+        LeftArrow
     }
 }

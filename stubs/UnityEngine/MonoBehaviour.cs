@@ -34,16 +34,6 @@ namespace UnityEngine
             EngineHost.Invoke(this, methodName, time, -1f);
         }
 
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            EngineHost.Invoke(this, methodName, time, repeatRate);
-        }
-
-        public void CancelInvoke()
-        {
-            EngineHost.CancelInvoke(this, null);
-        }
-
         public void CancelInvoke(string methodName)
         {
             EngineHost.CancelInvoke(this, methodName);

@@ -87,12 +87,6 @@ namespace UnityEngine
             Destroy(obj, 0f);
         }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            if (obj)
-                EngineHost.DestroyNow(obj);
-        }
-
         public static void DontDestroyOnLoad(Object obj)
         {
             GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -119,12 +113,6 @@ namespace UnityEngine
         public static T[] FindObjectsOfType<T>() where T : Object
         {
             return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o);
-        }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] found = FindObjectsOfType(type);
-            return found.Length > 0 ? found[0] : null;
         }
     }
 }

@@ -81,11 +81,5 @@ namespace UnityEngine
         {
             return Values.ContainsKey(key);
         }
-
-        public static void DeleteKey(string key)
-        {
-            if (Values.Remove(key))
-                Save();
-        }
     }
 }

@@ -1,21 +1,9 @@
-// Engine stand-in: Unity's Random, the members the game calls, repeatable through seed.
+// Engine stand-in: Unity's Random, the members the game calls, from a fixed seed so runs repeat.
 namespace UnityEngine
 {
     public static class Random
     {
-        static int currentSeed;
         static System.Random generator = new System.Random(0);
-
-        // Setting the seed restarts the sequence; the default seed is 0.
-        public static int seed
-        {
-            get { return currentSeed; }
-            set
-            {
-                currentSeed = value;
-                generator = new System.Random(value);
-            }
-        }
 
         // A float from 0 to 1, both ends included.
         public static float value

@@ -7,10 +7,5 @@ namespace UnityEngine
         public Vector3 normal;
         public float distance;
         public Collider collider;
-
-        public Transform transform
-        {
-            get { return collider != null ? collider.transform : null; }
-        }
     }
 }

@@ -1,6 +1,4 @@
 // Engine stand-in: Unity's Rect, the members the game calls.
-using System.Globalization;
-
 namespace UnityEngine
 {
     public struct Rect
@@ -16,45 +14,6 @@ namespace UnityEngine
             this.y = y;
             this.width = width;
             this.height = height;
-        }
-
-        public float xMin { get { return x; } }
-        public float yMin { get { return y; } }
-        public float xMax { get { return x + width; } }
-        public float yMax { get { return y + height; } }
-        public Vector2 center { get { return new Vector2(x + width * 0.5f, y + height * 0.5f); } }
-
-        public bool Contains(Vector2 point)
-        {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        }
-
-        public bool Contains(Vector3 point)
-        {
-            return Contains(new Vector2(point.x, point.y));
-        }
-
-        public static bool operator ==(Rect a, Rect b)
-        {
-            return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height;
-        }
-
-        public static bool operator !=(Rect a, Rect b) { return !(a == b); }
-
-        public override bool Equals(object other)
-        {
-            return other is Rect && this == (Rect)other;
-        }
-
-        public override int GetHashCode()
-        {
-            return x.GetHashCode() ^ (width.GetHashCode() << 2) ^ (y.GetHashCode() >> 2) ^ (height.GetHashCode() >> 1);
-        }
-
-        public override string ToString()
-        {
-            CultureInfo c = CultureInfo.InvariantCulture;
-            return "(x:" + x.ToString("F2", c) + ", y:" + y.ToString("F2", c) + ", width:" + width.ToString("F2", c) + ", height:" + height.ToString("F2", c) + ")";
         }
     }
 }

@@ -6,11 +6,6 @@ namespace UnityEngine
 {
     public static class Resources
     {
-        public static Object Load(string path)
-        {
-            return Load(path, typeof(TextAsset));
-        }
-
         public static Object Load(string path, Type type)
         {
             string dir = Path.Combine(AppContext.BaseDirectory, "Resources");

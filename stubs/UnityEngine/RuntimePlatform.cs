@@ -3,12 +3,8 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        OSXEditor,
-        OSXPlayer,
-        WindowsPlayer,
         WindowsEditor,
         IPhonePlayer,
-        Android,
-        LinuxPlayer
+        Android
     }
 }

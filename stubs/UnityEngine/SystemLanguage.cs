@@ -4,7 +4,6 @@ namespace UnityEngine
     public enum SystemLanguage
     {
         Chinese,
-        English,
-        Unknown
+        English
     }
 }

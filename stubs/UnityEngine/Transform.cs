@@ -1,10 +1,9 @@
 // Engine stand-in: Unity's Transform (hierarchy and position/rotation/scale math), the members the game calls.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -43,11 +42,6 @@ namespace UnityEngine
         public Transform GetChild(int index)
         {
             return children[index];
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return new List<Transform>(children).GetEnumerator();
         }
 
         internal List<Transform> Tree()
@@ -137,11 +131,6 @@ namespace UnityEngine
             return rotation * d;
         }
 
-        public Vector3 InverseTransformDirection(Vector3 d)
-        {
-            return Quaternion.Inverse(rotation) * d;
-        }
-
         public void Translate(Vector3 d, Space relativeTo = Space.Self)
         {
             position += relativeTo == Space.Self ? TransformDirection(d) : d;
@@ -166,12 +155,6 @@ namespace UnityEngine
             Rotate(new Vector3(x, y, z), relativeTo);
         }
 
-        public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, relativeTo == Space.Self ? TransformDirection(axis) : axis);
-            rotation = q * rotation;
-        }
-
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             Quaternion q = Quaternion.AngleAxis(angle, axis);
@@ -189,11 +172,6 @@ namespace UnityEngine
             Vector3 d = target - position;
             if (d != Vector3.zero)
                 rotation = Quaternion.LookRotation(d);
-        }
-
-        public void LookAt(Transform target)
-        {
-            LookAt(target.position);
         }
     }
 }
