@@ -121,6 +121,58 @@ namespace GameStart
             Add<RecommandEquiped>("RecommandEquiped");
             Add<GiftBagInMap>("GiftBagInMap");
             Add<ProgressUI>("ProgressUI");
+            AeswScreens();
+        }
+
+        // The weapon, equipment and bundle shop panels start hidden; the weapon rows and the prop rows
+        // are clones of a template, and the seven equipment slots are the category buttons.
+        static void AeswScreens()
+        {
+            ModeUI mode = Root("ModeUI").GetComponent<ModeUI>();
+            mode.selecteds = new GameObject[(int)GameMode.MixedMode + 1];
+            WeaponUI weapon = Root("WeaponUI").GetComponent<WeaponUI>();
+            weapon.weaponObj = Path(weapon.gameObject, "weaponObj");
+            weapon.weaponObj.SetActive(false);
+            weapon.wpParent = Path(weapon.weaponObj, "wpParent").transform;
+            weapon.weapon = Child<UISprite>(weapon, "weaponObj/wpParent/weapon").transform;
+            Child<UISprite>(weapon, "weaponObj/wpParent/weapon/GunSprite");
+            weapon.damage = Child<UILabel>(weapon, "weaponObj/damage");
+            weapon.wpName = Child<UILabel>(weapon, "weaponObj/wpName");
+            weapon.fRate = Child<UILabel>(weapon, "weaponObj/fRate");
+            weapon.reload = Child<UILabel>(weapon, "weaponObj/reload");
+            weapon.clipCapacity = Child<UILabel>(weapon, "weaponObj/clipCapacity");
+            weapon.clipSize = Child<UILabel>(weapon, "weaponObj/clipSize");
+            weapon.unlockYuan = Child<UILabel>(weapon, "weaponObj/unlock/unlockYuan");
+            weapon.unlockPrice = Child<UILabel>(weapon, "weaponObj/unlock/gold/unlockPrice");
+            weapon.upgradeTo = Child<UILabel>(weapon, "weaponObj/upgrade/upgradeTo");
+            weapon.upgradePrice = Child<UILabel>(weapon, "weaponObj/upgrade/upgradePrice");
+            weapon.maxedLv = Child<UILabel>(weapon, "weaponObj/upgrade/maxedLv");
+            weapon.equipBtn = Path(weapon.weaponObj, "Equip");
+            Child<UILabel>(weapon, "weaponObj/Equip/Label").text = "Equip";
+            weapon.equip = Path(weapon.weaponObj, "equip");
+            Child<UILabel>(weapon, "weaponObj/equip/Label").text = "Equipped";
+            weapon.lvs = new GameObject[5];
+            weapon.wpTypeSprites = new UISprite[(int)QWPType.SUBGUN + 1];
+            EquipUI equip = Root("EquipUI").GetComponent<EquipUI>();
+            equip.equipObj = Path(equip.gameObject, "equipObj");
+            equip.equipObj.SetActive(false);
+            equip.propItemTran = Path(equip.equipObj, "items/propItem").transform;
+            Child<UISprite>(equip, "equipObj/items/propItem/Mine");
+            foreach (string label in new string[] { "Num", "Title", "desc", "price", "buycount", "equip" })
+                Child<UILabel>(equip, "equipObj/items/propItem/" + label);
+            string[] slots = { "0Glove", "1Bulletproof", "2Item1", "3Item2", "4Item3", "5MainWeapon", "6SubWeapon" };
+            string[] empty = { "Gloves", "Armor", "Medkit", "Grenade", "Decoy" };
+            equip.equipProps = new Transform[slots.Length];
+            for (int i = 0; i < slots.Length; i++)
+            {
+                equip.equipProps[i] = Path(equip.equipObj, slots[i]).transform;
+                Child<UISprite>(equip, "equipObj/" + slots[i] + "/prop");
+                if (i < empty.Length)
+                    Child<UILabel>(equip, "equipObj/" + slots[i] + "/Label").text = empty[i];
+            }
+            ShopUI shop = Root("ShopUI").GetComponent<ShopUI>();
+            shop.shopObj = Path(shop.gameObject, "shopObj");
+            shop.shopObj.SetActive(false);
         }
     }
 }
