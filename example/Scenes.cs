@@ -121,6 +121,49 @@ namespace GameStart
             Add<RecommandEquiped>("RecommandEquiped");
             Add<GiftBagInMap>("GiftBagInMap");
             Add<ProgressUI>("ProgressUI");
+            StoreTabs();
+        }
+
+        // The weapon, defense, set and attribute panels hold their labels; the medkit count starts
+        // at 1; the equipped mark has its text key; the mode picker has a mark for each GameMode;
+        // GameR holds the upgrade costs and the armor value.
+        static void StoreTabs()
+        {
+            Store store = Root("Store").GetComponent<Store>();
+            store.weapon = Path(store.gameObject, "weapon");
+            store.force = Child<UILabel>(store, "weapon/force");
+            store.frate = Child<UILabel>(store, "weapon/frate");
+            store.reload = Child<UILabel>(store, "weapon/reload");
+            store.clips = Child<UILabel>(store, "weapon/clips");
+            store.capacity = Child<UILabel>(store, "weapon/capacity");
+            store.wpName = Child<UILabel>(store, "weapon/wpName");
+            store.clipPrice = Child<UILabel>(store, "weapon/clipPrice");
+            store.equip = Path(store.weapon, "equip");
+            GameObject equipped = Path(store.equip, "Equipped");
+            equipped.tag = "SetLanguage";
+            equipped.AddComponent<UILabel>();
+            equipped.AddComponent<MultipleLanguages>();
+            store.defense = Path(store.gameObject, "defense");
+            store.medicalCount = Child<UILabel>(store, "defense/medicalCount");
+            store.medicalCount.text = "1";
+            store.medicalPrice = Child<UILabel>(store, "defense/medicalPrice");
+            store.defensePoint = Child<UILabel>(store, "defense/defensePoint");
+            store.armorValue = Child<UILabel>(store, "defense/armorValue");
+            store.updateToNeed = Child<UILabel>(store, "defense/updateToNeed");
+            store.set = Path(store.gameObject, "set");
+            store.sensitivityV = Child<UILabel>(store, "set/sensitivityV");
+            store.smoothSpeedLabel = Child<UILabel>(store, "set/smoothSpeedLabel");
+            AttributeUI attribute = Root("AttributeUI").GetComponent<AttributeUI>();
+            attribute.attributeObj = Path(attribute.gameObject, "attributeObj");
+            attribute.cmode = Child<UILabel>(attribute, "attributeObj/cmode");
+            attribute.zmode = Child<UILabel>(attribute, "attributeObj/zmode");
+            attribute.emode = Child<UILabel>(attribute, "attributeObj/emode");
+            attribute.level = Child<UILabel>(attribute, "attributeObj/level");
+            Root("ModeUI").GetComponent<ModeUI>().selecteds = new GameObject[8];
+            GameR game = Root("Games").GetComponent<GameR>();
+            game.startcoinnum = 1000;
+            game.addcoinnum = 500;
+            game.armorvalue = 10;
         }
     }
 }
