@@ -83,4 +83,14 @@ public class AeswTests
         Assert.Contains("items/Frame1/Num: \"QTY: 0\"", shown[3]);
         Assert.Contains("items/Frame2/Num: \"QTY: 10\"", shown[3]);
     }
+
+    [Fact]
+    public void AttributeScreenShowsTheSavedResults()
+    {
+        string[] shown = Run("i\tP.CWin\t3\ni\tP.CLost\t2\ni\tP.CKills\t41\ni\tP.CHeadShots\t7\ni\tP.EKills\t25\n",
+            "click AESWComm.CommBtnResponse 3Nature", "show");
+        Assert.Contains("state Attribute", shown[1]);
+        Assert.Contains("attributeObj/cmode: \"WIN:3 LOST:2 KILLS:41 HS:7\"", shown[1]);
+        Assert.Contains("attributeObj/emode: \"BEST KILLS:25\"", shown[1]);
+    }
 }
