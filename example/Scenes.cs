@@ -121,6 +121,58 @@ namespace GameStart
             Add<RecommandEquiped>("RecommandEquiped");
             Add<GiftBagInMap>("GiftBagInMap");
             Add<ProgressUI>("ProgressUI");
+            UpgradeAndBegin();
+        }
+
+        // The upgrade cost (GameR's inspector values); the panels with their widgets and hold buttons inside
+        // the objects the scripts show and hide (the offer's name is a child of tjObj, which UpgradeTjUI shows
+        // through it); the zombie levels' template; a mark per game mode for ModeUI; the sniper store's link.
+        static void UpgradeAndBegin()
+        {
+            GameR game = Root("Games").GetComponent<GameR>();
+            game.startcoinnum = 1000;
+            game.addcoinnum = 500;
+            UpgradeUI upgrade = Root("UpgradeUI").GetComponent<UpgradeUI>();
+            upgrade.upgradeUI = Path(upgrade.gameObject, "upgradeUI");
+            upgrade.leftDefenseV = Child<UILabel>(upgrade, "upgradeUI/leftDefenseV");
+            upgrade.rightDefenseV = Child<UILabel>(upgrade, "upgradeUI/rightDefenseV");
+            upgrade.defenseSlider = Child<UISlider>(upgrade, "upgradeUI/defenseSlider");
+            upgrade.needCoins = Child<UILabel>(upgrade, "upgradeUI/needCoins");
+            upgrade.nd = Child<UILabel>(upgrade, "upgradeUI/nd");
+            upgrade.tjUpgradeTo = Child<UILabel>(upgrade, "upgradeUI/tjUpgradeTo");
+            Child<UpgradeBtnClick>(upgrade, "upgradeUI/UpgradeBtn");
+            UpgradeTjUI upgradeTj = Root("UpgradeTjUI").GetComponent<UpgradeTjUI>();
+            upgradeTj.upgradeTjUI = Path(upgradeTj.gameObject, "upgradeTjUI");
+            upgradeTj.upgradeObj = Path(upgradeTj.upgradeTjUI, "upgradeObj");
+            upgradeTj.leftDefenseV = Child<UILabel>(upgradeTj, "upgradeTjUI/upgradeObj/leftDefenseV");
+            upgradeTj.rightDefenseV = Child<UILabel>(upgradeTj, "upgradeTjUI/upgradeObj/rightDefenseV");
+            upgradeTj.defenseSlider = Child<UISlider>(upgradeTj, "upgradeTjUI/upgradeObj/defenseSlider");
+            upgradeTj.needCoins = Child<UILabel>(upgradeTj, "upgradeTjUI/upgradeObj/needCoins");
+            upgradeTj.nd = Child<UILabel>(upgradeTj, "upgradeTjUI/upgradeObj/nd");
+            upgradeTj.tjUpgradeTo = Child<UILabel>(upgradeTj, "upgradeTjUI/upgradeObj/tjUpgradeTo");
+            Child<UpgradeBtnClick>(upgradeTj, "upgradeTjUI/upgradeObj/UpgradeBtn");
+            upgradeTj.tjObj = Path(upgradeTj.upgradeTjUI, "tjObj");
+            upgradeTj.gunName = Child<UILabel>(upgradeTj, "upgradeTjUI/tjObj/gunName");
+            upgradeTj.gunSprite = Child<UISprite>(upgradeTj, "upgradeTjUI/tjObj/gunSprite");
+            upgradeTj.price = Child<UILabel>(upgradeTj, "upgradeTjUI/tjObj/price");
+            LevelUI level = Root("LevelUI").GetComponent<LevelUI>();
+            level.levelUI = Path(level.gameObject, "levelUI");
+            level.mapSprite = Path(level.levelUI, "mapSprite").transform;
+            for (int i = 1; i <= 7; i++)
+            {
+                Child<UILabel>(level.mapSprite, "Level" + i + "/LevelNum");
+                Child<UISprite>(level.mapSprite, "Level" + i + "/LevelSprite");
+                foreach (string star in new string[] { "StarLeft", "StarMid", "StarRight" })
+                    Path(level.mapSprite.gameObject, "Level" + i + "/StarTrough/" + star);
+            }
+            LevelInfoUI info = Root("LevelInfoUI").GetComponent<LevelInfoUI>();
+            info.levelSelectedUI = Path(info.gameObject, "levelSelectedUI");
+            info.task1 = Child<UILabel>(info, "levelSelectedUI/task1");
+            info.task2 = Child<UILabel>(info, "levelSelectedUI/task2");
+            info.task3 = Child<UILabel>(info, "levelSelectedUI/task3");
+            info.title = Child<UILabel>(info, "levelSelectedUI/title");
+            Root("ModeUI").GetComponent<ModeUI>().selecteds = new GameObject[8];
+            Root("Recommended").GetComponent<Recommended>().store = Root("Store").GetComponent<Store>();
         }
     }
 }

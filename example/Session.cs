@@ -2,6 +2,8 @@
 //   click HANDLER BUTTON   an NGUI button named BUTTON (a path such as Frame2/Buy) whose onClick is
 //                          HANDLER (Class.Method) is clicked: BtnClick sets btnname, the handler runs
 //   click OBJECT           an existing active object (a name or a path) receives OnClick
+//   press OBJECT           an existing active object is pressed and held: it receives OnPress(true)
+//   release OBJECT         it is let go: it receives OnPress(false)
 //   wait SECONDS           frames run for that long
 //   key KEYCODE            a key is pressed for one frame
 //   show                   prints the scene, the game state, the player's coins and the visible labels' texts
@@ -42,6 +44,11 @@ namespace GameStart
                     Click(words[1], words[2]);
                 else
                     Click(words[1]);
+                EngineHost.Frame();
+                break;
+            case "press":
+            case "release":
+                Press(words[1], words[0] == "press");
                 EngineHost.Frame();
                 break;
             case "wait":
@@ -88,6 +95,15 @@ namespace GameStart
                 Console.WriteLine("no active object " + name);
             else
                 go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        }
+
+        static void Press(string name, bool down)
+        {
+            GameObject go = Find(name);
+            if (go == null)
+                Console.WriteLine("no active object " + name);
+            else
+                go.SendMessage("OnPress", down, SendMessageOptions.DontRequireReceiver);
         }
 
         static GameObject Find(string path)

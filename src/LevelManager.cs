@@ -1,6 +1,6 @@
 /*
- * The player's experience level. Level 1 needs startExperience, each level below 15 needs
- * addExperience more, and from level 15 on a level needs maxExperience.
+ * The player's experience level, read from the save. Level 1 needs startExperience, each level
+ * below 15 needs addExperience more, and from level 15 on a level needs maxExperience.
  */
 public class LevelManager {
 
@@ -13,6 +13,11 @@ public class LevelManager {
 
 	private int level = 1;
 	private int experience;
+
+	public LevelManager () {
+		level = PreviewLabs.PlayerPrefs.GetInt ("L.level", 1);
+		experience = PreviewLabs.PlayerPrefs.GetInt ("L.experience", 0);
+	}
 
 	public int getlevel () {
 		return level;

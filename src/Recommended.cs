@@ -1,5 +1,6 @@
 /*
- * The sniper store's panel of recommended weapons, opened before a level is played.
+ * The sniper store's panel of recommended weapons, opened before a level is played. Opening it
+ * moves the first-run guide onto it; a purchase made meanwhile refreshes it while it stays open.
  */
 using UnityEngine;
 
@@ -14,6 +15,15 @@ public class Recommended : MonoBehaviour {
 		instance = this;
 	}
 
+	void Start () {
+		Recommend.SetActive(false);
+	}
+
 	public void ShowRecommend (bool bRefresh) {
+		if(!bRefresh&&PlayerPrefs.GetInt("isguideover",0)==0){
+			store.guideinlevel.SetActive(false);
+			store.guideinrecommend.SetActive(true);
+		}
+		Recommend.SetActive(true);
 	}
 }
