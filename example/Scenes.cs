@@ -217,9 +217,9 @@ namespace GameStart
             game.armorvalue = 10;
         }
 
-        // The panels with their widgets and hold buttons inside
-        // the objects the scripts show and hide (the offer's name is a child of tjObj, which UpgradeTjUI shows
-        // through it); the zombie levels' template; the sniper store's link.
+        // The panels with their widgets and hold buttons inside the objects the scripts show and hide (the
+        // offer's name is a child of tjObj, which UpgradeTjUI shows through it); the zombie levels' template;
+        // the sniper store's link.
         static void UpgradeAndBegin()
         {
             UpgradeUI upgrade = Root("UpgradeUI").GetComponent<UpgradeUI>();
