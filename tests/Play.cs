@@ -29,8 +29,15 @@ public class Play : AssemblyLoadContext
 
     public static string RunIn(string dataDir, params string[] lines)
     {
+        return RunIn(dataDir, false, lines);
+    }
+
+    // paid: billing answers paid in this run (the stand-in's switch, set from the tests alone).
+    public static string RunIn(string dataDir, bool paid, params string[] lines)
+    {
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Play context = new Play();
+        context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "Stubs.dll")).GetType("Adunion4Unity").GetField("paid").SetValue(null, paid);
         Type session = context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "GameStart.dll")).GetType("GameStart.Session");
         TextWriter console = Console.Out;
         StringWriter output = new StringWriter();
@@ -50,6 +57,11 @@ public class Play : AssemblyLoadContext
 
     public static string Run(params string[] lines)
     {
-        return RunIn(NewDataDir(), lines);
+        return RunIn(NewDataDir(), false, lines);
+    }
+
+    public static string RunPaid(params string[] lines)
+    {
+        return RunIn(NewDataDir(), true, lines);
     }
 }
