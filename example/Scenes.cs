@@ -124,6 +124,7 @@ namespace GameStart
             AeswScreens();
             StoreTabs();
             UpgradeAndBegin();
+            CoinShop();
         }
 
         // The weapon, equipment and bundle shop panels start hidden; the weapon rows and the prop rows
@@ -262,6 +263,20 @@ namespace GameStart
             info.task3 = Child<UILabel>(info, "levelSelectedUI/task3");
             info.title = Child<UILabel>(info, "levelSelectedUI/title");
             Root("Recommended").GetComponent<Recommended>().store = Root("Store").GetComponent<Store>();
+        }
+
+        // The coin packs inside the coin shop's panel: a pack's name ends in its number (it buys
+        // product number-1) and it holds the coins it gives. The loading overlay has its text.
+        static void CoinShop()
+        {
+            LoadData loadData = Root("LoadData").GetComponent<LoadData>();
+            loadData.loadDataObj = Path(loadData.gameObject, "loadDataObj");
+            Child<UILabel>(loadData, "loadDataObj/Label").text = "Loading...";
+            ShopCoinsUI shopCoins = Root("ShopCoinsUI").GetComponent<ShopCoinsUI>();
+            shopCoins.shopCoinsUI = Path(shopCoins.gameObject, "shopCoinsUI");
+            int[] coins = { 5000, 12000, 30000 };
+            for (int i = 0; i < coins.Length; i++)
+                Child<BuyCoinsBtnClick>(shopCoins, "shopCoinsUI/BuyCoins" + (i + 1)).buyCoinNum = coins[i];
         }
     }
 }
