@@ -1,6 +1,7 @@
 // Engine stand-in: what a scene would fill in the inspector. A script's null public field (or a null slot
 // of a sized array) of an engine or outside type gets a blank placeholder: a child object named after the
-// field, or a blank asset. Fields of the game's own classes are left to the start.
+// field (the child of that name that the start made, if there is one), or a blank asset. Fields of
+// the game's own classes are left to the start.
 using System;
 using System.Reflection;
 
@@ -49,14 +50,16 @@ namespace UnityEngine
                 asset.name = name;
                 return asset;
             }
-            GameObject go = new GameObject(name);
+            Transform t = c.transform.Find(name);
+            GameObject go = t != null ? t.gameObject : new GameObject(name);
             go.transform.parent = c.transform;
-            go.transform.localPosition = Vector3.zero;
+            if (t == null)
+                go.transform.localPosition = Vector3.zero;
             if (type == typeof(GameObject))
                 return go;
             if (type == typeof(Transform))
                 return go.transform;
-            return go.AddComponent(type);
+            return go.GetComponent(type.Name) ?? go.AddComponent(type);
         }
     }
 }
