@@ -124,6 +124,7 @@ namespace GameStart
             AeswScreens();
             StoreTabs();
             UpgradeAndBegin();
+            DailySign();
         }
 
         // The weapon, equipment and bundle shop panels start hidden; the weapon rows and the prop rows
@@ -262,6 +263,27 @@ namespace GameStart
             info.task3 = Child<UILabel>(info, "levelSelectedUI/task3");
             info.title = Child<UILabel>(info, "levelSelectedUI/title");
             Root("Recommended").GetComponent<Recommended>().store = Root("Store").GetComponent<Store>();
+        }
+
+        // The sign-in dialog starts hidden and closes through its tween; its seven day buttons hold the
+        // marks it switches; the countdown and the marks of the store's sign button sit on that button.
+        static void DailySign()
+        {
+            Store store = Root("Store").GetComponent<Store>();
+            Sign sign = store.sign.GetComponent<Sign>();
+            store.sign.AddComponent<TweenScale>();
+            store.sign.SetActive(false);
+            sign.DayBtns = new System.Collections.Generic.List<GameObject>();
+            for (int i = 1; i <= 7; i++)
+            {
+                GameObject day = Path(store.sign, "Day" + i);
+                foreach (string mark in new string[] { "lableday", "signed", "canSign", "notSign" })
+                    Path(day, mark);
+                sign.DayBtns.Add(day);
+            }
+            store.RemainTime = Child<UILabel>(store, "signBtn/RemainTime");
+            store.CanSign = Path(store.signBtn, "CanSign");
+            store.NextAward = Child<UILabel>(store, "signBtn/NextAward");
         }
     }
 }
