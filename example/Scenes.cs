@@ -124,6 +124,7 @@ namespace GameStart
             AeswScreens();
             StoreTabs();
             UpgradeAndBegin();
+            GiftPacks();
         }
 
         // The weapon, equipment and bundle shop panels start hidden; the weapon rows and the prop rows
@@ -262,6 +263,32 @@ namespace GameStart
             info.task3 = Child<UILabel>(info, "levelSelectedUI/task3");
             info.title = Child<UILabel>(info, "levelSelectedUI/title");
             Root("Recommended").GetComponent<Recommended>().store = Root("Store").GetComponent<Store>();
+        }
+
+        // The three bundles inside the offer panel, the store's pack buttons in the store panel, the gift
+        // popup outside the mode panel with the top bar's gift button as its entry point, and the map's
+        // carousel bags 4, 5 and 9.
+        static void GiftPacks()
+        {
+            BuyBigGiftPacks packs = Root("BuyBigGiftPacks").GetComponent<BuyBigGiftPacks>();
+            packs.BuyBigGiftPacksObj = Path(packs.gameObject, "BuyBigGiftPacksObj");
+            packs.GiftPacks01 = Path(packs.BuyBigGiftPacksObj, "GiftPacks01");
+            packs.GiftPacks02 = Path(packs.BuyBigGiftPacksObj, "GiftPacks02");
+            packs.GiftPacks03 = Path(packs.BuyBigGiftPacksObj, "GiftPacks03");
+            for (int i = 1; i <= 3; i++)
+                Child<UILabel>(packs, "BuyBigGiftPacksObj/GiftPacks0" + i + "/Label").text = "Gift pack " + i;
+            Store store = Root("Store").GetComponent<Store>();
+            store.storeObj = Path(store.gameObject, "storeObj");
+            store.BigGiftPacksBtn4Obj = Path(store.storeObj, "BigGiftPacksBtn4");
+            Child<UILabel>(store, "storeObj/BigGiftPacksBtn4/Label").text = "Gift pack 1";
+            store.BigGiftPacksBtn5Obj = Path(store.storeObj, "BigGiftPacksBtn5");
+            Child<UILabel>(store, "storeObj/BigGiftPacksBtn5/Label").text = "Gift pack 2";
+            GiftUI gift = Path(Root("ModeUI"), "modeUI/GiftUI").GetComponent<GiftUI>();
+            gift.giftUI = Root("giftUI");
+            gift.liBaoObj = new GameObject[] { Path(Root("CommonUI"), "LiBao") };
+            GiftBagInMap map = Root("GiftBagInMap").GetComponent<GiftBagInMap>();
+            foreach (int id in new int[] { 4, 5, 9 })
+                Child<ShowGiftBag>(map, "Bag" + id).id = id;
         }
     }
 }

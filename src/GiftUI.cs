@@ -81,6 +81,10 @@ public class GiftUI : MonoBehaviour
 			giftUI.SetActive(false);
 			GameR.SetGameState(preState);
 		}
+		else if ("Get".Equals(btnName))
+		{
+			PaymentTool.PurchaseProduct(7, "pos2", getGiftRet3);
+		}
 	}
 
 	public void getGiftRet3()

@@ -58,7 +58,7 @@ public class NewPGiftUI : MonoBehaviour{
 		}
 		else if("Get".Equals(btnname))
 		{
-			
+			PaymentTool.PurchaseProduct(7, "pos2", getNewPGiftRet);
 		}
 	}
 		
@@ -91,7 +91,7 @@ public class NewPGiftUI : MonoBehaviour{
 		PropR decoy = GameR.propManager.getDecoy();
 		decoy.setCount(decoy.count + 10, false);
 			
-		ShowMessage.msg.showMsg("getGift1Success");
+		ShowMessage.msg.showMsg(GameStringR.getGift3Success);
 		ShowNewPGiftUI(false);
 		GameR.SetGameState(preState);
 		if (Application.loadedLevel == 0) {
