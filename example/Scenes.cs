@@ -127,6 +127,7 @@ namespace GameStart
             CoinShop();
             DailySign();
             GiftPacks();
+            Redeem();
         }
 
         // The weapon, equipment and bundle shop panels start hidden; the weapon rows and the prop rows
@@ -326,6 +327,14 @@ namespace GameStart
             GiftBagInMap map = Root("GiftBagInMap").GetComponent<GiftBagInMap>();
             foreach (int id in new int[] { 4, 5, 9 })
                 Child<ShowGiftBag>(map, "Bag" + id).id = id;
+        }
+
+        // The label of the code input sits inside the redeem dialog.
+        static void Redeem()
+        {
+            Exchange exchange = Root("Exchange").GetComponent<Exchange>();
+            exchange.exchangeObj = Path(exchange.gameObject, "exchangeObj");
+            exchange.input = Child<UILabel>(exchange, "exchangeObj/input");
         }
     }
 }

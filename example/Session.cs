@@ -1,4 +1,5 @@
-// One run of the game: loads a scene and carries out the player's input, one line a command:
+// One run of the game: starts the game server stand-in (unless GAME_HOSTS names its host), loads a scene
+// and carries out the player's input, one line a command:
 //   click HANDLER BUTTON   an NGUI button named BUTTON (a path such as Frame2/Buy) whose onClick is
 //                          HANDLER (Class.Method) is clicked: BtnClick sets btnname, the handler runs
 //   click OBJECT           an existing active object (a name or a path) receives OnClick
@@ -6,6 +7,7 @@
 //   release OBJECT         it is let go: it receives OnPress(false)
 //   wait SECONDS           frames run for that long
 //   key KEYCODE            a key is pressed for one frame
+//   type OBJECT TEXT       TEXT is typed into the input field whose label is the existing active OBJECT
 //   show                   prints the scene, the game state, the player's coins and the visible labels' texts
 using System;
 using System.Globalization;
@@ -20,6 +22,7 @@ namespace GameStart
         {
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Scenes.Register();
+            GameServer.Start(new Uri(GameManagerInterface.Server).Host);
             EngineHost.LoadScene(scene);
             EngineHost.Frame();
         }
@@ -29,6 +32,7 @@ namespace GameStart
             string line;
             while ((line = input.ReadLine()) != null)
                 Execute(line);
+            GameServer.Stop();
         }
 
         public static void Execute(string line)
@@ -56,6 +60,10 @@ namespace GameStart
                 break;
             case "key":
                 Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+                EngineHost.Frame();
+                break;
+            case "type":
+                TypeText(words[1], string.Join(" ", words, 2, words.Length - 2));
                 EngineHost.Frame();
                 break;
             case "show":
@@ -104,6 +112,15 @@ namespace GameStart
                 Console.WriteLine("no active object " + name);
             else
                 go.SendMessage("OnPress", down, SendMessageOptions.DontRequireReceiver);
+        }
+
+        static void TypeText(string name, string text)
+        {
+            GameObject go = Find(name);
+            if (go == null || go.GetComponent<UILabel>() == null)
+                Console.WriteLine("no active label " + name);
+            else
+                go.GetComponent<UILabel>().text = text;
         }
 
         static GameObject Find(string path)

@@ -2,6 +2,10 @@ using UnityEngine;
 
 public class Purchase : MonoBehaviour 
 {
+	void Awake ()
+	{
+		GameR.purchase = this;
+	}
 		
 	public void PayItemByAds(string coins)
 	{
@@ -16,5 +20,6 @@ public class Purchase : MonoBehaviour
 	
 	public	void PayItem(string payitem)
 	{
+		GameR.Instance.AddCoins(payitem);
 	}
 }

@@ -2,6 +2,7 @@
 // loads the game into a context of its own, so it begins as a new process does.
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Loader;
 using Xunit;
@@ -35,6 +36,13 @@ public class Play : AssemblyLoadContext
     // paid: billing answers paid in this run (the stand-in's switch, set from the tests alone).
     public static string RunIn(string dataDir, bool paid, params string[] lines)
     {
+        return RunIn(dataDir, paid, null, lines);
+    }
+
+    // call: runs once the scene is up, before the input lines, with the game's types by name (for a
+    // public call that no input reaches).
+    public static string RunIn(string dataDir, bool paid, Action<Func<string, Type>> call, params string[] lines)
+    {
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Play context = new Play();
         context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "Stubs.dll")).GetType("Adunion4Unity").GetField("paid").SetValue(null, paid);
@@ -45,6 +53,8 @@ public class Play : AssemblyLoadContext
         try
         {
             session.GetMethod("Begin").Invoke(null, new object[] { "UI2" });
+            if (call != null)
+                call(name => context.Assemblies.Select(a => a.GetType(name)).First(t => t != null));
             session.GetMethod("Run").Invoke(null, new object[] { new StringReader(string.Join("\n", lines)) });
         }
         finally
