@@ -9,6 +9,7 @@ namespace GameStart
         public static void Register()
         {
             EngineHost.RegisterScene("UI2", UI2);
+            EngineHost.RegisterScene("Fps1", Fps1);
         }
 
         public static GameObject Root(string name)
@@ -127,6 +128,18 @@ namespace GameStart
             CoinShop();
             DailySign();
             GiftPacks();
+        }
+
+        // The second front end.
+        static void Fps1()
+        {
+            GameObject games = Root("Games");
+            games.tag = "Games";
+            games.AddComponent<GameR>();
+            games.AddComponent<GameSoundResR>();
+            Add<ExitFps1>("ExitFps1");
+            Add<PlayRateFps1>("PlayRateFps1");
+            ExitRateSupport();
         }
 
         // The weapon, equipment and bundle shop panels start hidden; the weapon rows and the prop rows
@@ -326,6 +339,19 @@ namespace GameStart
             GiftBagInMap map = Root("GiftBagInMap").GetComponent<GiftBagInMap>();
             foreach (int id in new int[] { 4, 5, 9 })
                 Child<ShowGiftBag>(map, "Bag" + id).id = id;
+        }
+
+        // The second front end's exit and rate dialogs start hidden (their scripts show them); the rate
+        // dialog has its text.
+        static void ExitRateSupport()
+        {
+            ExitFps1 exit = Root("ExitFps1").GetComponent<ExitFps1>();
+            exit.exitFps1 = Path(exit.gameObject, "exitFps1");
+            exit.exitFps1.SetActive(false);
+            PlayRateFps1 rate = Root("PlayRateFps1").GetComponent<PlayRateFps1>();
+            rate.playRateFps1 = Path(rate.gameObject, "playRateFps1");
+            rate.playRateFps1.SetActive(false);
+            Child<UILabel>(rate, "playRateFps1/Label").text = "Rate this game";
         }
     }
 }

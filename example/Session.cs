@@ -1,6 +1,7 @@
 // One run of the game: loads a scene and carries out the player's input, one line a command:
 //   click HANDLER BUTTON   an NGUI button named BUTTON (a path such as Frame2/Buy) whose onClick is
 //                          HANDLER (Class.Method) is clicked: BtnClick sets btnname, the handler runs
+//                          (a handler that takes an argument gets the button's name through its parameter)
 //   click OBJECT           an existing active object (a name or a path) receives OnClick
 //   press OBJECT           an existing active object is pressed and held: it receives OnPress(true)
 //   release OBJECT         it is let go: it receives OnPress(false)
@@ -84,7 +85,10 @@ namespace GameStart
                 btn.AddComponent<BtnClick>();
             UIButton uiButton = btn.GetComponent<UIButton>() ?? btn.AddComponent<UIButton>();
             uiButton.onClick.Clear();
-            uiButton.onClick.Add(new EventDelegate(owner, target[1]));
+            EventDelegate handlerDelegate = new EventDelegate(owner, target[1]);
+            if (Array.Exists(owner.GetType().GetMethods(), m => m.Name == target[1] && m.GetParameters().Length == 1))
+                handlerDelegate.parameters = new EventDelegate.Parameter[] { new EventDelegate.Parameter(btn, "name") };
+            uiButton.onClick.Add(handlerDelegate);
             btn.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         }
 

@@ -1,6 +1,6 @@
 /*
  * Handles the rate-the-game dialog: Start publishes this instance in a static field, and the
- * button handler either hides the dialog and resets the game state or opens rating.
+ * button handler either hides the dialog and restores the game state or opens rating.
  */
 using UnityEngine;
 
@@ -22,7 +22,8 @@ public class PlayRateFps1 : MonoBehaviour {
 
 	public void ShowPlayRate()
 	{
-
+		preState = GameR.gameState;
+		playRateFps1.SetActive (true);
 	}
 
 		

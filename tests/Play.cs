@@ -44,7 +44,7 @@ public class Play : AssemblyLoadContext
         Console.SetOut(output);
         try
         {
-            session.GetMethod("Begin").Invoke(null, new object[] { "UI2" });
+            session.GetMethod("Begin").Invoke(null, new object[] { scene });
             session.GetMethod("Run").Invoke(null, new object[] { new StringReader(string.Join("\n", lines)) });
         }
         finally
@@ -63,5 +63,21 @@ public class Play : AssemblyLoadContext
     public static string RunPaid(params string[] lines)
     {
         return RunIn(NewDataDir(), true, lines);
+    }
+
+    // The scene that the runs begin in.
+    static string scene = "UI2";
+
+    public static string RunScene(string name, params string[] lines)
+    {
+        scene = name;
+        try
+        {
+            return Run(lines);
+        }
+        finally
+        {
+            scene = "UI2";
+        }
     }
 }

@@ -1,0 +1,53 @@
+using Xunit;
+
+public class ExitRateSupportTests
+{
+    const string Quit = "[platform] AndroidJavaClass(com.was.m.RewardManager).quitGame()";
+
+    // Rate, Game1 and Game2 reach U3dCallAndroid's hooks, empty on purpose: they print nothing.
+    [Fact]
+    public void ExitPanelsQuitThroughThePlatformAndCloseBackToTheirState()
+    {
+        string output = Play.Run("wait 5", "click Menu.MenuBtnResponse Exit", "show", "click Exit.ResponseExitBtn Rate",
+            "click Exit.ResponseExitBtn Game1", "click Exit.ResponseExitBtn Game2", "click Exit.ResponseExitBtn Exit", "show",
+            "click Exit.ResponseExitBtn Close", "show", "click Menu.MenuBtnResponse Play", "key Escape", "click Exit.ResponseExitBtn Close", "show");
+        string[] shows = output.Split("> show");
+        Assert.Contains("state EXIT", shows[1]);
+        Assert.Contains(Quit, shows[1]);
+        Assert.Contains("state EXIT", shows[2]);
+        Assert.Contains("state MENU", shows[3]);
+        Assert.Contains("state MAP", shows[4]);
+        Assert.DoesNotContain("has no method", output);
+
+        output = Play.RunScene("Fps1", "click ExitFps1.ShowExit Back", "show", "click ExitFps1.OnClick Rate", "click ExitFps1.OnClick Exit",
+            "click ExitFps1.OnClick Close", "show");
+        shows = output.Split("> show");
+        Assert.Contains("scene Fps1, state EXIT", shows[1]);
+        Assert.Contains(Quit, shows[1]);
+        Assert.Contains("scene Fps1, state MENU", shows[2]);
+    }
+
+    // The game opens the dialog from the game-over screen of a map scene (OverUI.ShowRateDelay); here a
+    // button stands in for that call, over the exit panel so that the state it saves is not the default.
+    [Fact]
+    public void RateDialogOpensAndClosesBackToTheStateUnderIt()
+    {
+        string output = Play.RunScene("Fps1", "click ExitFps1.ShowExit Back", "click PlayRateFps1.ShowPlayRate Over", "show",
+            "click PlayRateFps1.PlayRateBtnResponse Rate", "show", "click PlayRateFps1.PlayRateBtnResponse Close", "show");
+        string[] shows = output.Split("> show");
+        Assert.Contains("PlayRateFps1/playRateFps1/Label: \"Rate this game\"", shows[1]);
+        Assert.Contains("PlayRateFps1/playRateFps1/Label: \"Rate this game\"", shows[2]);
+        Assert.DoesNotContain("Rate this game", shows[3]);
+        Assert.Contains("state EXIT", shows[3]);
+    }
+
+    [Fact]
+    public void SupportPanelOpensOverTheStoreAndOkRestoresIt()
+    {
+        string output = Play.Run("wait 5", "click Menu.MenuBtnResponse Play", "click KeFu.ShowKeFu Service", "show",
+            "click KeFu.KeFuBtnResponse OK", "show");
+        string[] shows = output.Split("> show");
+        Assert.Contains("state KEFU", shows[1]);
+        Assert.Contains("state MAP", shows[2]);
+    }
+}
