@@ -52,7 +52,7 @@ public class Play : AssemblyLoadContext
         Console.SetOut(output);
         try
         {
-            session.GetMethod("Begin").Invoke(null, new object[] { "UI2" });
+            session.GetMethod("Begin").Invoke(null, new object[] { scene });
             if (call != null)
                 call(name => context.Assemblies.Select(a => a.GetType(name)).First(t => t != null));
             session.GetMethod("Run").Invoke(null, new object[] { new StringReader(string.Join("\n", lines)) });
@@ -73,5 +73,21 @@ public class Play : AssemblyLoadContext
     public static string RunPaid(params string[] lines)
     {
         return RunIn(NewDataDir(), true, lines);
+    }
+
+    // The scene that the runs begin in.
+    static string scene = "UI2";
+
+    public static string RunScene(string name, params string[] lines)
+    {
+        scene = name;
+        try
+        {
+            return Run(lines);
+        }
+        finally
+        {
+            scene = "UI2";
+        }
     }
 }
