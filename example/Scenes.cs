@@ -127,6 +127,7 @@ namespace GameStart
             CoinShop();
             DailySign();
             GiftPacks();
+            SettingsAndLanguage();
         }
 
         // The weapon, equipment and bundle shop panels start hidden; the weapon rows and the prop rows
@@ -326,6 +327,37 @@ namespace GameStart
             GiftBagInMap map = Root("GiftBagInMap").GetComponent<GiftBagInMap>();
             foreach (int id in new int[] { 4, 5, 9 })
                 Child<ShowGiftBag>(map, "Bag" + id).id = id;
+        }
+
+        // The settings popup holds its sound icons (each with its label), its slider and its tween; the set
+        // tab holds the language list; the sliders and the list call the handlers the scene wires; a few
+        // titles of the set tab and the popup take their text from the language tables.
+        static void SettingsAndLanguage()
+        {
+            SettingUI setting = Root("SettingUI").GetComponent<SettingUI>();
+            setting.settingUI = Path(setting.gameObject, "settingUI");
+            setting.ts = setting.settingUI.AddComponent<TweenScale>();
+            setting.soundOn = Path(setting.settingUI, "soundOn");
+            Child<UILabel>(setting, "settingUI/soundOn/Label").text = "Sound on";
+            setting.soundOff = Path(setting.settingUI, "soundOff");
+            Child<UILabel>(setting, "settingUI/soundOff/Label").text = "Sound off";
+            setting.sensitivity = Child<UISlider>(setting, "settingUI/sensitivity");
+            Store store = Root("Store").GetComponent<Store>();
+            store.Language.transform.parent = store.set.transform;
+            store.Language.onChange.Add(new EventDelegate(store, "ChangeLanguage_0"));
+            store.sensitivity = Child<UISlider>(store, "set/sensitivity");
+            store.sensitivity.onChange.Add(new EventDelegate(store, "OnSSliderChange"));
+            store.smoothSpeedSlider = Child<UISlider>(store, "set/smoothSpeedSlider");
+            store.smoothSpeedSlider.onChange.Add(new EventDelegate(store, "OnSSliderChange2"));
+            Component[] owners = { store, store, setting, setting };
+            string[] titles = { "set/languageTitle", "set/sensitivityTitle", "settingUI/musicTitle", "settingUI/sensitivityTitle" };
+            string[] keys = { "Language", "Sensitivity", "Music", "Sensitivity" };
+            for (int i = 0; i < titles.Length; i++)
+            {
+                GameObject title = Child<UILabel>(owners[i], titles[i]).gameObject;
+                title.tag = "SetLanguage";
+                title.AddComponent<MultipleLanguages>().key = keys[i];
+            }
         }
     }
 }

@@ -6,6 +6,9 @@
 //   release OBJECT         it is let go: it receives OnPress(false)
 //   wait SECONDS           frames run for that long
 //   key KEYCODE            a key is pressed for one frame
+//   slide OBJECT VALUE     an existing active slider (a name or a path) is moved to VALUE (0..1): its
+//                          onChange runs
+//   choose OBJECT ITEM     an existing active popup list is set to ITEM: its onChange runs
 //   show                   prints the scene, the game state, the player's coins and the visible labels' texts
 using System;
 using System.Globalization;
@@ -61,6 +64,14 @@ namespace GameStart
             case "show":
                 Show();
                 break;
+            case "slide":
+                Slide(words[1], float.Parse(words[2], CultureInfo.InvariantCulture));
+                EngineHost.Frame();
+                break;
+            case "choose":
+                Choose(words[1], words[2]);
+                EngineHost.Frame();
+                break;
             default:
                 Console.WriteLine("unknown input: " + words[0]);
                 break;
@@ -104,6 +115,26 @@ namespace GameStart
                 Console.WriteLine("no active object " + name);
             else
                 go.SendMessage("OnPress", down, SendMessageOptions.DontRequireReceiver);
+        }
+
+        static void Slide(string name, float value)
+        {
+            GameObject go = Find(name);
+            UISlider slider = go != null ? go.GetComponent<UISlider>() : null;
+            if (slider == null)
+                Console.WriteLine("no active slider " + name);
+            else
+                slider.value = value;
+        }
+
+        static void Choose(string name, string item)
+        {
+            GameObject go = Find(name);
+            UIPopupList list = go != null ? go.GetComponent<UIPopupList>() : null;
+            if (list == null)
+                Console.WriteLine("no active popup list " + name);
+            else
+                list.value = item;
         }
 
         static GameObject Find(string path)

@@ -957,13 +957,13 @@ public class Store : MonoBehaviour
 
 	public void OnSSliderChange()
 	{
-		GameR.sensitivityValue = (sensitivity.value + 0.1f) * 2f;
+		GameR.SetSensitivityValue((sensitivity.value + 0.1f) * 2f);
 		sensitivityV.text = string.Empty + GameR.sensitivityValue.ToString("0.00");
 	}
 
 	public void OnSSliderChange2()
 	{
-		GameR.smoothSpeed = (smoothSpeedSlider.value + 0.1f) * 2f;
+		GameR.SetSmoothSpeed((smoothSpeedSlider.value + 0.1f) * 2f);
 		smoothSpeedLabel.text = string.Empty + GameR.smoothSpeed.ToString("0.00");
 	}
 
