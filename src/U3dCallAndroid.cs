@@ -1,6 +1,7 @@
 /*
  * Static hooks for store, rating, sharing, exit, download, leaderboard, achievement and quest
- * features. Every method body is empty, so calls have no effect, and c always returns true.
+ * features. Rating and download open the game's store page; the other bodies are empty, so those
+ * calls have no effect, and c always returns true.
  */
 using UnityEngine;
 
@@ -28,6 +29,7 @@ public class U3dCallAndroid
 
     public static void rateGame()
     {
+        Application.OpenURL("market://details?id=" + GameR.packageName);
     }
 
     public static void showRateGame()
@@ -44,6 +46,7 @@ public class U3dCallAndroid
 
     public static void OpenDownload(string pName)
     {
+        Application.OpenURL("market://details?id=" + pName);
     }
 
     public static void ShowLeaderboardsRequested(int maxlevel, int type)

@@ -4,7 +4,6 @@ public class ExitRateSupportTests
 {
     const string Quit = "[platform] AndroidJavaClass(com.was.m.RewardManager).quitGame()";
 
-    // Rate, Game1 and Game2 reach U3dCallAndroid's hooks, empty on purpose: they print nothing.
     [Fact]
     public void ExitPanelsQuitThroughThePlatformAndCloseBackToTheirState()
     {
@@ -14,6 +13,9 @@ public class ExitRateSupportTests
         string[] shows = output.Split("> show");
         Assert.Contains("state EXIT", shows[1]);
         Assert.Contains(Quit, shows[1]);
+        Assert.Contains("[platform] OpenURL market://details?id=com.ixdanex.shootsniper", shows[1]);
+        Assert.Contains("[platform] OpenURL market://details?id=com.gs.gunshoot", shows[1]);
+        Assert.Contains("[platform] OpenURL market://details?id=com.deadstrike.ds", shows[1]);
         Assert.Contains("state EXIT", shows[2]);
         Assert.Contains("state MENU", shows[3]);
         Assert.Contains("state MAP", shows[4]);
@@ -23,6 +25,7 @@ public class ExitRateSupportTests
             "click ExitFps1.OnClick Close", "show");
         shows = output.Split("> show");
         Assert.Contains("scene Fps1, state EXIT", shows[1]);
+        Assert.Contains("[platform] OpenURL market://details?id=com.ixdanex.shootsniper", shows[1]);
         Assert.Contains(Quit, shows[1]);
         Assert.Contains("scene Fps1, state MENU", shows[2]);
     }

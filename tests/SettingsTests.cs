@@ -46,4 +46,25 @@ public class SettingsTests
         Assert.Contains("Store/set/languageTitle: \"语言\"", output);
         Assert.DoesNotContain("Exception", string.Join("", shows) + output);
     }
+
+    // SettingR has no caller in the game: a saved setting is read back by another instance, as the next run would.
+    [Fact]
+    public void SavedSettingIsReadBack()
+    {
+        object[] read = new object[2];
+        Play.RunIn(Play.NewDataDir(), false, type =>
+        {
+            System.Type setting = type("SettingR");
+            object saved = System.Activator.CreateInstance(setting);
+            setting.GetMethod("setSound").Invoke(saved, new object[] { false });
+            setting.GetMethod("setSensitivityValue").Invoke(saved, new object[] { 0.8f });
+            setting.GetMethod("saveSetting").Invoke(saved, null);
+            object loaded = System.Activator.CreateInstance(setting);
+            setting.GetMethod("initSetting").Invoke(loaded, null);
+            read[0] = setting.GetMethod("isSound").Invoke(loaded, null);
+            read[1] = setting.GetMethod("getSensitivityValue").Invoke(loaded, null);
+        });
+        Assert.Equal(false, read[0]);
+        Assert.Equal(0.8f, read[1]);
+    }
 }
