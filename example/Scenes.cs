@@ -9,6 +9,8 @@ namespace GameStart
         public static void Register()
         {
             EngineHost.RegisterScene("UI2", UI2);
+            for (int i = 1; i <= 5; i++)
+                EngineHost.RegisterScene("map" + i, Map);
             EngineHost.RegisterScene("Fps1", Fps1);
         }
 
@@ -130,6 +132,7 @@ namespace GameStart
             GiftPacks();
             Redeem();
             SettingsAndLanguage();
+            MapScenes();
         }
 
         // The second front end.
@@ -393,6 +396,41 @@ namespace GameStart
                 title.tag = "SetLanguage";
                 title.AddComponent<MultipleLanguages>().key = keys[i];
             }
+        }
+
+        // The sniper levels' panel holds the twelve level buttons (each with its number label) and the map's
+        // name and description; the loading bar starts hidden, its label inside it.
+        static void MapScenes()
+        {
+            LevelS levelS = Root("LevelS").GetComponent<LevelS>();
+            levelS.levelObj = Path(levelS.gameObject, "levelObj");
+            levelS.level = Path(levelS.levelObj, "level").transform;
+            for (int i = 1; i <= 12; i++)
+            {
+                Child<UISprite>(levelS.level, "Level" + i);
+                Child<UILabel>(levelS.level, "Level" + i + "/Label");
+            }
+            levelS.mapName = Child<UILabel>(levelS, "levelObj/mapName");
+            levelS.mapName_2 = Child<UILabel>(levelS, "levelObj/mapName_2");
+            levelS.mapDesc = Child<UILabel>(levelS, "levelObj/mapDesc");
+            levelS.loading = Path(levelS.levelObj, "loading");
+            Child<UILabel>(levelS, "levelObj/loading/Label").text = "Loading...";
+            ProgressUI progress = Root("ProgressUI").GetComponent<ProgressUI>();
+            progress.slider = Child<UISlider>(progress, "slider");
+            Child<UILabel>(progress, "slider/Label").text = "Loading...";
+            progress.slider.gameObject.SetActive(false);
+        }
+
+        // A map scene: until the match is built, only the "Games" root with the components that GamePlayR
+        // looks up (GamePlayR itself starts the match, which needs the mode managers, the player and the HUD).
+        static void Map()
+        {
+            GameObject games = Root("Games");
+            games.tag = "Games";
+            games.AddComponent<GameResR>();
+            games.AddComponent<GameSoundResPlayR>();
+            games.AddComponent<MoveR>();
+            games.AddComponent<EffectsManagerR>();
         }
     }
 }

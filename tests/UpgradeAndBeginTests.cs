@@ -45,7 +45,7 @@ public class UpgradeAndBeginTests
         string output = Play.Run(lines.ToArray());
         List<string> steps = new List<string> { "state MODE", "state WEAPON", "state RECOMMANDEQUIPED", "state MAP" };
         steps.AddRange(shown);
-        steps.Add("Level 'map1' couldn't be loaded");
+        steps.Add("map1");
         int at = 0;
         foreach (string step in steps)
         {
