@@ -142,6 +142,113 @@ namespace GameStart
             Add<ExitFps1>("ExitFps1");
             Add<PlayRateFps1>("PlayRateFps1");
             ExitRateSupport();
+            SecondFrontEnd();
+        }
+
+        // The second front end: the menu, the store with its weapon, shop, set, map and rank tabs (the map
+        // tab holds the modes, the five map cells with their lock, the level page and the count and AI
+        // panel), the briefing and the two loading bars; the sliders call the handlers the scene wires.
+        static void SecondFrontEnd()
+        {
+            ShowMessage message = Add<ShowMessage>("ShowMessage");
+            message.msgPanel = Path(message.gameObject, "msgPanel");
+            message.ta = new TweenAlpha[] { Child<TweenAlpha>(message, "msgPanel") };
+            MenuFps1 menu = Add<MenuFps1>("MenuFps1");
+            menu.menuFps1 = Path(menu.gameObject, "menuFps1");
+            string[] menuBtns = { "PlayBtn", "ShopBtn", "SettingBtn", "RateBtn", "ExitBtn" };
+            string[] menuTexts = { "Play", "Shop", "Settings", "Rate", "Exit" };
+            for (int i = 0; i < menuBtns.Length; i++)
+                Child<UILabel>(menu, "menuFps1/" + menuBtns[i] + "/Label").text = menuTexts[i];
+            StoreFps1 store = Add<StoreFps1>("StoreFps1");
+            store.storeFps1 = Path(store.gameObject, "storeFps1");
+            store.coins = Child<UILabel>(store, "storeFps1/coins");
+            store.selectedTab = new Transform[5];
+            store.wpFps1 = Path(store.storeFps1, "wpFps1");
+            store.wpName = Child<UILabel>(store, "storeFps1/wpFps1/wpName");
+            store.weapon = Child<UISprite>(store, "storeFps1/wpFps1/weapon");
+            store.power = Child<UILabel>(store, "storeFps1/wpFps1/power");
+            store.frate = Child<UILabel>(store, "storeFps1/wpFps1/frate");
+            store.clips = Child<UILabel>(store, "storeFps1/wpFps1/clips");
+            store.buyBtn = Path(store.wpFps1, "BuyBtn");
+            store.price = Child<UILabel>(store, "storeFps1/wpFps1/price");
+            store.buyClipBtn = Path(store.wpFps1, "BuyClipBtn");
+            store.clipPrice = Child<UILabel>(store, "storeFps1/wpFps1/BuyClipBtn/clipPrice");
+            store.equipBtn = Path(store.wpFps1, "EquipBtn");
+            Child<UILabel>(store, "storeFps1/wpFps1/EquipBtn/Label").text = "Equip";
+            store.equip = Path(store.wpFps1, "equip");
+            Child<UILabel>(store, "storeFps1/wpFps1/equip/Label").text = "Equipped";
+            store.wpList = new Transform[8];
+            for (int i = 0; i < store.wpList.Length; i++)
+            {
+                string row = "storeFps1/wpFps1/WeaponW" + (i + 1);
+                store.wpList[i] = Path(store.gameObject, row).transform;
+                Child<UILabel>(store, row + "/Name");
+                Child<UILabel>(store, row + "/Price/Price");
+                Child<UISprite>(store, row + "/Sprite");
+                Path(store.gameObject, row + "/lock");
+            }
+            store.shopFps1 = Path(store.storeFps1, "shopFps1");
+            store.setFps1 = Path(store.storeFps1, "setFps1");
+            store.sensitivity = Child<UISlider>(store, "storeFps1/setFps1/sensitivity");
+            store.sensitivity.onChange.Add(new EventDelegate(store, "SensitivityChange"));
+            store.sensitivityValue = Child<UILabel>(store, "storeFps1/setFps1/sensitivityValue");
+            store.smoothSpeedSlider = Child<UISlider>(store, "storeFps1/setFps1/smoothSpeedSlider");
+            store.smoothSpeedSlider.onChange.Add(new EventDelegate(store, "SmoothSpeedChange"));
+            store.smoothSpeedLabel = Child<UILabel>(store, "storeFps1/setFps1/smoothSpeedLabel");
+            store.defense = Child<UILabel>(store, "storeFps1/setFps1/defense");
+            store.input = Child<UILabel>(store, "storeFps1/setFps1/input");
+            store.mapFps1 = Path(store.storeFps1, "mapFps1");
+            store.modeDesc = Child<UILabel>(store, "storeFps1/mapFps1/modeDesc");
+            string[] modeBtns = { "01CompetitiveBtn", "02BreakBombBtn", "03RescueHostageBtn" };
+            string[] modeNames = { "Competitive", "Break bomb", "Hostage rescue" };
+            store.selectModes = new Transform[modeBtns.Length];
+            for (int i = 0; i < modeBtns.Length; i++)
+            {
+                UILabel selected = Child<UILabel>(store, "storeFps1/mapFps1/" + modeBtns[i] + "/selected");
+                selected.text = modeNames[i];
+                store.selectModes[i] = selected.transform;
+            }
+            store.maps = new Transform[5];
+            for (int i = 0; i < store.maps.Length; i++)
+            {
+                string cell = "storeFps1/mapFps1/mission0" + (i + 1);
+                UILabel selected = Child<UILabel>(store, cell + "/selected");
+                selected.text = "Map " + (i + 1);
+                store.maps[i] = selected.transform;
+                Child<UILabel>(store, cell + "/lock COIN/Result");
+            }
+            store.level = Path(store.mapFps1, "level").transform;
+            for (int i = 1; i <= 9; i++)
+            {
+                Child<UILabel>(store.level, "Level" + i + "/Num1");
+                Child<UISprite>(store.level, "Level" + i + "/Background");
+                for (int j = 1; j <= 3; j++)
+                    Path(store.level.gameObject, "Level" + i + "/Stars" + j);
+            }
+            store.lr = Path(store.mapFps1, "lr").transform;
+            store.gangsterAndAiSet = Path(store.mapFps1, "gangsterAndAiSet").transform;
+            store.eCount = Child<UILabel>(store, "storeFps1/mapFps1/gangsterAndAiSet/eCount");
+            store.eAiSlider = Child<UISlider>(store, "storeFps1/mapFps1/gangsterAndAiSet/eAiSlider");
+            store.eAiSlider.onChange.Add(new EventDelegate(store, "AiSliderChange"));
+            store.slider = Child<UISlider>(store, "storeFps1/slider");
+            Child<UILabel>(store, "storeFps1/slider/Label").text = "Loading...";
+            store.slider.gameObject.SetActive(false);
+            store.rankFps1 = Path(store.storeFps1, "rankFps1");
+            store.levelModes = new UILabel[4];
+            store.customModes = new UILabel[4];
+            store.hostageModes = new UILabel[4];
+            for (int i = 0; i < 4; i++)
+            {
+                store.levelModes[i] = Child<UILabel>(store, "storeFps1/rankFps1/Map" + (i + 1) + "/levelMode");
+                store.customModes[i] = Child<UILabel>(store, "storeFps1/rankFps1/Map" + (i + 1) + "/customMode");
+                store.hostageModes[i] = Child<UILabel>(store, "storeFps1/rankFps1/Map" + (i + 1) + "/hostageMode");
+            }
+            LevelInfoFps1 info = Add<LevelInfoFps1>("LevelInfoFps1");
+            info.levelInfo = Path(info.gameObject, "levelInfo");
+            info.task = Child<UILabel>(info, "levelInfo/task");
+            info.task2 = Child<UILabel>(info, "levelInfo/task2");
+            info.slider = Child<UISlider>(info, "levelInfo/slider");
+            Child<UILabel>(info, "levelInfo/slider/Label").text = "Loading...";
         }
 
         // The weapon, equipment and bundle shop panels start hidden; the weapon rows and the prop rows

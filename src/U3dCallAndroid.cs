@@ -1,7 +1,7 @@
 /*
  * Static hooks for store, rating, sharing, exit, download, leaderboard, achievement and quest
- * features. Rating and download open the game's store page; the other bodies are empty, so those
- * calls have no effect, and c always returns true.
+ * features. Rating and download open the game's store page, leaderboards and achievements go to the
+ * Java side; the other bodies are empty, so those calls have no effect, and c always returns true.
  */
 using UnityEngine;
 
@@ -51,10 +51,12 @@ public class U3dCallAndroid
 
     public static void ShowLeaderboardsRequested(int maxlevel, int type)
     {
+        new AndroidJavaClass("com.was.m.RewardManager").CallStatic("ShowLeaderboardsRequested", maxlevel, type);
     }
 
     public static void ShowAchievementsRequested(int maxlevel)
     {
+        new AndroidJavaClass("com.was.m.RewardManager").CallStatic("ShowAchievementsRequested", maxlevel);
     }
 
     public static void showQuests(string killcount)

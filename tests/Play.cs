@@ -90,4 +90,17 @@ public class Play : AssemblyLoadContext
             scene = "UI2";
         }
     }
+
+    public static string RunSceneIn(string name, string dataDir, Action<Func<string, Type>> call, params string[] lines)
+    {
+        scene = name;
+        try
+        {
+            return RunIn(dataDir, false, call, lines);
+        }
+        finally
+        {
+            scene = "UI2";
+        }
+    }
 }
