@@ -38,7 +38,7 @@ public class SecondFrontEndTests
         File.WriteAllText(Path.Combine(dir, "prefs.txt"), "i\tP.coins\t30000\ni\tHostageRescueModeLevelmap5\t12\n");
         string output = Play.RunSceneIn("Fps1", dir, null, "click MenuFps1.OnClick PlayBtn", "click StoreFps1.OnClick 02BreakBombBtn", "show",
             "click StoreFps1.OnClick 03RescueHostageBtn", "click StoreFps1.OnClick mission05", "click StoreFps1.OnClick NextBtn",
-            "click StoreFps1.OnClick Level3", "click StoreFps1.OnClick PlayBtn", "show", "click LevelInfoFps1.OnClick PlayBtn", "wait 1", "show");
+            "click StoreFps1.OnClick Level3", "click StoreFps1.OnClick PlayBtn", "show", "click LevelInfoFps1.OnClick PlayBtn", "show", "wait 1", "show");
         string[] shows = output.Split("> show");
         Assert.Contains("mapFps1/02BreakBombBtn/selected: \"Break bomb\"", shows[1]);
         Assert.DoesNotContain("Hostage rescue", shows[1]);
@@ -50,9 +50,9 @@ public class SecondFrontEndTests
         Assert.Contains("mapFps1/level/Level3/Num1: \"12\"", shows[2]);
         Assert.Contains("levelInfo/task: \"Rescue Hostages:5\"", shows[2]);
         Assert.Contains("levelInfo/task2: \"Kill Gangsters:2\"", shows[2]);
-        Assert.Contains("Level 'map5' couldn't be loaded", shows[2]);
         Assert.Contains("state PROGRESS", shows[3]);
         Assert.Contains("LevelInfoFps1/levelInfo/slider/Label: \"Loading...\"", shows[3]);
+        Assert.Contains("scene map5", shows[4]);
     }
 
     [Fact]
@@ -62,16 +62,16 @@ public class SecondFrontEndTests
         string output = Play.RunSceneIn("Fps1", Play.NewDataDir(), type => manager = type("GangsterQModeManager"), "click MenuFps1.OnClick PlayBtn",
             "click StoreFps1.OnClick mission03", "click StoreFps1.OnClick 01CompetitiveBtn", "click StoreFps1.OnClick Add",
             "click StoreFps1.OnClick Add", "click StoreFps1.OnClick Reduce", "slide eAiSlider 0.3", "show", "click StoreFps1.OnClick PlayBtn",
-            "wait 1", "show");
+            "show", "wait 1", "show");
         string[] shows = output.Split("> show");
         Assert.Contains("mapFps1/modeDesc: \"SET COUNT AND AI\"", shows[1]);
         Assert.Contains("gangsterAndAiSet/eCount: \"6\"", shows[1]);
         Assert.DoesNotContain("level/Level1", shows[1]);
         Assert.Equal(6, manager.GetField("eCount").GetValue(null));
         Assert.Equal(30, manager.GetField("ai").GetValue(null));
-        Assert.Contains("Level 'map3' couldn't be loaded", shows[1]);
         Assert.Contains("state PROGRESS", shows[2]);
         Assert.Contains("StoreFps1/storeFps1/slider/Label: \"Loading...\"", shows[2]);
+        Assert.Contains("scene map3", shows[3]);
     }
 
     [Fact]
