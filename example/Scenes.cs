@@ -130,6 +130,7 @@ namespace GameStart
             GiftPacks();
             Redeem();
             SettingsAndLanguage();
+            ModeMapLevels();
         }
 
         // The second front end.
@@ -393,6 +394,56 @@ namespace GameStart
                 title.tag = "SetLanguage";
                 title.AddComponent<MultipleLanguages>().key = keys[i];
             }
+        }
+
+        // The mode marks are labels inside the mode panel, in GameMode's order, and the competitive
+        // mode's count and AI panel is in the scene; the map panel holds its preview, unlock widgets and
+        // unlock text; a level slot's sprite is a button to LevelUI and its stars are marks; the level
+        // info panel has its tween; the menu holds the map names; the store's map tab has its preview
+        // tween and the three unlock tips.
+        static void ModeMapLevels()
+        {
+            ModeUI mode = Root("ModeUI").GetComponent<ModeUI>();
+            for (int i = 0; i < mode.selecteds.Length; i++)
+            {
+                UILabel mark = Child<UILabel>(mode, "modeUI/" + (GameMode)i);
+                mark.text = "Selected";
+                mode.selecteds[i] = mark.gameObject;
+            }
+            GameObject counts = Root("GCountAndAiUI");
+            if (counts.GetComponent<GCountAndAiUI>() == null)
+                counts.AddComponent<GCountAndAiUI>();
+            MapUI map = Root("MapUI").GetComponent<MapUI>();
+            map.mapUI = Path(map.gameObject, "mapUI");
+            map.map = Child<UISprite>(map, "mapUI/map");
+            map.unLockDesc = Child<UILabel>(map, "mapUI/lockTip/unLockDesc");
+            map.unLockDesc.text = "Locked: unlock it with Unlock Map";
+            map.unlockAllMap = Path(map.mapUI, "unlockAllMap");
+            map.unlockOneMap = Path(map.mapUI, "unlockOneMap");
+            LevelUI level = Root("LevelUI").GetComponent<LevelUI>();
+            for (int i = 1; i <= 7; i++)
+            {
+                GameObject slot = Path(level.mapSprite.gameObject, "Level" + i + "/LevelSprite");
+                slot.AddComponent<BtnClick>();
+                slot.AddComponent<UIButton>().onClick.Add(new EventDelegate(level, "LevelBtnResponse"));
+                foreach (string star in new string[] { "StarLeft", "StarMid", "StarRight" })
+                    Child<UILabel>(level.mapSprite, "Level" + i + "/StarTrough/" + star).text = "*";
+            }
+            LevelInfoUI info = Root("LevelInfoUI").GetComponent<LevelInfoUI>();
+            info.bgScale = info.levelSelectedUI.AddComponent<TweenScale>();
+            Menu menu = Root("Menu").GetComponent<Menu>();
+            menu.MapNameEnglish = new string[] { "Secret Depot", "Wild Canyon", "Death Block", "Ghost Ship" };
+            menu.MapNameChinese = new string[] { "秘密仓库", "荒野峡谷", "死亡街区", "幽灵船" };
+            Store store = Root("Store").GetComponent<Store>();
+            Child<MapTween>(store, "map/preview").map = Child<UISprite>(store, "map/preview");
+            store.unlockedTipsLabel = Child<UILabel>(store, "map/unlockedTips/unlockedTipsLabel");
+            store.unlockedTipsObj = store.unlockedTipsLabel.transform.parent.gameObject;
+            store.unlockedTipsLabel_1 = Child<UILabel>(store, "map/unlockedTips_1/unlockedTipsLabel_1");
+            store.unlockedTipsObj_1 = store.unlockedTipsLabel_1.transform.parent.gameObject;
+            store.unlockedTipsLabel_2 = Child<UILabel>(store, "map/unlockedTips_2/unlockedTipsLabel_2");
+            store.unlockedTipsObj_2 = store.unlockedTipsLabel_2.transform.parent.gameObject;
+            foreach (GameObject tip in new GameObject[] { store.unlockedTipsObj, store.unlockedTipsObj_1, store.unlockedTipsObj_2 })
+                tip.SetActive(false);
         }
     }
 }
