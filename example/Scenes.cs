@@ -435,6 +435,9 @@ namespace GameStart
             menu.MapNameEnglish = new string[] { "Secret Depot", "Wild Canyon", "Death Block", "Ghost Ship" };
             menu.MapNameChinese = new string[] { "秘密仓库", "荒野峡谷", "死亡街区", "幽灵船" };
             Store store = Root("Store").GetComponent<Store>();
+            // The store's Start runs first: the menu's return branch opens the store that it closes.
+            if (!EngineHost.StartFirst.Contains(typeof(Store)))
+                EngineHost.StartFirst.Add(typeof(Store));
             Child<MapTween>(store, "map/preview").map = Child<UISprite>(store, "map/preview");
             store.unlockedTipsLabel = Child<UILabel>(store, "map/unlockedTips/unlockedTipsLabel");
             store.unlockedTipsObj = store.unlockedTipsLabel.transform.parent.gameObject;

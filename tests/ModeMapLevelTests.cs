@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Xunit;
 
 public class ModeMapLevelTests
@@ -72,5 +74,26 @@ public class ModeMapLevelTests
         Assert.Contains("state UPGRADETJ", shows[4]);
         Assert.Contains("Level 'map1' couldn't be loaded", shows[4]);
         Assert.DoesNotContain("Exception", output);
+    }
+
+    // A save past the limit on maps 1 and 3 raises their tips when the game comes back to the menu
+    // scene (as a match does
+    // when it ends), and only once per save.
+    [Fact]
+    public void UnlockTipsShowOnceWhenTheMenuComesBack()
+    {
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tSniperModeLevelWildCanyon\t11\ni\tSniperModeLevelGhostShip\t12\n");
+        Action<Func<string, Type>> back = type => type("UnityEngine.Application").GetMethod("LoadLevel", new[] { typeof(string) }).Invoke(null, new object[] { "UI2" });
+        string first = Play.RunIn(dir, false, back, "wait 1", "show", "click Store.StoreBtnResponse unlockedSureBtn", "show");
+        string again = Play.RunIn(dir, false, back, "wait 1", "show");
+        string[] shows = first.Split("> show");
+        Assert.Contains("state MAP", shows[1]);
+        Assert.Contains("unlockedTipsLabel: \"Secret Depot is unlocked!\"", shows[1]);
+        Assert.Contains("unlockedTipsLabel_2: \"Death Block is unlocked!\"", shows[1]);
+        Assert.DoesNotContain("unlockedTipsLabel_1", shows[1]);
+        Assert.DoesNotContain("unlockedTips", shows[2]);
+        Assert.DoesNotContain("unlockedTips", again);
+        Assert.DoesNotContain("NullReferenceException", first + again);
     }
 }

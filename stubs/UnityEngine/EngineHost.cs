@@ -20,6 +20,9 @@ namespace UnityEngine
         static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         static int building;
+
+        // The project's script execution order: these scripts' Start runs before the others' in a frame.
+        public static readonly List<Type> StartFirst = new List<Type>();
         static AsyncOperation loading;
         static int levelToLoad = -1;
 
@@ -399,7 +402,9 @@ namespace UnityEngine
         // One frame of the player loop.
         public static void Frame()
         {
-            foreach (MonoBehaviour mb in Live())
+            List<MonoBehaviour> first = Live().FindAll(mb => StartFirst.Contains(mb.GetType()));
+            first.AddRange(Live().FindAll(mb => !StartFirst.Contains(mb.GetType())));
+            foreach (MonoBehaviour mb in first)
             {
                 if (!mb.started && mb.awoken)
                 {
