@@ -31,6 +31,9 @@ namespace UnityEngine
             public float repeat;
         }
 
+        // The project's script execution order: these scripts' Start runs before the others' in a frame.
+        public static readonly List<Type> StartFirst = new List<Type>();
+
         public static IList<GameObject> Objects
         {
             get { return objects.AsReadOnly(); }
@@ -399,7 +402,10 @@ namespace UnityEngine
         // One frame of the player loop.
         public static void Frame()
         {
-            foreach (MonoBehaviour mb in Live())
+            List<MonoBehaviour> live = Live();
+            List<MonoBehaviour> first = live.FindAll(mb => StartFirst.Contains(mb.GetType()));
+            first.AddRange(live.FindAll(mb => !StartFirst.Contains(mb.GetType())));
+            foreach (MonoBehaviour mb in first)
             {
                 if (!mb.started && mb.awoken)
                 {
