@@ -557,9 +557,7 @@ namespace GameStart
                 mark.text = "Selected";
                 mode.selecteds[i] = mark.gameObject;
             }
-            GameObject counts = Root("GCountAndAiUI");
-            if (counts.GetComponent<GCountAndAiUI>() == null)
-                counts.AddComponent<GCountAndAiUI>();
+            Add<GCountAndAiUI>("GCountAndAiUI");
             MapUI map = Root("MapUI").GetComponent<MapUI>();
             map.mapUI = Path(map.gameObject, "mapUI");
             map.map = Child<UISprite>(map, "mapUI/map");
