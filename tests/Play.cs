@@ -43,6 +43,11 @@ public class Play : AssemblyLoadContext
     // public call that no input reaches).
     public static string RunIn(string dataDir, bool paid, Action<Func<string, Type>> call, params string[] lines)
     {
+        return Start("UI2", dataDir, paid, call, lines);
+    }
+
+    static string Start(string scene, string dataDir, bool paid, Action<Func<string, Type>> call, string[] lines)
+    {
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Play context = new Play();
         context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "Stubs.dll")).GetType("Adunion4Unity").GetField("paid").SetValue(null, paid);
@@ -75,32 +80,13 @@ public class Play : AssemblyLoadContext
         return RunIn(NewDataDir(), true, lines);
     }
 
-    // The scene that the runs begin in.
-    static string scene = "UI2";
-
     public static string RunScene(string name, params string[] lines)
     {
-        scene = name;
-        try
-        {
-            return Run(lines);
-        }
-        finally
-        {
-            scene = "UI2";
-        }
+        return Start(name, NewDataDir(), false, null, lines);
     }
 
     public static string RunSceneIn(string name, string dataDir, Action<Func<string, Type>> call, params string[] lines)
     {
-        scene = name;
-        try
-        {
-            return RunIn(dataDir, false, call, lines);
-        }
-        finally
-        {
-            scene = "UI2";
-        }
+        return Start(name, dataDir, false, call, lines);
     }
 }
