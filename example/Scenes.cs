@@ -531,16 +531,126 @@ namespace GameStart
             progress.slider.gameObject.SetActive(false);
         }
 
-        // A map scene: until the match is built, only the "Games" root with the components that GamePlayR
-        // looks up (GamePlayR itself starts the match, which needs the mode managers, the player and the HUD).
+        // A map scene: the "Games" play object (its prefabs sit in the inactive "Prefabs" holder, a map holds
+        // nothing), the mode managers, the player positions of each map, the player (the main camera with the
+        // weapon slots, slot i+1 holding weapon i), the arms and the HUD roots with what they look up.
         static void Map()
         {
+            GameObject prefabs = Root("Prefabs");
+            prefabs.SetActive(false);
             GameObject games = Root("Games");
             games.tag = "Games";
-            games.AddComponent<GameResR>();
+            GameResR res = games.AddComponent<GameResR>();
+            res.weapons = new GameObject[WeaponManagerR.wpAll.Length];
+            for (int i = 0; i < res.weapons.Length; i++)
+                res.weapons[i] = Path(prefabs, "weapon" + i);
+            res.maps = new GameObject[5];
+            for (int i = 0; i < res.maps.Length; i++)
+            {
+                res.maps[i] = Path(prefabs, "map" + (i + 1));
+                res.maps[i].tag = "MAP";
+            }
+            foreach (string effect in new string[] { "hitWallEffect", "bloodOutEffectGreen", "bloodOutEffectRed", "zombieDieExplosion" })
+                Path(prefabs, effect).tag = "EF";
+            res.hitWallEffect = Path(prefabs, "hitWallEffect");
+            res.bloodOutEffectGreen = Path(prefabs, "bloodOutEffectGreen");
+            res.bloodOutEffectRed = Path(prefabs, "bloodOutEffectRed");
+            res.zombieDieExplosion = Path(prefabs, "zombieDieExplosion");
+            res.decoy = Path(prefabs, "decoy");
             games.AddComponent<GameSoundResPlayR>();
-            games.AddComponent<MoveR>();
+            MoveR move = games.AddComponent<MoveR>();
             games.AddComponent<EffectsManagerR>();
+            ArmR arm = games.AddComponent<ArmR>();
+            games.AddComponent<GamePlayR>();
+            games.AddComponent<GameSoundManagerPlay>();
+            move.leftJoystick = Add<Joystick>("LeftJoystick");
+            Add<GangsterManagerS>("GangsterManagerS");
+            Add<GangsterQModeManager>("GangsterQModeManager");
+            Add<ZombieQModeManager>("ZombieQModeManager");
+            Add<EliteQModeManager>("EliteQModeManager");
+            Add<HostageRescueModeManager>("HostageRescueModeManager");
+            Add<BreakBombModeManager>("BreakBombModeManager");
+            GameObject positions = Root("PlayerPosition");
+            positions.tag = "PlayerPosition";
+            for (int m = 1; m <= 5; m++)
+                for (int n = 0; n < 5; n++)
+                {
+                    Transform pos = Path(positions, "Map" + m + "/PlayerPos" + n).transform;
+                    pos.position = new Vector3(m * 100 + n * 10, 1, n * 5);
+                    pos.rotation = Quaternion.Euler(0, n * 45, 0);
+                }
+            GameObject arms = Root("Arms");
+            arms.tag = "Arms";
+            arm.arms = new GUITexture[4];
+            for (int i = 0; i < arm.arms.Length; i++)
+                arm.arms[i] = Path(arms, "arm" + i).AddComponent<GUITexture>();
+            GameObject player = Root("Player");
+            player.tag = "Player";
+            GameObject look = Path(player, "FPSCamera");
+            look.tag = "FPSCamera";
+            GameObject main = Path(look, "MainCamera");
+            main.tag = "MainCamera";
+            main.AddComponent<Camera>();
+            CameraKick kick = main.AddComponent<CameraKick>();
+            kick.playerObj = player;
+            kick.weaponObj = Path(main, "Weapons");
+            PlayerWeapons weapons = kick.weaponObj.AddComponent<PlayerWeapons>();
+            weapons.weaponOrder = new GameObject[res.weapons.Length + 1];
+            for (int i = 0; i < weapons.weaponOrder.Length; i++)
+            {
+                weapons.weaponOrder[i] = Path(kick.weaponObj, "Slot" + i);
+                weapons.weaponOrder[i].AddComponent<WeaponBehavior>().weaponMesh = Path(weapons.weaponOrder[i], "mesh");
+            }
+            weapons.firstWeapon = PlayerRManager.player.curSelectedGun + 1;
+            look.AddComponent<SmoothMouseLook>();
+            player.AddComponent<CharacterController>();
+            player.AddComponent<AudioSource>();
+            player.AddComponent<FPSRigidBodyWalker>();
+            player.AddComponent<Ironsights>();
+            FPSPlayer fps = player.AddComponent<FPSPlayer>();
+            fps.weaponObj = kick.weaponObj;
+            fps.levelLoadFadeObj = Path(prefabs, "LevelLoadFade");
+            fps.levelLoadFadeObj.AddComponent<LevelLoadFade>();
+            fps.healthGuiObj = Path(prefabs, "HealthGui");
+            fps.healthGuiObj.AddComponent<GUIText>();
+            fps.healthGuiObj.AddComponent<HealthText>();
+            fps.helpGuiObj = Path(prefabs, "HelpGui");
+            fps.CrosshairGuiObj = Path(prefabs, "Crosshair");
+            fps.CrosshairGuiObj.AddComponent<GUITexture>();
+            fps.children = new GameObject[] { main };
+            PlayerRManager manager = player.AddComponent<PlayerRManager>();
+            manager.gunObject = kick.weaponObj;
+            manager.playerController = player;
+            manager.shootPos = Path(kick.weaponObj, "shootPos").transform;
+            manager.bomb = Path(prefabs, "bomb");
+            GameObject play = Root("PlayUI");
+            Child<UILabel>(Path(play, "bloodSlider").AddComponent<UISlider>(), "Label");
+            PlayUI playUI = play.AddComponent<PlayUI>();
+            playUI.Arms = arms;
+            playUI.curLevel = Child<UILabel>(playUI, "playUI/curLevelObj/curLevel");
+            playUI.taskname = Child<UILabel>(playUI, "playUI/tasknameObj/taskname");
+            playUI.leftTime = Child<UILabel>(playUI, "playUI/leftTimeObj/leftTime");
+            playUI.playUI = Path(play, "playUI");
+            playUI.gunClip = Child<UILabel>(playUI, "playUI/gunClip");
+            playUI.killCount = Child<UILabel>(playUI, "playUI/killCount");
+            playUI.coinsCount = Child<UILabel>(playUI, "playUI/coinsCount");
+            playUI.task = Child<UILabel>(playUI, "playUI/task");
+            playUI.eggCool = Child<UISprite>(playUI, "playUI/egg/eggCool");
+            playUI.bombTipsObj = Path(play, "bombTips");
+            playUI.bombTipsObj.AddComponent<TweenAlpha>();
+            PauseUI pause = Add<PauseUI>("PauseUI");
+            pause.qPause = Path(pause.gameObject, "qPause");
+            pause.sensitivityValue = Child<UILabel>(pause, "qPause/sensitivityValue");
+            pause.smoothSpeedLabel = Child<UILabel>(pause, "qPause/smoothSpeedLabel");
+            pause.ts = Child<TweenScale>(pause, "qPause");
+            pause.slider = Child<UISlider>(pause, "slider");
+            OverUI over = Add<OverUI>("OverUI");
+            over.qOver = Path(over.gameObject, "qOver");
+            over.stars = new GameObject[3];
+            over.starsParent = new GameObject[3];
+            Add<QDT>("QDT");
+            TJWpUI tj = Add<TJWpUI>("TJWpUI");
+            tj.tJWpUI = Path(tj.gameObject, "tJWpUI");
         }
 
         // The mode marks are labels inside the mode panel, in GameMode's order, and the competitive

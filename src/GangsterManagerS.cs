@@ -1,6 +1,6 @@
 /*
- * Sniper mode, in the map scene: spawns the gangsters of the chosen level (-1: none chosen yet)
- * and keeps the kills and the time limit.
+ * Sniper mode, in the map scene: spawns the gangsters of the chosen level (1 until LevelS chooses
+ * one; other modes place the player by it too) and keeps the kills and the time limit.
  */
 using UnityEngine;
 
@@ -8,7 +8,7 @@ public class GangsterManagerS : MonoBehaviour {
 
 	public static GangsterManagerS gangsterManagerScript;
 
-	public static int curSelectLevel = -1;
+	public static int curSelectLevel = 1;
 	public static int gCountKilled_DefaultMode;
 	public static int gCountOneLevel_DefaultMode;
 	public static int headshots;

@@ -259,9 +259,15 @@ public class WeaponManagerR {
 		return res;
 	}
 	
+	/// <summary>
+	/// Equips the weapon and makes it the held one: the player's weapon slot index+1 is selected and
+	/// the play UI shows its ammo.
+	/// </summary>
 	public void SwitchWeapon(int index){
-
-
+		EquipeGun(index);
+		PlayerWeapons pw = Camera.main.transform.GetComponent<CameraKick>().weaponObj.GetComponent<PlayerWeapons>();
+		pw.StartCoroutine(pw.SelectWeapon(index + 1));
+		PlayUI.playUIScript.updatePlayData();
 	}
 	
 	private void ParseWeaponsXml()

@@ -24,7 +24,7 @@ public class LoadingTests
         Assert.Contains("LevelS/levelObj/level/Level1/Label: \"1\"", shows[2]);
         Assert.Contains("LevelS/levelObj/level/Level1/Label: \"13\"", shows[3]);
         Assert.Contains("LevelS/levelObj/loading/Label: \"Loading...\"", shows[3]);
-        Assert.Contains("scene map4, state LEVEL, coins 2000", shows[4]);
+        Assert.Contains("scene map4, state PLAY, coins 2000", shows[4]);
         Assert.DoesNotContain("LevelS", shows[4]);
         Assert.Equal(13, gangsters.GetField("curSelectLevel").GetValue(null));
         Assert.DoesNotContain("Exception", string.Join("", shows));
@@ -44,7 +44,7 @@ public class LoadingTests
         Assert.Contains("scene UI2, state PROGRESS", shows[2]);
         Assert.Contains("ProgressUI/slider/Label: \"Loading...\"", shows[2]);
         Assert.Contains("scene UI2, state PROGRESS", shows[3]);
-        Assert.Contains("scene map1, state PROGRESS, coins 2000", shows[4]);
+        Assert.Contains("scene map1, state PLAY, coins 2000", shows[4]);
         Assert.DoesNotContain("Store", shows[4]);
         Assert.DoesNotContain("Exception", string.Join("", shows));
     }

@@ -1,4 +1,4 @@
-// Stand-in for the first-person controller asset's PlayerWeapons: the weapon slots (weaponOrder) and a plain weapon switch.
+// Stand-in for the first-person controller asset's PlayerWeapons: the weapon slots (weaponOrder), the slot held at the start (firstWeapon, set by the scene) and a plain weapon switch.
 using System.Collections;
 using UnityEngine;
 
@@ -9,6 +9,12 @@ public class PlayerWeapons : MonoBehaviour
     public int totalWeapons;
     public int maxWeapons;
     public bool switching;
+    public int firstWeapon;
+
+    void Start()
+    {
+        StartCoroutine(SelectWeapon(firstWeapon));
+    }
 
     // Makes slot `index` the current weapon: its object is shown and the other slots' objects are hidden.
     public IEnumerator SelectWeapon(int index)
