@@ -651,6 +651,9 @@ namespace GameStart
             Add<QDT>("QDT");
             TJWpUI tj = Add<TJWpUI>("TJWpUI");
             tj.tJWpUI = Path(tj.gameObject, "tJWpUI");
+            tj.gunName = Child<UILabel>(tj, "tJWpUI/gunName");
+            tj.gunSprite = Child<UISprite>(tj, "tJWpUI/gunSprite");
+            tj.price = Child<UILabel>(tj, "tJWpUI/price");
         }
 
         // The mode marks are labels inside the mode panel, in GameMode's order, and the competitive

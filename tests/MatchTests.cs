@@ -30,6 +30,28 @@ public class MatchTests
         Assert.DoesNotContain("Exception", show);
     }
 
+    // The offered weapon (G18) bought with coins during the match becomes the held one: slot 1 is shown
+    // and the play panel shows its ammo.
+    [Fact]
+    public void TheOfferedWeaponBoughtInTheMatchIsHeld()
+    {
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n");
+        Type gameObject = null;
+        string[] shows = Play.RunIn(dir, false, type => gameObject = type("UnityEngine.GameObject"), "wait 5", "click Menu.MenuBtnResponse Play",
+            "click Store.MapBtnResponse Map4", "click LevelS.LevelBtnResponse Play", "wait 1", "click PlayUI.PlayBtnResponse RecommandWP", "show",
+            "click TJWpUI.TJWpBtnResponse Unlock", "show").Split("> show");
+        Assert.Contains("state WPTJ", shows[1]);
+        Assert.Contains("TJWpUI/tJWpUI/gunName: \"G18\"", shows[1]);
+        Assert.Contains("PlayUI/playUI/gunClip: \"17/4\"", shows[1]);
+        Assert.Contains("scene map4, state PLAY, coins 1000", shows[2]);
+        Assert.Contains("PlayUI/playUI/gunClip: \"0/5\"", shows[2]);
+        Assert.DoesNotContain("TJWpUI", shows[2]);
+        Func<string, object> find = name => gameObject.GetMethod("Find").Invoke(null, new object[] { name });
+        Assert.NotNull(find("Slot1"));
+        Assert.Null(find("Slot3"));
+    }
+
     // Pause shows the pause panel; Resume returns to the match; the panel's restart loads the level
     // again; Exit goes home to UI2 behind the progress bar.
     [Fact]
