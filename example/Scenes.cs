@@ -654,6 +654,42 @@ namespace GameStart
             tj.gunName = Child<UILabel>(tj, "tJWpUI/gunName");
             tj.gunSprite = Child<UISprite>(tj, "tJWpUI/gunSprite");
             tj.price = Child<UILabel>(tj, "tJWpUI/price");
+            MatchActions();
+        }
+
+        // The match's actions: the player stands in the body tagged PlayerObj that PlayerRManager moves
+        // (its CharacterController); the sight's GUI is scaled to the screen; each gun model plays the draw, shoot and reload clips that hand the
+        // fire back; the kit's weapons start with the game's rounds and clips; the fire button is on the
+        // play panel, and a crate on the shooting layer stands in front of map 4's first position.
+        static void MatchActions()
+        {
+            GameObject body = Root("PlayerObj");
+            body.tag = "PlayerObj";
+            body.AddComponent<CharacterController>();
+            GameObject player = Root("Player");
+            player.transform.parent = body.transform;
+            PlayerWeapons weapons = player.GetComponentInChildren<PlayerWeapons>();
+            for (int i = 1; i < weapons.weaponOrder.Length; i++)
+            {
+                GameObject mesh = Path(weapons.weaponOrder[i], "mesh");
+                Animation animation = mesh.AddComponent<Animation>();
+                foreach (string clip in new string[] { "draw", "shoot1", "reload" })
+                    animation[clip].clip.length = 0.5f;
+                mesh.AddComponent<WeaponAnimR>();
+                WeaponR wp = GameR.weaponManager.GetWeapon(i - 1);
+                WeaponBehavior kit = weapons.weaponOrder[i].GetComponent<WeaponBehavior>();
+                kit.bulletsPerClip = wp.bulletsPerClip;
+                kit.bulletsLeft = wp.bullets;
+                kit.ammo = wp.clips;
+            }
+            Root("Arms").AddComponent<AdjustGui>();
+            player.GetComponent<PlayerRManager>().layerMask.value = 1 << 8;
+            PlayUI playUI = Root("PlayUI").GetComponent<PlayUI>();
+            Path(playUI.playUI, "FireBtn").AddComponent<FireBtnClick>();
+            GameObject crate = Root("Crate");
+            crate.layer = 8;
+            crate.transform.position = new Vector3(400, 1, 10);
+            crate.AddComponent<BoxCollider>().size = new Vector3(4, 4, 1);
         }
 
         // The mode marks are labels inside the mode panel, in GameMode's order, and the competitive

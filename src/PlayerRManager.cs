@@ -67,6 +67,7 @@ public class PlayerRManager : MonoBehaviour
 		Camera cc = gunObject.transform.parent.GetComponent<Camera>();
 		if(cc)
 			cc.farClipPlane = 1000f;
+		InitPlayer(playerController.transform.rotation);
     }
 
 	bool bJump;
@@ -77,6 +78,8 @@ public class PlayerRManager : MonoBehaviour
 		{
 			if(bJump)
 				DoJump();
+			if(FireBtnClick.bPressedFireBtn)
+				shoot();
 			if(!controller.isGrounded)
 			{
 				controller.Move(Vector3.down*4*Time.deltaTime);

@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using Xunit;
+
+public class MatchActionTests
+{
+    static readonly string[] ToTheMatch = { "wait 5", "click Menu.MenuBtnResponse Play", "click Store.MapBtnResponse Map4",
+        "click LevelS.LevelBtnResponse Play", "wait 1" };
+
+    static string[] Lines(params string[] more)
+    {
+        string[] lines = new string[ToTheMatch.Length + more.Length];
+        ToTheMatch.CopyTo(lines, 0);
+        more.CopyTo(lines, ToTheMatch.Length);
+        return lines;
+    }
+
+    // Holding fire on level 1 of Ghost Ship with 17 AK47 rounds loaded shoots: half a second takes 4 rounds, and
+    // the ray from the sight hits the crate in front (the hit effect stands on its near face). With no
+    // rounds and no clips left, pressing fire opens the ammo panel and pauses.
+    [Fact]
+    public void FireShootsWhatIsInFrontAndAnEmptyGunOpensTheAmmoPanel()
+    {
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n");
+        Type gameObject = null;
+        string[] shows = Play.RunIn(dir, false, type => gameObject = type("UnityEngine.GameObject"),
+            Lines("press PlayUI/playUI/FireBtn", "wait 0.5", "release PlayUI/playUI/FireBtn", "show")).Split("> show");
+        Assert.Contains("scene map4, state PLAY", shows[1]);
+        Assert.Contains("PlayUI/playUI/gunClip: \"13/4\"", shows[1]);
+        object[] effects = (object[])gameObject.GetMethod("FindGameObjectsWithTag").Invoke(null, new object[] { "EF" });
+        Assert.NotEmpty(effects);
+        object transform = gameObject.GetProperty("transform").GetValue(effects[0]);
+        Assert.Contains(", 9.5)", transform.GetType().GetProperty("position").GetValue(transform).ToString());
+
+        dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t0\ni\tW.clipsak47\t0\n");
+        string show = Play.RunIn(dir, false, type => gameObject = type("UnityEngine.GameObject"),
+            Lines("press PlayUI/playUI/FireBtn", "show")).Split("> show")[1];
+        Assert.Contains("scene map4, state PAUSE", show);
+        Assert.Contains("PlayUI/playUI/gunClip: \"0/0\"", show);
+        Assert.NotNull(gameObject.GetMethod("Find").Invoke(null, new object[] { "AddBulletClipObj" }));
+    }
+}
