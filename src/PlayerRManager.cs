@@ -80,6 +80,11 @@ public class PlayerRManager : MonoBehaviour
 				DoJump();
 			if(FireBtnClick.bPressedFireBtn)
 				shoot();
+			if(PlayUI.playUIScript.bReload)
+			{
+				PlayUI.playUIScript.bReload = false;
+				ReloadGun(true);
+			}
 			if(!controller.isGrounded)
 			{
 				controller.Move(Vector3.down*4*Time.deltaTime);

@@ -41,4 +41,17 @@ public class MatchActionTests
         Assert.Contains("PlayUI/playUI/gunClip: \"0/0\"", show);
         Assert.NotNull(gameObject.GetMethod("Find").Invoke(null, new object[] { "AddBulletClipObj" }));
     }
+
+    // Reload after 4 shots of the AK47's 17 rounds fills the clip from a spare one (30 rounds, 3 clips):
+    // the next shot shows 29/3.
+    [Fact]
+    public void ReloadFillsTheClipFromASpareOne()
+    {
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n");
+        string show = Play.RunIn(dir, Lines("press PlayUI/playUI/FireBtn", "wait 0.5", "release PlayUI/playUI/FireBtn", "wait 1",
+            "click PlayUI.PlayBtnResponse ReloadBtn", "wait 1", "press PlayUI/playUI/FireBtn", "release PlayUI/playUI/FireBtn", "show")).Split("> show")[1];
+        Assert.Contains("scene map4, state PLAY", show);
+        Assert.Contains("PlayUI/playUI/gunClip: \"29/3\"", show);
+    }
 }
