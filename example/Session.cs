@@ -8,6 +8,9 @@
 //   release OBJECT         it is let go: it receives OnPress(false)
 //   wait SECONDS           frames run for that long
 //   key KEYCODE            a key is pressed for one frame
+//   stick X Y              the match's joystick is held at X Y (-1..1; forward is Y) from the next frame on;
+//                          stick 0 0 lets it go
+//   drag DX DY             a finger on the right half of the screen moves by DX DY pixels for one frame
 //   type OBJECT TEXT       TEXT is typed into the input field whose label is the existing active OBJECT
 //   slide OBJECT VALUE     an existing active slider (a name or a path) is moved to VALUE (0..1): its
 //                          onChange runs
@@ -64,6 +67,18 @@ namespace GameStart
                 break;
             case "key":
                 Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+                EngineHost.Frame();
+                break;
+            case "stick":
+                foreach (GameObject go in EngineHost.Objects)
+                    if (go.GetComponent<Joystick>() != null)
+                        go.GetComponent<Joystick>().position = new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture),
+                            float.Parse(words[2], CultureInfo.InvariantCulture));
+                EngineHost.Frame();
+                break;
+            case "drag":
+                Input.AddTouch(new Touch { position = new Vector2(Screen.width * 0.75f, Screen.height * 0.5f), phase = TouchPhase.Moved,
+                    deltaPosition = new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)) });
                 EngineHost.Frame();
                 break;
             case "type":

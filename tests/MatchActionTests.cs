@@ -54,4 +54,21 @@ public class MatchActionTests
         Assert.Contains("scene map4, state PLAY", show);
         Assert.Contains("PlayUI/playUI/gunClip: \"29/3\"", show);
     }
+
+    // Holding the joystick forward for a second walks the player 4.5 ahead of map 4's first position
+    // (400, 1, 0); a finger drag of 100 pixels on the right of the screen turns the view 50 degrees.
+    [Fact]
+    public void TheJoystickMovesThePlayerAndADragTurnsTheView()
+    {
+        Type gameObject = null;
+        Play.RunIn(Play.NewDataDir(), false, type => gameObject = type("UnityEngine.GameObject"),
+            Lines("stick 0 1", "wait 1", "stick 0 0", "drag 100 0", "wait 1"));
+        Func<string, string> where = tag =>
+        {
+            object transform = gameObject.GetProperty("transform").GetValue(gameObject.GetMethod("FindGameObjectWithTag").Invoke(null, new object[] { tag }));
+            return transform.GetType().GetProperty("position").GetValue(transform) + " " + transform.GetType().GetProperty("eulerAngles").GetValue(transform);
+        };
+        Assert.Equal("(400.0, 1.0, 4.5) (-0.0, 0.0, 0.0)", where("Player"));
+        Assert.Equal("(400.0, 1.0, 4.5) (-0.0, 50.1, 0.0)", where("FPSCamera"));
+    }
 }

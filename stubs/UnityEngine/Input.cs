@@ -1,4 +1,4 @@
-// Engine stand-in: Unity's Input, fed by the start (a key pressed for one frame, no touches).
+// Engine stand-in: Unity's Input, fed by the start (a key pressed for one frame, a touch that lasts one frame).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -6,17 +6,23 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
+        static readonly List<Touch> touches = new List<Touch>();
 
         public static Vector3 mousePosition;
 
         public static int touchCount
         {
-            get { return 0; }
+            get { return touches.Count; }
         }
 
         public static Touch GetTouch(int index)
         {
-            return new Touch();
+            return touches[index];
+        }
+
+        public static void AddTouch(Touch touch)
+        {
+            touches.Add(touch);
         }
 
         public static void PressKey(KeyCode key)
@@ -60,6 +66,7 @@ namespace UnityEngine
         internal static void EndFrame()
         {
             down.Clear();
+            touches.Clear();
         }
     }
 }
