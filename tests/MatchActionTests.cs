@@ -71,4 +71,27 @@ public class MatchActionTests
         Assert.Equal("(400.0, 1.0, 4.5) (-0.0, 0.0, 0.0)", where("Player"));
         Assert.Equal("(400.0, 1.0, 4.5) (-0.0, 50.1, 0.0)", where("FPSCamera"));
     }
+
+    // An enemy's hit of 30 sent to the player takes 60 blood (FPSPlayer and PlayerRManager both take it);
+    // the medical kit brings 40 back and its count goes from 3 to 2.
+    [Fact]
+    public void AMedicalKitBringsBloodBack()
+    {
+        string output = Play.RunIn(Play.NewDataDir(), false, type =>
+        {
+            Type session = type("GameStart.Session");
+            Action<string> execute = line => session.GetMethod("Execute").Invoke(null, new object[] { line });
+            Array.ForEach(ToTheMatch, execute);
+            Type gameObject = type("UnityEngine.GameObject");
+            object player = gameObject.GetMethod("FindGameObjectWithTag").Invoke(null, new object[] { "Player" });
+            gameObject.GetMethod("SendMessage", new Type[] { typeof(string), typeof(object), type("UnityEngine.SendMessageOptions") })
+                .Invoke(player, new object[] { "ApplyDamage", 30f, 1 });
+            execute("show");
+        }, "click PlayUI.PlayBtnResponse MedicalBtn", "show");
+        string[] shows = output.Split("> show");
+        Assert.Contains("PlayUI/bloodSlider/Label: \"40/100\"", shows[1]);
+        Assert.Contains("PlayUI/medicalCount: \"X3\"", shows[1]);
+        Assert.Contains("PlayUI/bloodSlider/Label: \"80/100\"", shows[2]);
+        Assert.Contains("PlayUI/medicalCount: \"X2\"", shows[2]);
+    }
 }
