@@ -70,10 +70,9 @@ namespace GameStart
                 EngineHost.Frame();
                 break;
             case "stick":
-                foreach (GameObject go in EngineHost.Objects)
-                    if (go.GetComponent<Joystick>() != null)
-                        go.GetComponent<Joystick>().position = new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture),
-                            float.Parse(words[2], CultureInfo.InvariantCulture));
+                foreach (Joystick joystick in UnityEngine.Object.FindObjectsOfType<Joystick>())
+                    joystick.position = new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture),
+                        float.Parse(words[2], CultureInfo.InvariantCulture));
                 EngineHost.Frame();
                 break;
             case "drag":
