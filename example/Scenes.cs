@@ -146,7 +146,6 @@ namespace GameStart
             games.AddComponent<GameR>();
             games.AddComponent<GameSoundResR>();
             Add<ExitFps1>("ExitFps1");
-            Add<PlayRateFps1>("PlayRateFps1");
             ExitRateSupport();
             SecondFrontEnd();
         }
@@ -471,10 +470,38 @@ namespace GameStart
             ExitFps1 exit = Root("ExitFps1").GetComponent<ExitFps1>();
             exit.exitFps1 = Path(exit.gameObject, "exitFps1");
             exit.exitFps1.SetActive(false);
-            PlayRateFps1 rate = Root("PlayRateFps1").GetComponent<PlayRateFps1>();
+            RateDialog();
+        }
+
+        static void RateDialog()
+        {
+            PlayRateFps1 rate = Add<PlayRateFps1>("PlayRateFps1");
             rate.playRateFps1 = Path(rate.gameObject, "playRateFps1");
             rate.playRateFps1.SetActive(false);
             Child<UILabel>(rate, "playRateFps1/Label").text = "Rate this game";
+        }
+
+        // The result screen's labels and buttons are inside qOver, the free-coins button has its collider
+        // and cover, the end shade has its win and fail marks, and the rate dialog is over the match.
+        static void MatchResults()
+        {
+            OverUI over = Root("OverUI").GetComponent<OverUI>();
+            over.result = Child<UILabel>(over, "qOver/result");
+            over.kills = Child<UILabel>(over, "qOver/kills");
+            over.headShots = Child<UILabel>(over, "qOver/headShots");
+            over.time = Child<UILabel>(over, "qOver/time");
+            over.reward = Child<UILabel>(over, "qOver/reward");
+            over.levelObj = Path(over.qOver, "levelObj");
+            over.level = Child<UILabel>(over, "qOver/levelObj/level");
+            over.nextLevelBtn = Path(over.qOver, "NextLevelBtn");
+            over.GetFreeCoinsObj = Path(over.qOver, "GetFreeCoins");
+            over.GetFreeCoinsObj.AddComponent<BoxCollider>();
+            Path(over.GetFreeCoinsObj, "hide");
+            QDT qdt = Root("QDT").GetComponent<QDT>();
+            qdt.shadyend = Path(qdt.gameObject, "shadyend");
+            Path(qdt.shadyend, "win");
+            Path(qdt.shadyend, "fail");
+            RateDialog();
         }
 
         // The settings popup holds its sound icons (each with its label), its slider and its tween; the set
@@ -618,7 +645,7 @@ namespace GameStart
             fps.CrosshairGuiObj = Path(prefabs, "Crosshair");
             fps.CrosshairGuiObj.AddComponent<GUITexture>();
             fps.children = new GameObject[] { main };
-            PlayerRManager manager = player.AddComponent<PlayerRManager>();
+            PlayerRManager manager = Root("PlayerObj").AddComponent<PlayerRManager>();
             manager.gunObject = kick.weaponObj;
             manager.playerController = player;
             manager.shootPos = Path(kick.weaponObj, "shootPos").transform;
@@ -655,12 +682,14 @@ namespace GameStart
             tj.gunSprite = Child<UISprite>(tj, "tJWpUI/gunSprite");
             tj.price = Child<UILabel>(tj, "tJWpUI/price");
             MatchActions();
+            MatchResults();
         }
 
-        // The match's actions: the player stands in the body tagged PlayerObj that PlayerRManager moves
-        // (its CharacterController); the sight's GUI is scaled to the screen; each gun model plays the draw, shoot and reload clips that hand the
-        // fire back; the kit's weapons start with the game's rounds and clips; the fire button is on the
-        // play panel, and a crate on the shooting layer stands in front of map 4's first position.
+        // The match's actions: the player stands in the body tagged PlayerObj that carries PlayerRManager
+        // and its CharacterController; the sight's GUI is scaled to the screen; each gun model plays the
+        // draw, shoot and reload clips that hand the fire back; the kit's weapons start with the game's
+        // rounds and clips; the fire button is on the play panel, and a crate on the shooting layer stands
+        // in front of map 4's first position.
         static void MatchActions()
         {
             GameObject body = Root("PlayerObj");
@@ -683,7 +712,8 @@ namespace GameStart
                 kit.ammo = wp.clips;
             }
             Root("Arms").AddComponent<AdjustGui>();
-            player.GetComponent<PlayerRManager>().layerMask.value = 1 << 8;
+            body.GetComponent<PlayerRManager>().layerMask.value = 1 << 8;
+            body.GetComponent<PlayerRManager>().bomb.AddComponent<Rigidbody>();
             PlayUI playUI = Root("PlayUI").GetComponent<PlayUI>();
             Path(playUI.playUI, "FireBtn").AddComponent<FireBtnClick>();
             GameObject crate = Root("Crate");

@@ -78,8 +78,13 @@ public class PlayerRManager : MonoBehaviour
 		{
 			if(bJump)
 				DoJump();
+			if(weapon != weaponManager.GetCurSelectWeapon())
+				InitPlayer(playerController.transform.rotation);
 			if(FireBtnClick.bPressedFireBtn)
 				shoot();
+			WeaponBehavior held = gunObject.GetComponent<PlayerWeapons>().weaponOrder[player.curSelectedGun + 1].GetComponent<WeaponBehavior>();
+			held.bulletsLeft = weapon.bullets;
+			held.ammo = weapon.clips;
 			if(PlayUI.playUIScript.bReload)
 			{
 				PlayUI.playUIScript.bReload = false;

@@ -72,26 +72,69 @@ public class MatchActionTests
         Assert.Equal("(400.0, 1.0, 4.5) (-0.0, 50.1, 0.0)", where("FPSCamera"));
     }
 
-    // An enemy's hit of 30 sent to the player takes 60 blood (FPSPlayer and PlayerRManager both take it);
-    // the medical kit brings 40 back and its count goes from 3 to 2.
+    // An enemy's hit sent to the player at defense level 10 (armor 10 a level stops half of it): 30 takes
+    // 15 blood, and the medical kit brings it back up to 100, its count going from 3 to 2. A hit of 300 leaves
+    // the player at zero with the revive panel up; giving up there ends the match as lost.
     [Fact]
-    public void AMedicalKitBringsBloodBack()
+    public void HitsFollowTheDefenseRulesAMedicalKitHealsAndZeroBloodOffersRevival()
     {
-        string output = Play.RunIn(Play.NewDataDir(), false, type =>
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.level\t10\n");
+        string output = Play.RunIn(dir, false, type =>
         {
             Type session = type("GameStart.Session");
             Action<string> execute = line => session.GetMethod("Execute").Invoke(null, new object[] { line });
-            Array.ForEach(ToTheMatch, execute);
             Type gameObject = type("UnityEngine.GameObject");
-            object player = gameObject.GetMethod("FindGameObjectWithTag").Invoke(null, new object[] { "Player" });
-            gameObject.GetMethod("SendMessage", new Type[] { typeof(string), typeof(object), type("UnityEngine.SendMessageOptions") })
-                .Invoke(player, new object[] { "ApplyDamage", 30f, 1 });
+            Action<float> hit = damage => gameObject.GetMethod("SendMessage", new Type[] { typeof(string), typeof(object), type("UnityEngine.SendMessageOptions") })
+                .Invoke(gameObject.GetMethod("FindGameObjectWithTag").Invoke(null, new object[] { "Player" }), new object[] { "ApplyDamage", damage, 1 });
+            Array.ForEach(ToTheMatch, execute);
+            hit(30f);
             execute("show");
-        }, "click PlayUI.PlayBtnResponse MedicalBtn", "show");
+            execute("click PlayUI.PlayBtnResponse MedicalBtn");
+            execute("wait 1");
+            execute("show");
+            hit(300f);
+            execute("show");
+        }, "click PlayUI.PlayBtnResponse cancleBtn", "wait 1", "show");
         string[] shows = output.Split("> show");
-        Assert.Contains("PlayUI/bloodSlider/Label: \"40/100\"", shows[1]);
+        Assert.Contains("PlayUI/bloodSlider/Label: \"85/100\"", shows[1]);
         Assert.Contains("PlayUI/medicalCount: \"X3\"", shows[1]);
-        Assert.Contains("PlayUI/bloodSlider/Label: \"80/100\"", shows[2]);
+        Assert.Contains("PlayUI/bloodSlider/Label: \"100/100\"", shows[2]);
         Assert.Contains("PlayUI/medicalCount: \"X2\"", shows[2]);
+        Assert.Contains("scene map4, state REVIVE", shows[3]);
+        Assert.Contains("scene map4, state QGAMEOVER", shows[4]);
+        Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", shows[4]);
+    }
+
+    // With the DEAGLE, a sniper gun, in hand the zoom button brings up the scope and its fov slider and
+    // hides the gun model, the gun zooming to the slider's field of view (42 at the slider's end); a second
+    // press goes back.
+    [Fact]
+    public void ZoomWithASniperGun()
+    {
+        Func<string, Type> type = null;
+        Action<string> execute = null;
+        Func<string> view = () =>
+        {
+            object playUI = type("PlayUI").GetField("playUIScript").GetValue(null);
+            object slider = playUI.GetType().GetField("cameraFovS").GetValue(playUI);
+            object sliderObject = slider.GetType().GetProperty("gameObject").GetValue(slider);
+            object slot = type("UnityEngine.GameObject").GetMethod("Find").Invoke(null, new object[] { "Slot8" });
+            object gun = slot.GetType().GetMethod("GetComponent", Type.EmptyTypes).MakeGenericMethod(type("WeaponBehavior")).Invoke(slot, null);
+            object mesh = gun.GetType().GetField("weaponMesh").GetValue(gun);
+            return sliderObject.GetType().GetProperty("activeSelf").GetValue(sliderObject) + " " + mesh.GetType().GetProperty("activeSelf").GetValue(mesh)
+                + " " + gun.GetType().GetField("zoomFOV").GetValue(gun);
+        };
+        string seen = "";
+        Play.RunIn(Play.NewDataDir(), false, t =>
+        {
+            type = t;
+            execute = line => type("GameStart.Session").GetMethod("Execute").Invoke(null, new object[] { line });
+            Array.ForEach(Lines("click PlayUI.PlayBtnResponse SwitchBtn", "wait 1", "click PlayUI.PlayBtnResponse Zoom", "wait 0.5"), execute);
+            seen = view();
+            Array.ForEach(new string[] { "click PlayUI.PlayBtnResponse Zoom", "wait 0.5" }, execute);
+            seen += " | " + view();
+        });
+        Assert.Equal("True False 42 | False True 60", seen);
     }
 }
