@@ -683,6 +683,7 @@ namespace GameStart
             tj.price = Child<UILabel>(tj, "tJWpUI/price");
             MatchActions();
             MatchResults();
+            MatchSounds();
         }
 
         // The match's actions: the player stands in the body tagged PlayerObj that carries PlayerRManager
@@ -720,6 +721,20 @@ namespace GameStart
             crate.layer = 8;
             crate.transform.position = new Vector3(400, 1, 10);
             crate.AddComponent<BoxCollider>().size = new Vector3(4, 4, 1);
+        }
+
+        // Each gun's slot (gun index + 1) carries the sound controller of its kind, which the draw and reload
+        // messages reach while that gun is held; the knife's sounds are on the empty-handed slot 0.
+        static void MatchSounds()
+        {
+            PlayerWeapons weapons = Root("PlayerObj").GetComponentInChildren<PlayerWeapons>();
+            System.Type[] sounds = { typeof(KnifeSoundController), typeof(Awp1BLTSoundController), typeof(AK47SoundController1),
+                typeof(Hk23SoundController), typeof(As50gSoundController), null, null, null, null, null, typeof(AnacondaSoundController),
+                null, typeof(Trg42SoundController), typeof(M4SoundController), typeof(An94SoundController), typeof(M60gSoundController),
+                typeof(M249SoundController), typeof(SfgunSoundController), null, typeof(Mg3SoundController) };
+            for (int i = 0; i < sounds.Length; i++)
+                if (sounds[i] != null)
+                    weapons.weaponOrder[i == 0 ? 0 : i + 1].AddComponent(sounds[i]);
         }
 
         // The mode marks are labels inside the mode panel, in GameMode's order, and the competitive

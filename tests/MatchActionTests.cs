@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 public class MatchActionTests
@@ -53,6 +54,20 @@ public class MatchActionTests
             "click PlayUI.PlayBtnResponse ReloadBtn", "wait 1", "press PlayUI/playUI/FireBtn", "release PlayUI/playUI/FireBtn", "show")).Split("> show")[1];
         Assert.Contains("scene map4, state PLAY", show);
         Assert.Contains("PlayUI/playUI/gunClip: \"29/3\"", show);
+    }
+
+    // The AK47's sound controller on its slot hears the draw (the bolt), and on reload plays the clip out
+    // and, 1.6 s later, the clip in.
+    [Fact]
+    public void TheHeldGunsSoundControllerPlaysItsDrawAndReload()
+    {
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n");
+        System.Collections.IList played = null;
+        Play.RunIn(dir, false, type => played = (System.Collections.IList)type("UnityEngine.AudioSource").GetField("played").GetValue(null),
+            Lines("press PlayUI/playUI/FireBtn", "release PlayUI/playUI/FireBtn", "wait 1", "click PlayUI.PlayBtnResponse ReloadBtn", "wait 3"));
+        string sounds = string.Join(" ", played.Cast<string>());
+        Assert.Matches("boltpull.*clipout.*clipin", sounds);
     }
 
     // Holding the joystick forward for a second walks the player 4.5 ahead of map 4's first position
