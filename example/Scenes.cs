@@ -136,6 +136,7 @@ namespace GameStart
             SettingsAndLanguage();
             MapScenes();
             ModeMapLevels();
+            SceneComponents();
         }
 
         // The second front end.
@@ -655,6 +656,7 @@ namespace GameStart
             tj.gunSprite = Child<UISprite>(tj, "tJWpUI/gunSprite");
             tj.price = Child<UILabel>(tj, "tJWpUI/price");
             MatchActions();
+            MapComponents();
         }
 
         // The match's actions: the player stands in the body tagged PlayerObj that PlayerRManager moves
@@ -738,6 +740,116 @@ namespace GameStart
             store.unlockedTipsObj_2 = store.unlockedTipsLabel_2.transform.parent.gameObject;
             foreach (GameObject tip in new GameObject[] { store.unlockedTipsObj, store.unlockedTipsObj_1, store.unlockedTipsObj_2 })
                 tip.SetActive(false);
+        }
+
+        // The front end's own components: the UI root takes the screen factors, caps the shader LOD by
+        // quality and sets the frame rate; its camera fits the 800x480 layout to the screen; the clipped
+        // panels fix their clip and scale after their delay, a window tilts by its place in the view; the
+        // showcase weapon spins (a click stops it), its model stays on it and a light looks at it.
+        static void SceneComponents()
+        {
+            GameObject root = Root("UI Root");
+            root.AddComponent<AdjustGui>();
+            root.AddComponent<ShaderQuality>();
+            root.AddComponent<MaxFPS>();
+            GameObject cam = Path(root, "Camera");
+            Camera camera = cam.AddComponent<Camera>();
+            cam.AddComponent<UICamera>();
+            cam.AddComponent<UIRootExtend>();
+            foreach (string name in new string[] { "SubPanel", "SubPanel2", "SubPanel3", "ScrollPanel" })
+                Path(cam, name + "/Grid");
+            Path(cam, "SubPanel").AddComponent<SubPanelPosition>();
+            Path(cam, "SubPanel2").AddComponent<SubPanelPosition2>();
+            Path(cam, "SubPanel3").AddComponent<SubPanelPosition3>();
+            ScrollViewPanel scroll = Path(cam, "ScrollPanel").AddComponent<ScrollViewPanel>();
+            scroll.tTran = Path(cam, "ScrollPanel/Grid").transform;
+            scroll.tTran.localPosition = new Vector3(100, 40, 0);
+            scroll.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+            foreach (string name in new string[] { "SubPanel", "SubPanel2" })
+                Path(cam, name).transform.localScale = new Vector3(1.2f, 1.5f, 1);
+            foreach (string name in new string[] { "SubPanel", "SubPanel2", "SubPanel3", "ScrollPanel" })
+                Path(cam, name).AddComponent<UIPanel>().clipRange = new Vector4(10, 20, 400, 300);
+            WindowAutoYaw window = Path(cam, "Window").AddComponent<WindowAutoYaw>();
+            window.uiCamera = camera;
+            window.transform.localPosition = new Vector3(2, 0, 10);
+            GameObject weapon = Path(Root("Showcase"), "Weapon");
+            weapon.AddComponent<Animation>();
+            weapon.AddComponent<BoxCollider>();
+            weapon.AddComponent<AutoRotateObject>();
+            Path(weapon, "Model").AddComponent<KeepPos>().transform.localPosition = new Vector3(0, 1, 0);
+            LookAtTarget look = Path(Root("Showcase"), "Light").AddComponent<LookAtTarget>();
+            look.target = weapon.transform;
+            look.transform.position = new Vector3(0, 5, -5);
+        }
+
+        // The match's own components: the GUI textures that AdjustGui scales (tag GUI); the tracer that an
+        // enemy's shot spawns flies on and its hit, blood and explosion effects end themselves; the player
+        // recenters the world. Each map holds its fans, an elevator, a moving platform, a ladder to the
+        // right of the first position, an ambush trigger to its left, a locker trap and a billboard.
+        static void MapComponents()
+        {
+            GameObject gui = Root("GuiItems");
+            GameObject sight = Path(gui, "Sight");
+            sight.AddComponent<GUITexture>().pixelInset = new Rect(-16, -16, 32, 32);
+            GameObject tip = Path(gui, "Tip");
+            tip.AddComponent<GUITexture>().pixelInset = new Rect(100, 50, 200, 40);
+            sight.tag = tip.tag = "GUI";
+            GameObject prefabs = Root("Prefabs");
+            GameResR res = Root("Games").GetComponent<GameResR>();
+            res.lineEf = Path(prefabs, "lineEf").transform;
+            res.lineEf.gameObject.AddComponent<Move>();
+            res.lineEf.gameObject.AddComponent<DestroyEffect>().duration = 2;
+            res.hitWallEffect.AddComponent<DestroyEffect>().duration = 1;
+            foreach (GameObject blood in new GameObject[] { res.bloodOutEffectGreen, res.bloodOutEffectRed })
+            {
+                blood.AddComponent<ParticleSystem>().duration = 0.8f;
+                blood.AddComponent<WFX_AutoDestructShuriken>();
+            }
+            res.zombieDieExplosion.AddComponent<ParticleSystem>().duration = 10;
+            res.zombieDieExplosion.AddComponent<CFX_AutoStopLoopedEffect>();
+            res.zombieDieExplosion.AddComponent<WFX_AutoDestructShuriken>();
+            GameObject player = Path(Root("PlayerObj"), "Player");
+            player.AddComponent<WorldRecenter>();
+            Camera main = Path(player, "FPSCamera/MainCamera").GetComponent<Camera>();
+            for (int m = 1; m <= res.maps.Length; m++)
+            {
+                GameObject map = res.maps[m - 1];
+                Vector3 at = new Vector3(m * 100, 1, 0);
+                Path(map, "Fan").AddComponent<FanRotate2>().transform.position = at + new Vector3(-6, 5, 4);
+                Path(map, "Fan3").AddComponent<FanRotate3>().transform.position = at + new Vector3(6, 5, 4);
+                MovingElevator elevator = Path(map, "Elevator").AddComponent<MovingElevator>();
+                elevator.transform.position = at + new Vector3(-6, 3, 8);
+                elevator.pointB = Path(map, "ElevatorBottom").transform;
+                elevator.pointB.position = at + new Vector3(-6, 0, 8);
+                elevator.speed = 0.05f;
+                MovingPlatform platform = Path(map, "Platform").AddComponent<MovingPlatform>();
+                platform.transform.position = at + new Vector3(6, 0, 8);
+                platform.pointA = Path(map, "PlatformA").transform;
+                platform.pointA.position = at + new Vector3(6, 0, 6);
+                platform.pointB = Path(map, "PlatformB").transform;
+                platform.pointB.position = at + new Vector3(6, 0, 10);
+                platform.speed = 0.05f;
+                GameObject ladder = Path(map, "Ladder");
+                ladder.transform.position = at + new Vector3(3, 0, 0);
+                BoxCollider ladderBox = ladder.AddComponent<BoxCollider>();
+                ladderBox.size = new Vector3(1, 6, 1);
+                ladderBox.isTrigger = true;
+                ladder.AddComponent<Ladder>();
+                GameObject ambush = Path(map, "Ambush");
+                ambush.transform.position = at + new Vector3(-3, 0, 0);
+                BoxCollider ambushBox = ambush.AddComponent<BoxCollider>();
+                ambushBox.size = new Vector3(1, 6, 2);
+                ambushBox.isTrigger = true;
+                ambush.AddComponent<MonsterTrigger>().npcsToTrigger = new GameObject[] { Path(map, "AmbushEnemy0"), Path(map, "AmbushEnemy1") };
+                GameObject locker = Path(map, "Locker");
+                locker.tag = "Usable";
+                locker.transform.position = at + new Vector3(0, 0, -4);
+                locker.AddComponent<BoxCollider>();
+                locker.AddComponent<MonsterItemTrap>().npcsToTrigger = new GameObject[] { Path(map, "LockerEnemy0") };
+                BBFull billboard = Path(map, "Billboard").AddComponent<BBFull>();
+                billboard._Camera = main;
+                billboard.transform.position = at + new Vector3(0, 3, 6);
+            }
         }
     }
 }

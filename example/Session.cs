@@ -3,7 +3,8 @@
 //   click HANDLER BUTTON   an NGUI button named BUTTON (a path such as Frame2/Buy) whose onClick is
 //                          HANDLER (Class.Method) is clicked: BtnClick sets btnname, the handler runs
 //                          (a handler that takes an argument gets the button's name through its parameter)
-//   click OBJECT           an existing active object (a name or a path) receives OnClick
+//   click OBJECT           an existing active object (a name or a path) receives OnClick (and OnMouseDown
+//                          when it has a collider)
 //   press OBJECT           an existing active object is pressed and held: it receives OnPress(true)
 //   release OBJECT         it is let go: it receives OnPress(false)
 //   wait SECONDS           frames run for that long
@@ -131,7 +132,11 @@ namespace GameStart
             if (go == null)
                 Console.WriteLine("no active object " + name);
             else
+            {
                 go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                if (go.GetComponent<Collider>() != null)
+                    go.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+            }
         }
 
         static void Press(string name, bool down)

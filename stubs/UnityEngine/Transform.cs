@@ -164,7 +164,7 @@ namespace UnityEngine
 
         public void RotateAround(Vector3 axis, float angle)
         {
-            rotation = Quaternion.AngleAxis(angle, axis) * rotation;
+            rotation = Quaternion.AngleAxis(angle / Mathf.Deg2Rad, axis) * rotation;
         }
 
         public void LookAt(Vector3 target)
