@@ -12,6 +12,7 @@ namespace GameStart
             for (int i = 1; i <= 5; i++)
                 EngineHost.RegisterScene("map" + i, Map);
             EngineHost.RegisterScene("Fps1", Fps1);
+            EngineHost.RegisterScene("Samples", Samples);
             // The store's Start runs first: the menu's return branch opens the store that it closes.
             EngineHost.StartFirst.Add(typeof(Store));
         }
@@ -149,6 +150,46 @@ namespace GameStart
             Add<PlayRateFps1>("PlayRateFps1");
             ExitRateSupport();
             SecondFrontEnd();
+        }
+
+        // The sample scripts' scene (not in the build): a drag item and the surface it drops on (the copy comes
+        // from the inactive "SamplePrefabs" holder), two link labels, a level button, a colour popup tinting
+        // a sprite, a duration bar over two tweens, the toolbox samples with their lights and finger-down and
+        // finger-up buttons, a panning object, and an effects demo camera orbiting a centre and a projectile.
+        static void Samples()
+        {
+            GameObject prefabs = Root("SamplePrefabs");
+            prefabs.SetActive(false);
+            Add<BoxCollider>("Surface").gameObject.AddComponent<ExampleDragDropSurface>();
+            Root("Surface").transform.position = new Vector3(100f, 50f, 0f);
+            Root("Surface").transform.localScale = new Vector3(2f, 2f, 2f);
+            Add<ExampleDragDropItem>("Item").prefab = Path(prefabs, "Cube");
+            Add<OpenURLOnClick>("Link").gameObject.AddComponent<UILabel>().text = "Visit [url=http://www.tasharen.com/forum/]the NGUI forum[/url] today";
+            Add<OpenURLOnClick>("PlainText").gameObject.AddComponent<UILabel>().text = "No link here, see [url=http://www.tasharen.com/]tasharen[/url]";
+            Add<LoadLevelOnClick>("Back").levelName = "UI2";
+            SetColorOnSelection tint = Add<UISprite>("Tinted").gameObject.AddComponent<SetColorOnSelection>();
+            UIPopupList colors = Add<UIPopupList>("Colors");
+            colors.items.AddRange(new string[] { "White", "Red", "Green", "Blue", "Yellow", "Cyan", "Magenta" });
+            colors.onChange.Add(new EventDelegate(tint, "SetSpriteBySelection"));
+            Tutorial5 tutorial = Add<Tutorial5>("Tutorial5");
+            Child<TweenScale>(tutorial, "Scale");
+            Child<TweenPosition>(tutorial, "Position");
+            Add<UISlider>("DurationBar").onChange.Add(new EventDelegate(tutorial, "SetDurationToCurrentProgress"));
+            ToolboxFingerEventsSample events = Add<SampleUI>("FingerEvents").gameObject.AddComponent<ToolboxFingerEventsSample>();
+            events.light1 = Child<Light>(events, "Light1");
+            events.light2 = Child<Light>(events, "Light2");
+            TBFingerDown down = Add<TBFingerDown>("FingerDownButton");
+            down.messageTarget = events.gameObject;
+            down.message = "ToggleLight1";
+            TBFingerUp up = Add<TBFingerUp>("FingerUpButton");
+            up.messageTarget = events.gameObject;
+            up.message = "ToggleLight2";
+            Add<SampleUI>("OneFinger").gameObject.AddComponent<ToolboxOneFingerGestureSample>();
+            Add<SampleUI>("Drag").gameObject.AddComponent<ToolboxDragSample>();
+            Add<PanWithMouse>("Pan");
+            Root("Center").transform.position = new Vector3(0f, 0f, 10f);
+            Add<CFX_Demo_RotateCamera>("DemoCamera").rotationCenter = Root("Center").transform;
+            Add<CFX_Demo_Translate>("Projectile");
         }
 
         // The second front end: the menu, the store with its weapon, shop, set, map and rank tabs (the map

@@ -3,13 +3,17 @@
 //   click HANDLER BUTTON   an NGUI button named BUTTON (a path such as Frame2/Buy) whose onClick is
 //                          HANDLER (Class.Method) is clicked: BtnClick sets btnname, the handler runs
 //                          (a handler that takes an argument gets the button's name through its parameter)
-//   click OBJECT           an existing active object (a name or a path) receives OnClick
+//   click OBJECT           an existing active object (a name or a path) receives OnClick (the touch is at
+//                          its position: UICamera.lastWorldPosition)
 //   press OBJECT           an existing active object is pressed and held: it receives OnPress(true)
 //   release OBJECT         it is let go: it receives OnPress(false)
 //   wait SECONDS           frames run for that long
 //   key KEYCODE            a key is pressed for one frame
 //   stick X Y              the match's joystick is held at X Y (-1..1; forward is Y) from the next frame on;
 //                          stick 0 0 lets it go
+//   drop OBJECT TARGET     an existing active NGUI drag item is dragged onto the existing active TARGET and
+//                          let go there (UICamera.lastHit is TARGET's collider, lastWorldPosition its position)
+//   mouse X Y              the mouse moves to X Y (pixels from the bottom left of the 800x480 screen)
 //   drag DX DY             a finger on the right half of the screen moves by DX DY pixels for one frame
 //   type OBJECT TEXT       TEXT is typed into the input field whose label is the existing active OBJECT
 //   slide OBJECT VALUE     an existing active slider (a name or a path) is moved to VALUE (0..1): its
@@ -75,6 +79,14 @@ namespace GameStart
                         float.Parse(words[2], CultureInfo.InvariantCulture));
                 EngineHost.Frame();
                 break;
+            case "drop":
+                Drop(words[1], words[2]);
+                EngineHost.Frame();
+                break;
+            case "mouse":
+                Input.mousePosition = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), 0f);
+                EngineHost.Frame();
+                break;
             case "drag":
                 Input.AddTouch(new Touch { position = new Vector2(Screen.width * 0.75f, Screen.height * 0.5f), phase = TouchPhase.Moved,
                     deltaPosition = new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)) });
@@ -131,7 +143,28 @@ namespace GameStart
             if (go == null)
                 Console.WriteLine("no active object " + name);
             else
+            {
+                UICamera.lastWorldPosition = go.transform.position;
                 go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            }
+        }
+
+        static void Drop(string name, string target)
+        {
+            GameObject go = Find(name);
+            GameObject surface = Find(target);
+            if (go == null || surface == null)
+            {
+                Console.WriteLine("no active object " + (go == null ? name : target));
+                return;
+            }
+            go.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+            Vector3 delta = surface.transform.position - go.transform.position;
+            go.SendMessage("OnDrag", new Vector2(delta.x, delta.y), SendMessageOptions.DontRequireReceiver);
+            UICamera.lastWorldPosition = surface.transform.position;
+            UICamera.lastHit = new RaycastHit { point = surface.transform.position, normal = -surface.transform.forward,
+                distance = 0f, collider = surface.GetComponent<Collider>() };
+            go.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
         }
 
         static void Press(string name, bool down)
