@@ -12,7 +12,8 @@
 //   stick X Y              the match's joystick is held at X Y (-1..1; forward is Y) from the next frame on;
 //                          stick 0 0 lets it go
 //   drop OBJECT TARGET     an existing active NGUI drag item is dragged onto the existing active TARGET and
-//                          let go there (UICamera.lastHit is TARGET's collider, lastWorldPosition its position)
+//                          let go there: UICamera.lastHit and lastWorldPosition come from a ray into the
+//                          screen (along +z) through TARGET's position
 //   mouse X Y              the mouse moves to X Y (pixels from the bottom left of the 800x480 screen)
 //   drag DX DY             a finger on the right half of the screen moves by DX DY pixels for one frame
 //   type OBJECT TEXT       TEXT is typed into the input field whose label is the existing active OBJECT
@@ -158,12 +159,15 @@ namespace GameStart
                 Console.WriteLine("no active object " + (go == null ? name : target));
                 return;
             }
+            // The touch's ray goes into the screen (along +z) through TARGET's position.
+            RaycastHit hit;
+            if (!Physics.Raycast(surface.transform.position - Vector3.forward * 1000f, Vector3.forward, out hit))
+                hit = new RaycastHit { point = surface.transform.position };
             go.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
-            Vector3 delta = surface.transform.position - go.transform.position;
+            Vector3 delta = hit.point - go.transform.position;
             go.SendMessage("OnDrag", new Vector2(delta.x, delta.y), SendMessageOptions.DontRequireReceiver);
-            UICamera.lastWorldPosition = surface.transform.position;
-            UICamera.lastHit = new RaycastHit { point = surface.transform.position, normal = -surface.transform.forward,
-                distance = 0f, collider = surface.GetComponent<Collider>() };
+            UICamera.lastHit = hit;
+            UICamera.lastWorldPosition = hit.point;
             go.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
         }
 

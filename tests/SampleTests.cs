@@ -23,14 +23,14 @@ public class SampleTests
         };
     }
 
-    // Dropped on a plain label, the item goes back; dropped on the surface (at 100, 50, scale 2), a copy
-    // of its prefab stands there at the surface's scale and the dragged item is gone.
+    // Dropped on a plain label, the item goes back; dropped on the surface (a unit box at 100, 50, 0, scale
+    // 2), a copy of its prefab stands where the touch hit its near face, at its scale, and the item is gone.
     [Fact]
     public void ADroppedItemPlacesItsPrefabOnTheSurface()
     {
         Func<string, string, object> scene = Run("drop Item Link", "drop Item Surface");
         Assert.Null(scene("Item", ""));
-        Assert.Equal("(100.0, 50.0, 0.0)", scene("Surface/Cube(Clone)", "transform.position").ToString());
+        Assert.Equal("(100.0, 50.0, -1.0)", scene("Surface/Cube(Clone)", "transform.position").ToString());
         Assert.Equal("(2.0, 2.0, 2.0)", scene("Surface/Cube(Clone)", "transform.localScale").ToString());
     }
 
