@@ -655,6 +655,7 @@ namespace GameStart
             tj.gunSprite = Child<UISprite>(tj, "tJWpUI/gunSprite");
             tj.price = Child<UILabel>(tj, "tJWpUI/price");
             MatchActions();
+            BombAndHostage();
         }
 
         // The match's actions: the player stands in the body tagged PlayerObj that PlayerRManager moves
@@ -690,6 +691,77 @@ namespace GameStart
             crate.layer = 8;
             crate.transform.position = new Vector3(400, 1, 10);
             crate.AddComponent<BoxCollider>().size = new Vector3(4, 4, 1);
+        }
+
+        // The bomb and hostage modes: their managers hold the gangster, bomb and hostage prefabs (the
+        // gangsters with their agent, the Animator states as TLocomotion numbers them and the hit colliders
+        // on the shooting layer; the hostages with the states as HLocomotion numbers them) and the spawn
+        // points of this map: the bombs and hostages 4 ahead of its first position, the gangsters in a line
+        // from 10 ahead on.
+        static void BombAndHostage()
+        {
+            GameObject prefabs = Root("Prefabs");
+            Vector3 start = Path(Root("PlayerPosition"), "Map" + Application.loadedLevel + "/PlayerPos0").transform.position;
+            start.y = 0;
+            GameObject Gangster<T>(string name) where T : Terrorist
+            {
+                GameObject g = Path(prefabs, name);
+                g.tag = "Gangsters";
+                g.AddComponent<NavMeshAgent>();
+                Animator animator = g.AddComponent<Animator>();
+                string[] states = { "run", "walk", "reload", "crouch", "die", "idle", "shoot" };
+                for (int i = 0; i < states.Length; i++)
+                    animator.Map("iBLState", i, states[i], 1f);
+                g.AddComponent<GangsterSoundControllerNew>();
+                foreach (string part in new string[] { "GangsterBody", "GangsterHead" })
+                {
+                    GameObject hit = Path(g, part);
+                    hit.tag = part;
+                    hit.layer = 8;
+                    BoxCollider box = hit.AddComponent<BoxCollider>();
+                    box.size = part == "GangsterBody" ? new Vector3(0.6f, 1.5f, 0.4f) : new Vector3(0.3f, 0.3f, 0.3f);
+                    hit.transform.localPosition = new Vector3(0, part == "GangsterBody" ? 0.75f : 1.65f, 0);
+                }
+                g.AddComponent<T>();
+                return g;
+            }
+            Transform[] Points(GameObject holder, int count, float ahead, float step)
+            {
+                Transform[] points = new Transform[count];
+                for (int i = 0; i < count; i++)
+                {
+                    points[i] = Path(holder, "Point" + i).transform;
+                    points[i].position = start + new Vector3(0, 0, ahead + step * i);
+                }
+                return points;
+            }
+            BreakBombModeManager bomb = Root("BreakBombModeManager").GetComponent<BreakBombModeManager>();
+            bomb.gangsterPref = Gangster<TerroristForBreakBomb>("BombGangster");
+            bomb.gangsterPoints = Points(Path(bomb.gameObject, "gangsterPoints"), 10, 10, 1);
+            bomb.bombPref = Path(prefabs, "Bomb");
+            bomb.bombPref.AddComponent<BombTrigger>();
+            bomb.bombPoints = Points(Path(bomb.gameObject, "bombPoints"), 5, 4, 1.5f);
+            HostageRescueModeManager rescue = Root("HostageRescueModeManager").GetComponent<HostageRescueModeManager>();
+            rescue.gangsterPref = Gangster<TerroristForResuedHostage>("HostageGangster");
+            rescue.gangsterPoints = Points(Path(rescue.gameObject, "gangsterPoints"), 10, 10, 1);
+            rescue.hostagePref = Path(prefabs, "Hostage");
+            rescue.hostagePref.tag = "Hostage";
+            rescue.hostagePref.AddComponent<NavMeshAgent>();
+            Animator hostage = rescue.hostagePref.AddComponent<Animator>();
+            string[] moves = { "up", "down", "stand", "walk" };
+            for (int i = 0; i < moves.Length; i++)
+                hostage.Map("iBLState", i, moves[i], 1.5f);
+            rescue.hostagePref.AddComponent<Hostage>();
+            rescue.hostagePref.AddComponent<HostageTrigger>();
+            rescue.hostagePoints = Points(Path(rescue.gameObject, "hostagePoints"), 5, 4, 1.5f);
+            QDT qdt = Root("QDT").GetComponent<QDT>();
+            qdt.shadyend = Path(qdt.gameObject, "shadyend");
+            Path(qdt.shadyend, "win");
+            Path(qdt.shadyend, "fail");
+            OverUI over = Root("OverUI").GetComponent<OverUI>();
+            over.GetFreeCoinsObj = Path(over.gameObject, "GetFreeCoinsObj");
+            over.GetFreeCoinsObj.AddComponent<BoxCollider>();
+            Path(over.GetFreeCoinsObj, "hide");
         }
 
         // The mode marks are labels inside the mode panel, in GameMode's order, and the competitive

@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using Xunit;
+
+public class BombHostageTests
+{
+    // From the second front end to level 1 of map 1 in a mode, with the AK47 loaded in the save.
+    static string[] Lines(string mode, params string[] more)
+    {
+        string[] start = { "click MenuFps1.OnClick PlayBtn", "click StoreFps1.OnClick " + mode, "click StoreFps1.OnClick mission01",
+            "click StoreFps1.OnClick Level1", "click StoreFps1.OnClick PlayBtn", "click LevelInfoFps1.OnClick PlayBtn", "wait 3" };
+        string[] lines = new string[start.Length + more.Length];
+        start.CopyTo(lines, 0);
+        more.CopyTo(lines, start.Length);
+        return lines;
+    }
+
+    static string Save()
+    {
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\n");
+        return dir;
+    }
+
+    // The player walks onto the bomb 4 ahead: the defuse bar fills in about 3.3 s and the bomb counts;
+    // aiming down at the two guards in line ahead and holding fire kills both, which wins level 1 with
+    // 74 coins (shown times 3).
+    [Fact]
+    public void DefusingTheBombAndKillingTheGuardsWinsBreakBomb()
+    {
+        string[] shows = Play.RunSceneIn("Fps1", Save(), null, Lines("02BreakBombBtn", "show", "stick 0 1", "wait 1", "stick 0 0",
+            "wait 2", "show", "wait 2", "show", "drag 0 -16", "press PlayUI/playUI/FireBtn", "wait 3", "show")).Split("> show");
+        Assert.Contains("PlayUI/playUI/task: \"0/1\"", shows[1]);
+        Assert.Contains("PlayUI/playUI/killCount: \"0/2\"", shows[1]);
+        Assert.Contains("PlayUI/playUI/task: \"0/1\"", shows[2]);
+        Assert.Contains("PlayUI/playUI/task: \"1/1\"", shows[3]);
+        Assert.Contains("state PLAY", shows[3]);
+        Assert.Contains("scene map1, state QGAMEOVER, coins 2074", shows[4]);
+        Assert.Contains("OverUI/kills: \"2\"", shows[4]);
+        Assert.Contains("OverUI/reward: \"222\"", shows[4]);
+        Assert.Contains("OverUI/result: \"YOU WIN!\"", shows[4]);
+    }
+
+    // The player walks up to the hostage: once the rescue bar is full it stands up, says thanks and
+    // follows the player back; shooting the one guard then wins level 1.
+    [Fact]
+    public void ARescuedHostageStandsUpThanksAndFollowsAndTheKillWinsHostageRescue()
+    {
+        string hostage = null, player = null;
+        bool thanked = false;
+        string output = Play.RunSceneIn("Fps1", Save(), type =>
+        {
+            Type session = type("GameStart.Session");
+            Action<string> execute = line => session.GetMethod("Execute").Invoke(null, new object[] { line });
+            Array.ForEach(Lines("03RescueHostageBtn", "stick 0 1", "wait 1", "stick 0 0", "wait 3", "show", "wait 2", "show",
+                "stick 0 -1", "wait 1", "stick 0 0", "wait 1"), execute);
+            Type gameObject = type("UnityEngine.GameObject");
+            Func<string, string> where = tag =>
+            {
+                object transform = gameObject.GetProperty("transform").GetValue(gameObject.GetMethod("FindGameObjectWithTag").Invoke(null, new object[] { tag }));
+                return transform.GetType().GetProperty("position").GetValue(transform).ToString();
+            };
+            hostage = where("Hostage");
+            player = where("Player");
+            thanked = ((System.Collections.Generic.List<string>)type("UnityEngine.AudioSource").GetField("played").GetValue(null)).Contains("thanks");
+        }, "drag 0 -16", "press PlayUI/playUI/FireBtn", "wait 2", "show");
+        string[] shows = output.Split("> show");
+        Assert.Contains("PlayUI/playUI/task: \"0/1\"", shows[1]);
+        Assert.Contains("PlayUI/playUI/task: \"1/1\"", shows[2]);
+        Assert.Contains("PlayUI/playUI/killCount: \"0/1\"", shows[2]);
+        Assert.True(thanked);
+        Assert.Equal("(100.0, 1.0, -0.0)", player);
+        Assert.Equal("(100.0, 0.6, 1.9)", hostage);
+        Assert.Contains("scene map1, state QGAMEOVER, coins 2062", shows[3]);
+        Assert.Contains("OverUI/result: \"YOU WIN!\"", shows[3]);
+    }
+
+    // Level 1 gives 70 s to defuse the bomb and kill the two guards, and 50 s to rescue the hostage and
+    // kill the guard: standing still runs the clock down to a loss (2 s are left after 69 s and 48 s).
+    [Fact]
+    public void TheTimeLimitRunningOutLosesBothModes()
+    {
+        string[] shows = Play.RunSceneIn("Fps1", Save(), null, Lines("02BreakBombBtn", "wait 66", "show", "wait 2", "show")).Split("> show");
+        Assert.Contains("PlayUI/playUI/leftTimeObj/leftTime: \"2\"", shows[1]);
+        Assert.Contains("state PLAY", shows[1]);
+        Assert.Contains("scene map1, state QGAMEOVER, coins 2000", shows[2]);
+        Assert.Contains("OverUI/result: \"TIME UP\"", shows[2]);
+
+        shows = Play.RunSceneIn("Fps1", Save(), null, Lines("03RescueHostageBtn", "wait 45", "show", "wait 2", "show")).Split("> show");
+        Assert.Contains("PlayUI/playUI/leftTimeObj/leftTime: \"2\"", shows[1]);
+        Assert.Contains("state QGAMEOVER", shows[2]);
+        Assert.Contains("OverUI/result: \"TIME UP\"", shows[2]);
+    }
+}
