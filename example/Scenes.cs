@@ -785,8 +785,7 @@ namespace GameStart
         // gangsters with their agent, the Animator states as TLocomotion numbers them and the hit colliders
         // on the shooting layer; the hostages with the states as HLocomotion numbers them) and the spawn
         // points of this map: the bombs and hostages 4 ahead of its first position, the gangsters in a line
-        // from 10 ahead on. The end of a match looks up the win and fail marks of QDT's closing shade and
-        // the free coins button (its collider and cover) of the result screen.
+        // from 10 ahead on.
         static void BombAndHostage()
         {
             GameObject prefabs = Root("Prefabs");
