@@ -732,7 +732,8 @@ namespace GameStart
 
         // The match's actions: the player stands in the body tagged PlayerObj that carries PlayerRManager
         // and its CharacterController; the sight's GUI is scaled to the screen; each gun model plays the
-        // draw, shoot and reload clips that hand the fire back; the kit's weapons start with the game's
+        // draw, shoot and reload clips that hand the fire back (the sniper guns' through SniperAnim), and the
+        // scope's fov slider holds the look still while pressed; the kit's weapons start with the game's
         // rounds and clips; the fire button is on the play panel, and a crate on the shooting layer stands
         // in front of map 4's first position.
         static void MatchActions()
@@ -749,7 +750,10 @@ namespace GameStart
                 Animation animation = mesh.AddComponent<Animation>();
                 foreach (string clip in new string[] { "draw", "shoot1", "reload" })
                     animation[clip].clip.length = 0.5f;
-                mesh.AddComponent<WeaponAnimR>();
+                if (System.Array.IndexOf(WeaponManagerR.wpSniperIndex, i - 1) >= 0)
+                    mesh.AddComponent<SniperAnim>();
+                else
+                    mesh.AddComponent<WeaponAnimR>();
                 WeaponR wp = GameR.weaponManager.GetWeapon(i - 1);
                 WeaponBehavior kit = weapons.weaponOrder[i].GetComponent<WeaponBehavior>();
                 kit.bulletsPerClip = wp.bulletsPerClip;
@@ -761,6 +765,8 @@ namespace GameStart
             body.GetComponent<PlayerRManager>().bomb.AddComponent<Rigidbody>();
             PlayUI playUI = Root("PlayUI").GetComponent<PlayUI>();
             Path(playUI.playUI, "FireBtn").AddComponent<FireBtnClick>();
+            playUI.cameraFovS = Child<UISlider>(playUI, "cameraFovS");
+            playUI.cameraFovS.gameObject.AddComponent<CameraSliderClick>();
             GameObject crate = Root("Crate");
             crate.layer = 8;
             crate.transform.position = new Vector3(400, 1, 10);
