@@ -136,6 +136,7 @@ namespace GameStart
             SettingsAndLanguage();
             MapScenes();
             ModeMapLevels();
+            AdsAndPlatform();
         }
 
         // The second front end.
@@ -655,6 +656,7 @@ namespace GameStart
             tj.gunSprite = Child<UISprite>(tj, "tJWpUI/gunSprite");
             tj.price = Child<UILabel>(tj, "tJWpUI/price");
             MatchActions();
+            AdsInMatch();
         }
 
         // The match's actions: the player stands in the body tagged PlayerObj that PlayerRManager moves
@@ -738,6 +740,24 @@ namespace GameStart
             store.unlockedTipsObj_2 = store.unlockedTipsLabel_2.transform.parent.gameObject;
             foreach (GameObject tip in new GameObject[] { store.unlockedTipsObj, store.unlockedTipsObj_1, store.unlockedTipsObj_2 })
                 tip.SetActive(false);
+        }
+
+        // Cross-promotion ads (GameBtnManager, its images a texture each), the SDK manager object that NotDD
+        // keeps single, and a downloaded picture (DownloadTexture) from the ad server.
+        static void AdsAndPlatform()
+        {
+            Add<GameBtnManager>("GameBtnManager");
+            GameObject sdk = new GameObject("IOSSDK");
+            sdk.AddComponent<IOSSDK>();
+            sdk.AddComponent<NotDD>();
+            GameObject picture = new GameObject("DownloadTexture");
+            picture.AddComponent<UITexture>();
+            picture.AddComponent<DownloadTexture>().url = "http://game.lansator.com/lansaTor/img/zombiefull.png";
+        }
+
+        static void AdsInMatch()
+        {
+            Add<GameBtnManager>("GameBtnManager");
         }
     }
 }

@@ -15,7 +15,9 @@
 //   slide OBJECT VALUE     an existing active slider (a name or a path) is moved to VALUE (0..1): its
 //                          onChange runs
 //   choose OBJECT ITEM     an existing active popup list is set to ITEM: its onChange runs
-//   show                   prints the scene, the game state, the player's coins and the visible labels' texts
+//   gui N                  the GUI button numbered N (as show lists them) is pressed in the next OnGUI pass
+//   show                   prints the scene, the game state, the player's coins, the visible labels' texts
+//                          and what the last OnGUI pass drew (gui button N / gui texture NAME, at x,y size wxh)
 using System;
 using System.Globalization;
 using System.IO;
@@ -30,6 +32,7 @@ namespace GameStart
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Scenes.Register();
             GameServer.Start(new Uri(GameManagerInterface.Server).Host);
+            AdServer.Start(new Uri(AdsWL.Server).Host);
             EngineHost.LoadScene(scene);
             EngineHost.Frame();
         }
@@ -39,6 +42,7 @@ namespace GameStart
             string line;
             while ((line = input.ReadLine()) != null)
                 Execute(line);
+            AdServer.Stop();
             GameServer.Stop();
         }
 
@@ -86,6 +90,10 @@ namespace GameStart
                 break;
             case "show":
                 Show();
+                break;
+            case "gui":
+                GUI.Press(int.Parse(words[1]));
+                EngineHost.Frame();
                 break;
             case "slide":
                 Slide(words[1], float.Parse(words[2], CultureInfo.InvariantCulture));
@@ -199,6 +207,8 @@ namespace GameStart
                 if (label != null && label.enabled && go.activeInHierarchy && !string.IsNullOrEmpty(label.text))
                     Console.WriteLine("  " + PathOf(go.transform) + ": \"" + label.text + "\"");
             }
+            foreach (string drawn in GUI.Drawn)
+                Console.WriteLine("  gui " + drawn);
         }
 
         static string PathOf(Transform t)

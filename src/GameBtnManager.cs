@@ -64,7 +64,7 @@ public class GameBtnManager : MonoBehaviour {
 			AdsWL.gameWLManager.loadTextures();
 		}
 		catch(Exception ex) {
-			Debug.Log (ex.ToString());
+			Debug.Log (ex.Message);
 		}
 		
 		StartCoroutine(adsWL.getAds());

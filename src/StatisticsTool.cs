@@ -24,7 +24,7 @@ public class StatisticsTool
 			if (statistical == null&&Application.platform!=RuntimePlatform.WindowsEditor)
 				{
 					Debug.Log ("+++ Init:________________________________________________");
-					statistical=null;
+					statistical=new AndroidJavaClass(AndroidLogClassName);
 					Adunion4Unity.Instance.CloseBanner();
 				}
 		}

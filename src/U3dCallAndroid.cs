@@ -1,7 +1,7 @@
 /*
  * Static hooks for store, rating, sharing, exit, download, leaderboard, achievement and quest
- * features. Rating and download open the game's store page, leaderboards and achievements go to the
- * Java side; the other bodies are empty, so those calls have no effect, and c always returns true.
+ * features. Rating and download open the game's store page; the other hooks hand their call to the
+ * Java side. c always returns true.
  */
 using UnityEngine;
 
@@ -25,6 +25,7 @@ public class U3dCallAndroid
 
     public static void ShowMoreGames()
     {
+        new AndroidJavaClass("com.was.m.RewardManager").CallStatic("ShowMoreGames");
     }
 
     public static void rateGame()
@@ -34,14 +35,17 @@ public class U3dCallAndroid
 
     public static void showRateGame()
     {
+        new AndroidJavaClass("com.was.m.RewardManager").CallStatic("showRateGame");
     }
 
     public static void ShareOther()
     {
+        new AndroidJavaClass("com.was.m.RewardManager").CallStatic("ShareOther");
     }
 
     public static void OpenExitDialog()
     {
+        new AndroidJavaClass("com.was.m.RewardManager").CallStatic("OpenExitDialog");
     }
 
     public static void OpenDownload(string pName)
@@ -61,5 +65,6 @@ public class U3dCallAndroid
 
     public static void showQuests(string killcount)
     {
+        new AndroidJavaClass("com.was.m.RewardManager").CallStatic("showQuests", killcount);
     }
 }

@@ -71,7 +71,7 @@ public static class GameServer
 
     static string DataFile(string name)
     {
-        return Path.Combine(UnityEngine.Application.persistentDataPath, name);
+        return Path.Combine(UnityEngine.Application.dataFolder, name);
     }
 
     static string[] Lines(string file)

@@ -1,5 +1,6 @@
 // Engine stand-in: Unity's Application. The platform is Android; the data folder comes from the
-// setting GAME_DATA_DIR (default ./data); OpenURL is printed.
+// setting GAME_DATA_DIR (default ./data) and stands for the app's folder, whose files/ folder is the
+// persistent data path (as on a device); OpenURL is printed.
 using System;
 using System.IO;
 
@@ -13,12 +14,23 @@ namespace UnityEngine
         public static int loadedLevel = -1;
         public static string loadedLevelName = "";
 
-        public static string persistentDataPath
+        // The data folder (the save, the servers' records, the downloaded files).
+        internal static string dataFolder
         {
             get
             {
                 string dir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
                 dir = Path.GetFullPath(string.IsNullOrEmpty(dir) ? "data" : dir);
+                Directory.CreateDirectory(dir);
+                return dir;
+            }
+        }
+
+        public static string persistentDataPath
+        {
+            get
+            {
+                string dir = Path.Combine(dataFolder, "files");
                 Directory.CreateDirectory(dir);
                 return dir;
             }

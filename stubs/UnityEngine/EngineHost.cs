@@ -432,6 +432,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in Live())
                 if (mb.started)
                     Call(mb, "OnGUI");
+            GUI.EndFrame();
             RunCoroutines(true);
             RunDestroys();
             Input.EndFrame();

@@ -13,7 +13,7 @@ namespace UnityEngine
 
         static string FilePath
         {
-            get { return Path.Combine(Application.persistentDataPath, "prefs.txt"); }
+            get { return Path.Combine(Application.dataFolder, "prefs.txt"); }
         }
 
         static Dictionary<string, object> Values
