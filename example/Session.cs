@@ -1,4 +1,4 @@
-// One run of the game: starts the game server stand-in (unless GAME_HOSTS names its host), loads a scene
+// One run of the game: starts the game server and ad server stand-ins (unless GAME_HOSTS names their hosts), loads a scene
 // and carries out the player's input, one line a command:
 //   click HANDLER BUTTON   an NGUI button named BUTTON (a path such as Frame2/Buy) whose onClick is
 //                          HANDLER (Class.Method) is clicked: BtnClick sets btnname, the handler runs

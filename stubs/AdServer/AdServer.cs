@@ -73,6 +73,7 @@ public static class AdServer
                 if (bytes.Length == 0)
                     context.Response.StatusCode = 404;
             }
+            context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
         }
