@@ -138,6 +138,7 @@ namespace GameStart
             MapScenes();
             ModeMapLevels();
             SceneComponents();
+            AdsAndPlatform();
         }
 
         // The second front end.
@@ -728,6 +729,7 @@ namespace GameStart
             MatchSounds();
             MapComponents();
             BombAndHostage();
+            AdsInMatch();
         }
 
         // The match's actions: the player stands in the body tagged PlayerObj that carries PlayerRManager
@@ -1006,6 +1008,24 @@ namespace GameStart
                 billboard._Camera = main;
                 billboard.transform.position = at + new Vector3(0, 3, 6);
             }
+        }
+
+        // Cross-promotion ads (GameBtnManager, its images a texture each), the SDK manager object that NotDD
+        // keeps single, and a downloaded picture (DownloadTexture) from the ad server.
+        static void AdsAndPlatform()
+        {
+            Add<GameBtnManager>("GameBtnManager");
+            GameObject sdk = new GameObject("IOSSDK");
+            sdk.AddComponent<IOSSDK>();
+            sdk.AddComponent<NotDD>();
+            GameObject picture = new GameObject("DownloadTexture");
+            picture.AddComponent<UITexture>();
+            picture.AddComponent<DownloadTexture>().url = "http://game.lansator.com/lansaTor/img/zombiefull.png";
+        }
+
+        static void AdsInMatch()
+        {
+            Add<GameBtnManager>("GameBtnManager");
         }
     }
 }
