@@ -655,6 +655,7 @@ namespace GameStart
             tj.gunSprite = Child<UISprite>(tj, "tJWpUI/gunSprite");
             tj.price = Child<UILabel>(tj, "tJWpUI/price");
             MatchActions();
+            EnemiesCompetitive();
         }
 
         // The match's actions: the player stands in the body tagged PlayerObj that PlayerRManager moves
@@ -690,6 +691,80 @@ namespace GameStart
             crate.layer = 8;
             crate.transform.position = new Vector3(400, 1, 10);
             crate.AddComponent<BoxCollider>().size = new Vector3(4, 4, 1);
+        }
+
+        // The gunmen and zombies of the competitive, knife and elite modes: the gangster prefab (agent, the
+        // Animator states as TLocomotion numbers them, its gun sounds, body and head colliders on the shooting
+        // layer) and the elite zombie (agent, its clips, its sounds); each manager holds the spawn points of
+        // map N under MapN, in front of the map's first player position (near ones first, the last two out of
+        // sight); each map carries its hide points.
+        static void EnemiesCompetitive()
+        {
+            GameObject prefabs = Root("Prefabs");
+            GameObject gangster = Path(prefabs, "Gangster");
+            gangster.AddComponent<NavMeshAgent>();
+            Animator animator = gangster.AddComponent<Animator>();
+            string[] states = { "run", "walk", "reload", "crouch", "die", "idle", "shoot" };
+            for (int i = 0; i < states.Length; i++)
+                animator.Map("iBLState", i, states[i], states[i] == "reload" ? 2f : 1f);
+            gangster.AddComponent<GangsterSoundControllerNew>();
+            gangster.AddComponent<Terrorist>();
+            EnemyColliders(gangster);
+            GameObject zombie = Path(prefabs, "Zombie");
+            zombie.AddComponent<NavMeshAgent>();
+            Animation clips = zombie.AddComponent<Animation>();
+            foreach (string clip in new string[] { "idle", "walk", "attack", "hited", "death" })
+                clips[clip].clip.length = 1f;
+            ZombieQ zombieQ = zombie.AddComponent<ZombieQ>();
+            ZBSound sound = zombie.AddComponent<ZBSound>();
+            sound.zombieSound = new AudioClip[1];
+            sound.zombieDie = new AudioClip[1];
+            sound.zombieAttack = new AudioClip[1];
+            zombieQ.headObj = EnemyColliders(zombie);
+            GangsterQModeManager gangsters = Root("GangsterQModeManager").GetComponent<GangsterQModeManager>();
+            gangsters.gangster = gangster;
+            EliteQModeManager elite = Root("EliteQModeManager").GetComponent<EliteQModeManager>();
+            elite.gangster = gangster;
+            elite.zombies = new GameObject[] { zombie };
+            float[,] spawns = { { 0, 4 }, { -3, 8 }, { 3, 8 }, { -8, 20 }, { 8, 20 } };
+            float[,] hides = { { -4, 3 }, { 4, 3 }, { 0, 7 } };
+            for (int m = 1; m <= 5; m++)
+            {
+                for (int n = 0; n < spawns.GetLength(0); n++)
+                    foreach (GameObject manager in new GameObject[] { gangsters.gameObject, elite.gameObject })
+                        Path(manager, "Map" + m + "/Pos" + n).transform.position = new Vector3(m * 100 + spawns[n, 0], 0, spawns[n, 1]);
+                GameObject map = Path(prefabs, "map" + m);
+                for (int n = 0; n < hides.GetLength(0); n++)
+                {
+                    GameObject hide = Path(map, "HidePoint" + n);
+                    hide.tag = "HidePoint";
+                    hide.transform.position = new Vector3(m * 100 + hides[n, 0], 0, hides[n, 1]);
+                }
+            }
+            QDT qdt = Root("QDT").GetComponent<QDT>();
+            Child<UILabel>(qdt, "wave");
+            Child<TweenScale>(qdt, "wave");
+            Path(Root("QDT"), "shadyend/win");
+            Path(Root("QDT"), "shadyend/fail");
+            OverUI over = Root("OverUI").GetComponent<OverUI>();
+            Child<BoxCollider>(over, "GetFreeCoinsObj");
+            Path(over.gameObject, "GetFreeCoinsObj/hide");
+        }
+
+        // A body and a head collider on the shooting layer, tagged as the player's shot looks for them; returns the head.
+        static Transform EnemyColliders(GameObject enemy)
+        {
+            GameObject body = Path(enemy, "body");
+            body.tag = "GangsterBody";
+            body.layer = 8;
+            body.transform.localPosition = new Vector3(0, 0.7f, 0);
+            body.AddComponent<BoxCollider>().size = new Vector3(0.6f, 1.4f, 0.4f);
+            GameObject head = Path(enemy, "head");
+            head.tag = "GangsterHead";
+            head.layer = 8;
+            head.transform.localPosition = new Vector3(0, 1.6f, 0);
+            head.AddComponent<BoxCollider>().size = new Vector3(0.4f, 0.4f, 0.4f);
+            return head.transform;
         }
 
         // The mode marks are labels inside the mode panel, in GameMode's order, and the competitive

@@ -9,6 +9,7 @@ public abstract class RoleI : MonoBehaviour {
 	public static Transform playerObj;
 
 	protected const float REACHTARGETDISTANCE = 1f;
+	protected const float SIGHTDISTANCE = 15f;
 
 	public RoleState roleState = RoleState.Idle;
 	public float hitPlayRandom = 0.5f;
@@ -71,20 +72,38 @@ public abstract class RoleI : MonoBehaviour {
 		return ToolsR.Distance2Pos (pos1, pos2);
 	}
 
+	// In sight: near enough and nothing between the eyes and the target.
 	protected bool CanSeeTarget (Transform target) {
-		return target != null;
+		if (target == null || Distance2Pos (transform.position, target.position) > SIGHTDISTANCE)
+			return false;
+		return ClearLine (target);
 	}
 
+	// Turns toward the target a little each frame; true once it is about in front.
 	protected bool TowardTarget (Transform target) {
 		Vector3 dir = target.position - transform.position;
 		dir.y = 0;
-		if (dir != Vector3.zero)
-			transform.rotation = Quaternion.LookRotation (dir);
-		return true;
+		if (dir == Vector3.zero)
+			return true;
+		transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (dir), 8f * Time.deltaTime);
+		return Vector3.Dot (transform.forward.normalized, dir.normalized) > 0.95f;
 	}
 
 	protected bool NoObstacle () {
-		return CanSeeTarget (towardPlayer);
+		return towardPlayer != null && ClearLine (towardPlayer);
+	}
+
+	// The ray leaves from the eyes, past the role's own colliders; the target's own colliders do not hide it.
+	private bool ClearLine (Transform target) {
+		Vector3 eye = transform.position + Vector3.up * 1.6f;
+		Vector3 dir = target.position - eye;
+		float dist = dir.magnitude;
+		if (dist <= 0.5f)
+			return true;
+		RaycastHit hit;
+		if (!Physics.Raycast (eye + dir.normalized * 0.5f, dir, out hit, dist - 0.5f))
+			return true;
+		return hit.collider.transform.root == target.root || hit.collider.transform.root == transform.root;
 	}
 
 	protected void RoleDIe () {

@@ -1,0 +1,237 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+public class EnemyCompetitiveTests
+{
+    // From the menu through the mode picker and the weapon, equipment and map screens to map 1 (the player
+    // at (100, 1, 0) looking along z), holding the AK47 with 17 rounds.
+    static readonly string[] ToTheMatch = { "wait 5", "click Store.StoreBtnResponse Weapon", "click CommonUI.CommonBtnResponse SwitchMode",
+        "MODE", "click ModeUI.ModeBtnResponse BeginButtom", "click GiftUI.GiftBtnResponse Close",
+        "click CommonUI.CommonBtnResponse BeginButtom", "click CommonUI.CommonBtnResponse BeginButtom", "click CommonUI.CommonBtnResponse BeginButtom",
+        "click UpgradeTjUI.UpgradeDefenseTjBtnResponse OK", "wait 1" };
+
+    static string Save(string more = "")
+    {
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n" + more);
+        return dir;
+    }
+
+    // The way to the match with the mode button given (chosen runs after it, before Begin), then the test's steps.
+    static string Run(string dir, string mode, Action<Func<string, Type>> chosen, Action<Func<string, Type>, Action<string>> steps)
+    {
+        return Play.RunIn(dir, false, type =>
+        {
+            Type session = type("GameStart.Session");
+            Action<string> execute = line => session.GetMethod("Execute").Invoke(null, new object[] { line });
+            foreach (string line in ToTheMatch)
+            {
+                execute(line == "MODE" ? "click ModeUI.ModeBtnResponse " + mode : line);
+                if (line == "MODE" && chosen != null)
+                    chosen(type);
+            }
+            steps(type, execute);
+        });
+    }
+
+    static object[] Enemies(Func<string, Type> type, string tag)
+    {
+        return (object[])type("UnityEngine.GameObject").GetMethod("FindGameObjectsWithTag").Invoke(null, new object[] { tag });
+    }
+
+    // A shot of the player's at each live enemy with that tag, sent as PlayerRManager sends it from the head or
+    // body collider.
+    static void Shoot(Func<string, Type> type, string tag, bool head)
+    {
+        Type gameObject = type("UnityEngine.GameObject");
+        foreach (object enemy in Enemies(type, tag))
+            gameObject.GetMethod("SendMessageUpwards", new Type[] { typeof(string), typeof(object), type("UnityEngine.SendMessageOptions") })
+                .Invoke(enemy, new object[] { "ApplyDamage", head, 0 });
+    }
+
+    // Headshots at every live gangster, a frame apart, until the match is over.
+    static void ShootUntilOver(Func<string, Type> type, Action<string> execute, string tag)
+    {
+        for (int i = 0; i < 100 && !Over(type); i++)
+        {
+            Shoot(type, tag, true);
+            execute("wait 0.05");
+        }
+    }
+
+    static bool Over(Func<string, Type> type)
+    {
+        object manager = type("GameR").GetField("gameManager").GetValue(null);
+        return (bool)manager.GetType().GetField("bGameOver").GetValue(manager);
+    }
+
+    static int Static(Func<string, Type> type, string cls, string field)
+    {
+        return (int)type(cls).GetField(field).GetValue(null);
+    }
+
+    // The states of the gangsters, in the order they came.
+    static string States(Func<string, Type> type)
+    {
+        Type terrorist = type("Terrorist");
+        return string.Join(" ", type("UnityEngine.Object").GetMethod("FindObjectsOfType", new Type[] { typeof(Type) }).Invoke(null, new object[] { terrorist })
+            is object[] all ? all.Select(t => terrorist.GetField("roleState").GetValue(t).ToString()) : new string[0]);
+    }
+
+    // Competitive: holding fire kills the gangster in front (1/50); headshots down the rest as they keep coming
+    // until the fiftieth kill wins: 50 kills, 50 headshots, the reward 1320 paid in.
+    [Fact]
+    public void CompetitiveIsWonAtFiftyKills()
+    {
+        string[] shows = Run(Save(), "competivebtn", null, (type, execute) =>
+        {
+            execute("press PlayUI/playUI/FireBtn");
+            execute("wait 1");
+            execute("release PlayUI/playUI/FireBtn");
+            execute("show");
+            ShootUntilOver(type, execute, "Gangsters");
+            execute("wait 1");
+            execute("show");
+        }).Split("> show");
+        Assert.Contains("PlayUI/playUI/killCount: \"1/50\"", shows[1]);
+        Assert.Contains("state QGAMEOVER, coins 3320", shows[2]);
+        Assert.Contains("OverUI/result: \"YOU WIN!\"", shows[2]);
+        Assert.Contains("OverUI/kills: \"50\"", shows[2]);
+        Assert.Contains("OverUI/headShots: \"50\"", shows[2]);
+        Assert.Contains("OverUI/reward: \"1320\"", shows[2]);
+    }
+
+    // The AK47 takes 45 with a body shot and 90 with a headshot: two body shots leave a gangster of 100 standing,
+    // a body shot and a headshot kill one, and a shot at the dead one is not counted again.
+    [Fact]
+    public void AHeadshotDoublesTheDamageAndAKillCountsOnce()
+    {
+        int[] kills = new int[3];
+        Run(Save(), "competivebtn", null, (type, execute) =>
+        {
+            object[] gangsters = Enemies(type, "Gangsters");
+            Action<int, bool> shoot = (i, head) => type("UnityEngine.GameObject").GetMethod("SendMessageUpwards", new Type[] { typeof(string), typeof(object), type("UnityEngine.SendMessageOptions") })
+                .Invoke(gangsters[i], new object[] { "ApplyDamage", head, 0 });
+            shoot(0, false);
+            shoot(0, false);
+            kills[0] = Static(type, "GangsterQModeManager", "killedCount");
+            shoot(1, false);
+            shoot(1, true);
+            kills[1] = Static(type, "GangsterQModeManager", "killedCount");
+            shoot(1, true);
+            kills[2] = Static(type, "GangsterQModeManager", "killedCount");
+        });
+        Assert.Equal(new[] { 0, 1, 1 }, kills);
+    }
+
+    // The gangster that comes 4 ahead fights at once, the two in sight 8.5 away stand idle, the two 20 away hide.
+    // The fighter's shots lower the player's blood; after its 30 rounds it reloads, then fights on; when the
+    // player walks 18 back out of its sight it goes looking for him.
+    [Fact]
+    public void GangstersFightIdleHideReloadAndLookForThePlayer()
+    {
+        string[] states = new string[4];
+        string output = Run(Save(), "competivebtn", null, (type, execute) =>
+        {
+            execute("wait 0.5");
+            states[0] = States(type);
+            execute("wait 3.5");
+            states[1] = States(type);
+            execute("wait 2");
+            states[2] = States(type);
+            execute("show");
+            execute("stick 0 -1");
+            execute("wait 4");
+            execute("stick 0 0");
+            execute("wait 0.5");
+            states[3] = States(type);
+        });
+        Assert.Equal("Fighting Idle Idle Hide Hide", states[0]);
+        Assert.StartsWith("Reload ", states[1]);
+        Assert.StartsWith("Fighting ", states[2]);
+        Assert.DoesNotContain("bloodSlider/Label: \"100/100\"", output.Split("> show")[1]);
+        Assert.StartsWith("FindingPlayer ", states[3]);
+    }
+
+    // Competitive is lost when the gangsters' shots bring the player's blood to 0 (on a player's fifth match,
+    // when they hit harder and more often): the result shows the loss, and the gangsters go on patrolling.
+    [Fact]
+    public void CompetitiveIsLostWhenTheGangstersShootThePlayerDown()
+    {
+        string states = null;
+        string show = Run(Save("i\tYDSTR\t5\n"), "competivebtn", null, (type, execute) =>
+        {
+            execute("wait 30");
+            execute("show");
+            states = States(type);
+        }).Split("> show")[1];
+        Assert.Equal("RandomWalk RandomWalk RandomWalk RandomWalk RandomWalk", states);
+        Assert.Contains("state QGAMEOVER", show);
+        Assert.Contains("PlayUI/bloodSlider/Label: \"0/100\"", show);
+        Assert.Contains("OverUI/result: \"YOU FAIL\"", show);
+    }
+
+    // Elite: the first wave of gangsters and zombies comes; when it is down the next one comes; the waves go on
+    // until the enemies bring the player down, and the result counts every kill with its reward.
+    [Fact]
+    public void EliteWavesComeUntilThePlayerFalls()
+    {
+        string[] shows = Run(Save(), "elitebtn", null, (type, execute) =>
+        {
+            execute("show");
+            Assert.NotEmpty(Enemies(type, "Gangsters"));
+            Assert.NotEmpty(Enemies(type, "Zombie"));
+            for (int i = 0; i < 2; i++)
+            {
+                Shoot(type, "Gangsters", true);
+                Shoot(type, "Zombie", true);
+                execute("wait 0.05");
+            }
+            execute("show");
+            execute("wait 30");
+            execute("show");
+        }).Split("> show");
+        Assert.Contains("QDT/wave: \"1\"", shows[1]);
+        Assert.Contains("QDT/wave: \"2\"", shows[2]);
+        Assert.Contains("state QGAMEOVER", shows[3]);
+        Assert.Contains("OverUI/result: \"YOU FAIL\"", shows[3]);
+        Assert.Matches("OverUI/kills: \"[1-9]", shows[3]);
+        Assert.DoesNotContain("OverUI/reward: \"0\"", shows[3]);
+    }
+
+    // Knife mode (no picker offers it, so the test sets it where the mode is chosen): the player holds the
+    // secondary gun (the G18 here); fifty kills win with the knife reward (a coin a kill and a headshot); the
+    // gangsters' shots bring him down otherwise: the revive offer comes, and declining it shows the loss.
+    [Fact]
+    public void KnifeModeIsWonAtFiftyKillsAndLostWhenShotDown()
+    {
+        Action<Func<string, Type>> knife = type =>
+        {
+            object modes = type("GameR").GetField("modeManager").GetValue(null);
+            modes.GetType().GetMethod("setCurMode").Invoke(modes, new object[] { Enum.Parse(type("GameMode"), "KnifeMode") });
+        };
+        string save = "i\tP.curSelectedSubGun\t0\n";
+        string[] won = Run(Save(save), "competivebtn", knife, (type, execute) =>
+        {
+            execute("show");
+            ShootUntilOver(type, execute, "Gangsters");
+            execute("wait 1");
+            execute("show");
+        }).Split("> show");
+        string[] lost = Run(Save(save), "competivebtn", knife, (type, execute) =>
+        {
+            execute("wait 30");
+            execute("show");
+            execute("click PlayUI.PlayBtnResponse cancleBtn");
+            execute("show");
+        }).Split("> show");
+        Assert.Contains("PlayUI/playUI/gunClip: \"0/5\"", won[1]);
+        Assert.Contains("state QGAMEOVER, coins 2100", won[2]);
+        Assert.Contains("OverUI/result: \"YOU WIN!\"", won[2]);
+        Assert.Contains("OverUI/reward: \"100\"", won[2]);
+        Assert.Contains("state REVIVE", lost[1]);
+        Assert.Contains("OverUI/result: \"YOU FAIL\"", lost[2]);
+    }
+}
