@@ -700,6 +700,21 @@ namespace GameStart
         // sight); each map carries its hide points.
         static void EnemiesCompetitive()
         {
+            // A body and a head collider on the shooting layer, tagged as the player's shot looks for them; returns the head.
+            Transform EnemyColliders(GameObject enemy)
+            {
+                GameObject body = Path(enemy, "body");
+                body.tag = "GangsterBody";
+                body.layer = 8;
+                body.transform.localPosition = new Vector3(0, 0.7f, 0);
+                body.AddComponent<BoxCollider>().size = new Vector3(0.6f, 1.4f, 0.4f);
+                GameObject head = Path(enemy, "head");
+                head.tag = "GangsterHead";
+                head.layer = 8;
+                head.transform.localPosition = new Vector3(0, 1.6f, 0);
+                head.AddComponent<BoxCollider>().size = new Vector3(0.4f, 0.4f, 0.4f);
+                return head.transform;
+            }
             GameObject prefabs = Root("Prefabs");
             GameObject gangster = Path(prefabs, "Gangster");
             gangster.AddComponent<NavMeshAgent>();
@@ -741,6 +756,8 @@ namespace GameStart
                     hide.transform.position = new Vector3(m * 100 + hides[n, 0], 0, hides[n, 1]);
                 }
             }
+            // What the waves and the end of a match look up: the wave label's tween, the end shade's marks and the
+            // free-coins button of the result.
             QDT qdt = Root("QDT").GetComponent<QDT>();
             Child<UILabel>(qdt, "wave");
             Child<TweenScale>(qdt, "wave");
@@ -749,22 +766,6 @@ namespace GameStart
             OverUI over = Root("OverUI").GetComponent<OverUI>();
             Child<BoxCollider>(over, "GetFreeCoinsObj");
             Path(over.gameObject, "GetFreeCoinsObj/hide");
-        }
-
-        // A body and a head collider on the shooting layer, tagged as the player's shot looks for them; returns the head.
-        static Transform EnemyColliders(GameObject enemy)
-        {
-            GameObject body = Path(enemy, "body");
-            body.tag = "GangsterBody";
-            body.layer = 8;
-            body.transform.localPosition = new Vector3(0, 0.7f, 0);
-            body.AddComponent<BoxCollider>().size = new Vector3(0.6f, 1.4f, 0.4f);
-            GameObject head = Path(enemy, "head");
-            head.tag = "GangsterHead";
-            head.layer = 8;
-            head.transform.localPosition = new Vector3(0, 1.6f, 0);
-            head.AddComponent<BoxCollider>().size = new Vector3(0.4f, 0.4f, 0.4f);
-            return head.transform;
         }
 
         // The mode marks are labels inside the mode panel, in GameMode's order, and the competitive
