@@ -655,6 +655,84 @@ namespace GameStart
             tj.gunSprite = Child<UISprite>(tj, "tJWpUI/gunSprite");
             tj.price = Child<UILabel>(tj, "tJWpUI/price");
             MatchActions();
+            ZombiesSniper();
+        }
+
+        // Sniper and zombie modes: the sniper gangster and the zombie prefabs (agent, clips, a head
+        // collider at sight height over a body one, on the shooting layer), the gangsters' places
+        // per map (map 4's first one 10 ahead at the right of its first position, where a look 50
+        // degrees right finds it), and per map an inactive crystal that watches its health, 15
+        // ahead of the first position, with the zombies' spawn points 15 beyond it.
+        static void ZombiesSniper()
+        {
+            GameObject prefabs = Root("Prefabs");
+            GangsterManagerS sniper = Root("GangsterManagerS").GetComponent<GangsterManagerS>();
+            sniper.gangster = Enemy(prefabs, "gangster", "idle", "walk", "shoot", "death");
+            sniper.gangster.AddComponent<GangsterSniperQ>();
+            sniper.gangster.AddComponent<JujiSoundController>();
+            ZombieQModeManager zombie = Root("ZombieQModeManager").GetComponent<ZombieQModeManager>();
+            zombie.zombies = new GameObject[] { Zombie(prefabs, "zombie") };
+            zombie.mediumBosses = new GameObject[] { Zombie(prefabs, "mediumBoss") };
+            zombie.bosses = new GameObject[] { Zombie(prefabs, "boss") };
+            sniper.gangsterPoses = new Transform[5];
+            zombie.crystals = new GameObject[5];
+            zombie.zombiePoses = new Transform[5];
+            GameObject places = Root("EnemyPlaces");
+            for (int m = 1; m <= 5; m++)
+            {
+                sniper.gangsterPoses[m - 1] = Path(places, "Map" + m + "/GangsterPos").transform;
+                for (int n = 0; n < 5; n++)
+                {
+                    double yaw = (n * 45 + 50) * System.Math.PI / 180;
+                    Path(places, "Map" + m + "/GangsterPos/Pos" + n).transform.position = new Vector3(m * 100 + n * 10 + 10 * (float)System.Math.Sin(yaw), 1, n * 5 + 10 * (float)System.Math.Cos(yaw));
+                }
+                zombie.crystals[m - 1] = Path(places, "Map" + m + "/Crystal");
+                zombie.crystals[m - 1].transform.position = new Vector3(m * 100, 1, 15);
+                zombie.crystals[m - 1].AddComponent<TargetCamera>();
+                zombie.crystals[m - 1].SetActive(false);
+                zombie.zombiePoses[m - 1] = Path(places, "Map" + m + "/ZombiePos").transform;
+                for (int n = 0; n < 5; n++)
+                    Path(places, "Map" + m + "/ZombiePos/Pos" + n).transform.position = new Vector3(m * 100 + (n + 1) / 2 * (n % 2 == 0 ? 3 : -3), 1, 30);
+            }
+            QDT qdt = Root("QDT").GetComponent<QDT>();
+            qdt.shadyend = Path(qdt.gameObject, "shadyend");
+            Path(qdt.shadyend, "win");
+            Path(qdt.shadyend, "fail");
+            OverUI over = Root("OverUI").GetComponent<OverUI>();
+            over.GetFreeCoinsObj = Child<BoxCollider>(over, "GetFreeCoinsObj").gameObject;
+            Path(over.GetFreeCoinsObj, "hide");
+        }
+
+        // An enemy prefab: its agent, its clips (one second each), the head and body colliders.
+        static GameObject Enemy(GameObject prefabs, string name, params string[] clips)
+        {
+            GameObject enemy = Path(prefabs, name);
+            enemy.AddComponent<NavMeshAgent>();
+            Animation animation = enemy.AddComponent<Animation>();
+            foreach (string clip in clips)
+                animation[clip].clip.length = 1f;
+            GameObject head = Path(enemy, "head");
+            head.tag = "GangsterHead";
+            head.layer = 8;
+            head.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.6f);
+            GameObject body = Path(enemy, "body");
+            body.tag = "GangsterBody";
+            body.layer = 8;
+            body.transform.localPosition = new Vector3(0, -1, 0);
+            body.AddComponent<BoxCollider>().size = new Vector3(1, 1.4f, 1);
+            return enemy;
+        }
+
+        static GameObject Zombie(GameObject prefabs, string name)
+        {
+            GameObject enemy = Enemy(prefabs, name, "idle", "walk", "attack", "hited", "death");
+            ZombieQ zombie = enemy.AddComponent<ZombieQ>();
+            zombie.headObj = Path(enemy, "head").transform;
+            ZBSound sound = enemy.AddComponent<ZBSound>();
+            sound.zombieSound = new AudioClip[1];
+            sound.zombieDie = new AudioClip[1];
+            sound.zombieAttack = new AudioClip[1];
+            return enemy;
         }
 
         // The match's actions: the player stands in the body tagged PlayerObj that PlayerRManager moves

@@ -15,10 +15,49 @@ public class GangsterManagerS : MonoBehaviour {
 	public static float playTime;
 	public static int timeLimit;
 
+	// The gangster prefab, and per map (1 to 5) the holder whose children are the gangsters' places.
+	public GameObject gangster;
+	public Transform[] gangsterPoses;
+
+	private int ai;
+
 	void Awake () {
 		gangsterManagerScript = this;
 	}
 
 	public void makeGangsters () {
+		gCountKilled_DefaultMode = 0;
+		headshots = 0;
+		playTime = Time.time;
+		timeLimit = 60;
+		// Higher levels bring more gangsters, and better shots.
+		ai = Mathf.Min (100, curSelectLevel * 5);
+
+		Transform poses = gangsterPoses[GameR.mapManager.GetCurMapIndex () - 1];
+		gCountOneLevel_DefaultMode = Mathf.Min (poses.childCount, 1 + curSelectLevel / 3);
+		for (int i = 0; i < gCountOneLevel_DefaultMode; i++) {
+			Transform pos = poses.GetChild ((curSelectLevel - 1 + i) % poses.childCount);
+			GameObject go = Instantiate (gangster, pos.position, pos.rotation) as GameObject;
+			go.tag = "Gangsters";
+			GangsterQ g = go.GetComponent<GangsterQ> ();
+			g.SetBlood (NumericalSniperModeManager.geHp ());
+			g.SetAttackforce (NumericalSniperModeManager.getAtk ());
+			g.SetDefense (NumericalSniperModeManager.getDefense ());
+			g.SetAttackTimeInterval (NumericalSniperModeManager.getAttackTimeInterval ());
+			g.SetRoleAi (ai);
+			g.SetHitPlayRandom (NumericalSniperModeManager.getHitRate (ai));
+		}
+	}
+
+	// After each kill: the reward so far, and the win once every gangster of the level is down.
+	public void CheckGangsters () {
+		int coins = NumericalSniperModeManager.rewardCoins (gCountKilled_DefaultMode, headshots, ai);
+		QDT.qdt.ShowCoins (coins - GameManagerR.rewardCoins);
+		GameManagerR.rewardCoins = coins;
+		if (gCountKilled_DefaultMode >= gCountOneLevel_DefaultMode) {
+			GameR.gameManager.bGameOver = true;
+			GameR.gameManager.bWin = true;
+			OverUI.overUIScript.ShowGameOver (0);
+		}
 	}
 }

@@ -4,8 +4,8 @@ using Xunit;
 
 public class MatchTests
 {
-    // Play on Ghost Ship level 14 with the AK47 held and the Kevlar vest worn: the match starts without
-    // enemies, the player stands at map 4's position 3 ((14 - 1) % 5) holding slot 3 (AK47), blood is
+    // Play on Ghost Ship level 14 with the AK47 held and the Kevlar vest worn: the match starts with the
+    // level's five gangsters, the player stands at map 4's position 3 ((14 - 1) % 5) holding slot 3 (AK47), blood is
     // 100 + 50, and the play panel shows the AK47's ammo, the kills and the level.
     [Fact]
     public void PlayStartsTheMatchWithTheSelectedGunAtTheLevelsPosition()
@@ -18,7 +18,7 @@ public class MatchTests
             "click Menu.MenuBtnResponse Play", "click Store.MapBtnResponse Map4", "click LevelS.LevelBtnResponse Play", "wait 1", "show").Split("> show")[1];
         Assert.Contains("scene map4, state PLAY, coins 2000", show);
         Assert.Contains("PlayUI/playUI/gunClip: \"17/4\"", show);
-        Assert.Contains("PlayUI/playUI/killCount: \"0/0\"", show);
+        Assert.Contains("PlayUI/playUI/killCount: \"0/5\"", show);
         Assert.Contains("PlayUI/playUI/curLevelObj/curLevel: \"L14\"", show);
         Assert.Contains("PlayUI/bloodSlider/Label: \"150/100\"", show);
         Func<string, object> find = name => gameObject.GetMethod("Find").Invoke(null, new object[] { name });

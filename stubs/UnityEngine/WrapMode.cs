@@ -3,6 +3,7 @@ namespace UnityEngine
 {
     public enum WrapMode
     {
+        Once = 1,
         Loop = 2,
         PingPong = 4,
         ClampForever = 8

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using Xunit;
+
+public class ZombieSniperTests
+{
+    // Sniper mode, level 1 of Ghost Ship with the AK47 (45 a round) held: one gangster of 100 blood waits
+    // 10 ahead at the right of the first position, where a look 50 degrees right and level finds its head.
+    static string Sniper(params string[] more)
+    {
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n");
+        string[] lines = new string[5 + more.Length];
+        new[] { "wait 5", "click Menu.MenuBtnResponse Play", "click Store.MapBtnResponse Map4", "click LevelS.LevelBtnResponse Play", "wait 1" }.CopyTo(lines, 0);
+        more.CopyTo(lines, 5);
+        return Play.RunIn(dir, lines);
+    }
+
+    static readonly string[] Shot = { "press PlayUI/playUI/FireBtn", "release PlayUI/playUI/FireBtn", "wait 0.1" };
+
+    // A headshot takes 90 (twice 45): the first leaves the gangster standing, the second kills it, which
+    // wins the level (1 kill, 1 headshot, reward 30 paid). Shots at the body take 45: two leave it
+    // standing, the third wins.
+    [Fact]
+    public void SniperModeIsWonWhenTheGangsterFallsAndAHeadshotDoublesTheDamage()
+    {
+        string[] shows = Sniper(Lines("drag 100 -16", Shot, "show", Shot, "show")).Split("> show");
+        Assert.Contains("scene map4, state PLAY", shows[1]);
+        Assert.Contains("PlayUI/playUI/killCount: \"0/1\"", shows[1]);
+        Assert.Contains("scene map4, state QGAMEOVER, coins 2030", shows[2]);
+        Assert.Contains("OverUI/result: \"YOU WIN!\"", shows[2]);
+        Assert.Contains("OverUI/kills: \"1\"", shows[2]);
+        Assert.Contains("OverUI/headShots: \"1\"", shows[2]);
+
+        shows = Sniper(Lines("drag 100 -27", Shot, Shot, "show", Shot, "show")).Split("> show");
+        Assert.Contains("scene map4, state PLAY", shows[1]);
+        Assert.Contains("OverUI/result: \"YOU WIN!\"", shows[2]);
+        Assert.Contains("OverUI/headShots: \"0\"", shows[2]);
+    }
+
+    // Left alone, the gangster opens fire after its wait and kills the player: the level is lost.
+    [Fact]
+    public void SniperModeIsLostWhenTheGangsterKillsThePlayer()
+    {
+        string show = Sniper("wait 20", "show").Split("> show")[1];
+        Assert.Contains("scene map4, state QGAMEOVER", show);
+        Assert.Contains("PlayUI/bloodSlider/Label: \"0/100\"", show);
+        Assert.Contains("OverUI/result: \"YOU FAIL\"", show);
+        Assert.Contains("OverUI/kills: \"0\"", show);
+    }
+
+    static string[] Lines(params object[] parts)
+    {
+        System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
+        foreach (object part in parts)
+            if (part is string[] more)
+                lines.AddRange(more);
+            else
+                lines.Add((string)part);
+        return lines.ToArray();
+    }
+}
