@@ -49,6 +49,35 @@ public class ZombieSniperTests
         Assert.Contains("OverUI/kills: \"0\"", show);
     }
 
+    // Zombie mode, level 1 of Secret Depot with the AK47: a zombie, then a medium boss, then a boss come
+    // one after the other from 30 ahead toward the crystal 15 ahead, along the level look (head high).
+    static string Zombies(string level, params string[] more)
+    {
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n");
+        return Play.RunIn(dir, Lines("wait 5", "click Store.StoreBtnResponse Weapon", "click CommonUI.CommonBtnResponse SwitchMode",
+            "click ModeUI.ModeBtnResponse zombiebtn", "click ModeUI.ModeBtnResponse BeginButtom", "click GiftUI.GiftBtnResponse Close",
+            "click CommonUI.CommonBtnResponse BeginButtom", "click CommonUI.CommonBtnResponse BeginButtom", "click CommonUI.CommonBtnResponse BeginButtom",
+            "click LevelUI/levelUI/0MapSprite/" + level + "/LevelSprite", "click LevelInfoUI.LevelSelectedBtnResponse Start",
+            "click UpgradeTjUI.UpgradeDefenseTjBtnResponse OK", "wait 1", "drag 0 -16", more));
+    }
+
+    // One headshot each takes the zombie (33 blood) and the medium boss (66), the next coming once the one
+    // before is down; the boss (1100) falls to 13 more: all three down wins the level.
+    [Fact]
+    public void ZombieModeIsWonWhenEveryZombieOfTheLevelIsKilled()
+    {
+        string[] shows = Zombies("Level1", Lines("show", Shot, "wait 1", "show", Shot, "wait 1", "show",
+            "press PlayUI/playUI/FireBtn", "wait 2.5", "show")).Split("> show");
+        Assert.Contains("PlayUI/playUI/killCount: \"0/3\"", shows[1]);
+        Assert.Contains("PlayUI/playUI/killCount: \"1/3\"", shows[2]);
+        Assert.Contains("PlayUI/playUI/killCount: \"2/3\"", shows[3]);
+        Assert.Contains("scene map1, state QGAMEOVER, coins 2007", shows[4]);
+        Assert.Contains("OverUI/result: \"YOU WIN!\"", shows[4]);
+        Assert.Contains("OverUI/kills: \"3\"", shows[4]);
+        Assert.Contains("OverUI/headShots: \"3\"", shows[4]);
+    }
+
     static string[] Lines(params object[] parts)
     {
         System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
