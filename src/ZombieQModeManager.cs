@@ -19,8 +19,8 @@ public class ZombieQModeManager : MonoBehaviour {
 	public static float crystalBlood = 1000f;
 	public static GameObject destroyObjPos;
 
-	// The prefabs of each kind, and per map (1 to 5) its crystal and the holder whose children are
-	// the zombies' spawn points.
+	// The prefabs of each kind, and per map (1 to 5) its crystal (inactive until zombie mode, as it
+	// ends the match when its health is gone) and the holder whose children are the zombies' spawn points.
 	public GameObject[] zombies;
 	public GameObject[] mediumBosses;
 	public GameObject[] bosses;
@@ -46,6 +46,7 @@ public class ZombieQModeManager : MonoBehaviour {
 		bossCount = NumericalZombieModeManager.getEnemyCountBoss (curSelectLevel);
 		crystalBlood = fullCrystalBlood;
 		destroyObjPos = crystals[GameR.mapManager.GetCurMapIndex () - 1];
+		destroyObjPos.SetActive (true);
 		wave = 0;
 		spawnedZombies = spawnedMediumBosses = spawnedBosses = 0;
 		CreateWave ();

@@ -78,6 +78,19 @@ public class ZombieSniperTests
         Assert.Contains("OverUI/headShots: \"3\"", shows[4]);
     }
 
+    // Level 4: left alone, its first wave reaches the crystal and strikes it (7.2 a blow) until its health
+    // is gone: the level is lost.
+    [Fact]
+    public void ZombieModeIsLostWhenTheCrystalFalls()
+    {
+        string[] shows = Zombies("Level4", "wait 20", "show", "wait 25", "show").Split("> show");
+        Assert.Contains("scene map1, state PLAY", shows[1]);
+        Assert.Contains("PlayUI/playUI/killCount: \"0/13\"", shows[1]);
+        Assert.Contains("scene map1, state QGAMEOVER", shows[2]);
+        Assert.Contains("OverUI/result: \"TIME UP\"", shows[2]);
+        Assert.Contains("OverUI/level: \"L:4\"", shows[2]);
+    }
+
     static string[] Lines(params object[] parts)
     {
         System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
