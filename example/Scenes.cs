@@ -662,7 +662,8 @@ namespace GameStart
         // collider at sight height over a body one, on the shooting layer), the gangsters' places
         // per map (map 4's first one 10 ahead at the right of its first position, where a look 50
         // degrees right finds it), and per map an inactive crystal that watches its health, 15
-        // ahead of the first position, with the zombies' spawn points 15 beyond it.
+        // ahead of the first position, with the zombies' spawn points 15 beyond it; the decoy (heavy, so
+        // the throw rolls it slowly); and what the end of a match looks up on QDT and OverUI.
         static void ZombiesSniper()
         {
             GameObject prefabs = Root("Prefabs");
@@ -694,6 +695,10 @@ namespace GameStart
                 for (int n = 0; n < 5; n++)
                     Path(places, "Map" + m + "/ZombiePos/Pos" + n).transform.position = new Vector3(m * 100 + (n + 1) / 2 * (n % 2 == 0 ? 3 : -3), 1, 30);
             }
+            GameObject decoy = Root("Games").GetComponent<GameResR>().decoy;
+            decoy.tag = "Egg";
+            decoy.AddComponent<Rigidbody>().mass = 250;
+            decoy.AddComponent<Egg>();
             QDT qdt = Root("QDT").GetComponent<QDT>();
             qdt.shadyend = Path(qdt.gameObject, "shadyend");
             Path(qdt.shadyend, "win");

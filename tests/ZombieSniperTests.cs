@@ -51,15 +51,25 @@ public class ZombieSniperTests
 
     // Zombie mode, level 1 of Secret Depot with the AK47: a zombie, then a medium boss, then a boss come
     // one after the other from 30 ahead toward the crystal 15 ahead, along the level look (head high).
-    static string Zombies(string level, params string[] more)
+    static string[] ZombieRoute(string level)
     {
-        string dir = Play.NewDataDir();
-        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n");
-        return Play.RunIn(dir, Lines("wait 5", "click Store.StoreBtnResponse Weapon", "click CommonUI.CommonBtnResponse SwitchMode",
+        return new[] { "wait 5", "click Store.StoreBtnResponse Weapon", "click CommonUI.CommonBtnResponse SwitchMode",
             "click ModeUI.ModeBtnResponse zombiebtn", "click ModeUI.ModeBtnResponse BeginButtom", "click GiftUI.GiftBtnResponse Close",
             "click CommonUI.CommonBtnResponse BeginButtom", "click CommonUI.CommonBtnResponse BeginButtom", "click CommonUI.CommonBtnResponse BeginButtom",
             "click LevelUI/levelUI/0MapSprite/" + level + "/LevelSprite", "click LevelInfoUI.LevelSelectedBtnResponse Start",
-            "click UpgradeTjUI.UpgradeDefenseTjBtnResponse OK", "wait 1", "drag 0 -16", more));
+            "click UpgradeTjUI.UpgradeDefenseTjBtnResponse OK", "wait 1", "drag 0 -16" };
+    }
+
+    static string AK47Save()
+    {
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n");
+        return dir;
+    }
+
+    static string Zombies(string level, params string[] more)
+    {
+        return Play.RunIn(AK47Save(), Lines(ZombieRoute(level), more));
     }
 
     // One headshot each takes the zombie (33 blood) and the medium boss (66), the next coming once the one
@@ -89,6 +99,31 @@ public class ZombieSniperTests
         Assert.Contains("scene map1, state QGAMEOVER", shows[2]);
         Assert.Contains("OverUI/result: \"TIME UP\"", shows[2]);
         Assert.Contains("OverUI/level: \"L:4\"", shows[2]);
+    }
+
+    // A decoy thrown at the start of level 4 draws the zombies past the crystal: for its 10 seconds the
+    // crystal keeps its 1000 (the zombies reach it in 8.6 without one); once it is gone they turn back
+    // and strike the crystal.
+    [Fact]
+    public void ZombiesGoForTheDecoyWhileItLasts()
+    {
+        object[] during = null, after = null;
+        string output = Play.RunIn(AK47Save(), false, type =>
+        {
+            Type session = type("GameStart.Session");
+            Action<string> execute = line => session.GetMethod("Execute").Invoke(null, new object[] { line });
+            Func<object[]> read = () => new[] { type("ZombieQModeManager").GetField("crystalBlood").GetValue(null), type("Egg").GetField("bHasEgg").GetValue(null) };
+            Array.ForEach(ZombieRoute("Level4"), execute);
+            execute("click PlayUI.PlayBtnResponse Decoy");
+            execute("wait 9");
+            during = read();
+            execute("wait 3");
+            after = read();
+        }, "show");
+        Assert.Contains("PlayUI/eggCount: \"X2\"", output);
+        Assert.Equal(new object[] { 1000f, true }, during);
+        Assert.False((bool)after[1]);
+        Assert.True((float)after[0] < 1000f);
     }
 
     static string[] Lines(params object[] parts)
