@@ -30,20 +30,6 @@ public class ExitRateSupportTests
         Assert.Contains("scene Fps1, state MENU", shows[2]);
     }
 
-    // The game opens the dialog from the game-over screen of a map scene (OverUI.ShowRateDelay); here a
-    // button stands in for that call, over the exit panel so that the state it saves is not the default.
-    [Fact]
-    public void RateDialogOpensAndClosesBackToTheStateUnderIt()
-    {
-        string output = Play.RunScene("Fps1", "click ExitFps1.ShowExit Back", "click PlayRateFps1.ShowPlayRate Over", "show",
-            "click PlayRateFps1.PlayRateBtnResponse Rate", "show", "click PlayRateFps1.PlayRateBtnResponse Close", "show");
-        string[] shows = output.Split("> show");
-        Assert.Contains("PlayRateFps1/playRateFps1/Label: \"Rate this game\"", shows[1]);
-        Assert.Contains("PlayRateFps1/playRateFps1/Label: \"Rate this game\"", shows[2]);
-        Assert.DoesNotContain("Rate this game", shows[3]);
-        Assert.Contains("state EXIT", shows[3]);
-    }
-
     [Fact]
     public void SupportPanelOpensOverTheStoreAndOkRestoresIt()
     {

@@ -121,6 +121,26 @@ public class MatchActionTests
         Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", shows[4]);
     }
 
+    // The switch button swaps the held G18 (5 rounds) for the main gun, a DEAGLE with 7, whose shot then
+    // counts down. The grenade button takes the grenades: a throw uses one, a second one within the ten
+    // seconds of cooldown is refused, and after it the next throw uses another (the player's armor holds off
+    // the level's gangster meanwhile).
+    [Fact]
+    public void SwitchingWeaponsAndThrowingGrenades()
+    {
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tW.bulletg18\t5\ni\tW.bulletdeagle\t7\ni\tP.level\t10000\n");
+        string[] shows = Play.RunIn(dir, Lines("show", "click PlayUI.PlayBtnResponse SwitchBtn", "wait 1", "press PlayUI/playUI/FireBtn",
+            "release PlayUI/playUI/FireBtn", "show", "click PlayUI.PlayBtnResponse GenageBtn", "wait 1", "press PlayUI/playUI/FireBtn",
+            "release PlayUI/playUI/FireBtn", "wait 2", "press PlayUI/playUI/FireBtn", "release PlayUI/playUI/FireBtn", "show", "wait 10",
+            "press PlayUI/playUI/FireBtn", "release PlayUI/playUI/FireBtn", "show")).Split("> show");
+        Assert.Contains("PlayUI/playUI/gunClip: \"5/5\"", shows[1]);
+        Assert.Contains("PlayUI/playUI/gunClip: \"6/5\"", shows[2]);
+        Assert.Contains("PlayUI/gCount: \"X6\"", shows[2]);
+        Assert.Contains("PlayUI/gCount: \"X5\"", shows[3]);
+        Assert.Contains("PlayUI/gCount: \"X4\"", shows[4]);
+    }
+
     // With the DEAGLE, a sniper gun, in hand the zoom button brings up the scope and its fov slider and
     // hides the gun model, the gun zooming to the slider's field of view (42 at the slider's end); a second
     // press goes back.

@@ -72,4 +72,57 @@ public class MatchTests
         Assert.Contains("scene UI2, state MAP", shows[5]);
         Assert.DoesNotContain("NullReferenceException", string.Join("", shows));
     }
+
+    // Killing level 1's gangster (two headshots with the AK47) wins: the result shows the win and pays the
+    // reward of 30, which the next run reads back; Next loads level 2.
+    [Fact]
+    public void AWinPaysTheRewardAndGoesOnToTheNextLevel()
+    {
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n");
+        string[] shows = Play.RunIn(dir, "wait 5", "click Menu.MenuBtnResponse Play", "click Store.MapBtnResponse Map4", "click LevelS.LevelBtnResponse Play",
+            "wait 1", "drag 100 -16", "press PlayUI/playUI/FireBtn", "release PlayUI/playUI/FireBtn", "wait 0.1", "press PlayUI/playUI/FireBtn",
+            "release PlayUI/playUI/FireBtn", "wait 2", "show", "click OverUI.ResponseQOverBtn NextLevelBtn", "wait 1", "show").Split("> show");
+        Assert.Contains("scene map4, state QGAMEOVER, coins 2030", shows[1]);
+        Assert.Contains("OverUI/qOver/result: \"YOU WIN!\"", shows[1]);
+        Assert.Contains("OverUI/qOver/levelObj/level: \"L1\"", shows[1]);
+        Assert.Contains("scene map4, state PLAY", shows[2]);
+        Assert.Contains("PlayUI/playUI/curLevelObj/curLevel: \"L2\"", shows[2]);
+        Assert.Contains("state LOADING, coins 2030", Play.RunIn(dir, "show"));
+    }
+
+    // A lost match (the player shot down, the revival refused) shows YOU FAIL with the rate dialog over it:
+    // Rate opens the store page, Close goes back to the result; Restart plays the level again, and after
+    // another loss the menu button goes home to UI2.
+    [Fact]
+    public void ALossOffersRatingAndRestartsOrGoesHome()
+    {
+        string output = Play.RunIn(Play.NewDataDir(), false, type =>
+        {
+            Action<string> execute = line => type("GameStart.Session").GetMethod("Execute").Invoke(null, new object[] { line });
+            Type gameObject = type("UnityEngine.GameObject");
+            Action lose = () =>
+            {
+                gameObject.GetMethod("SendMessage", new Type[] { typeof(string), typeof(object), type("UnityEngine.SendMessageOptions") })
+                    .Invoke(gameObject.GetMethod("FindGameObjectWithTag").Invoke(null, new object[] { "Player" }), new object[] { "ApplyDamage", 1000f, 1 });
+                execute("click PlayUI.PlayBtnResponse cancleBtn");
+                execute("wait 1");
+            };
+            Array.ForEach(new[] { "wait 5", "click Menu.MenuBtnResponse Play", "click Store.MapBtnResponse Map4", "click LevelS.LevelBtnResponse Play", "wait 1" }, execute);
+            lose();
+            Array.ForEach(new[] { "show", "click PlayRateFps1.PlayRateBtnResponse Rate", "click PlayRateFps1.PlayRateBtnResponse Close", "show",
+                "click OverUI.ResponseQOverBtn RestartBtn", "wait 1", "show" }, execute);
+            lose();
+            Array.ForEach(new[] { "click OverUI.ResponseQOverBtn MenuBtn", "wait 2", "show" }, execute);
+        });
+        string[] shows = output.Split("> show");
+        Assert.Contains("scene map4, state QGAMEOVER", shows[1]);
+        Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", shows[1]);
+        Assert.Contains("PlayRateFps1/playRateFps1/Label: \"Rate this game\"", shows[1]);
+        Assert.Contains("[platform] OpenURL market://details?id=", shows[1]);
+        Assert.Contains("scene map4, state QGAMEOVER", shows[2]);
+        Assert.DoesNotContain("Rate this game", shows[2]);
+        Assert.Contains("scene map4, state PLAY", shows[3]);
+        Assert.Contains("scene UI2, state MAP", shows[4]);
+    }
 }
