@@ -64,7 +64,7 @@ public class GameBtnManager : MonoBehaviour {
 			AdsWL.gameWLManager.loadTextures();
 		}
 		catch(Exception ex) {
-			Debug.Log (ex.Message);
+			Debug.Log (ex.ToString());
 		}
 		
 		StartCoroutine(adsWL.getAds());

@@ -17,7 +17,7 @@ public class AeswTests
         Play.RunIn(dir, "wait 5");
         File.AppendAllText(Path.Combine(dir, "prefs.txt"), save);
         string output = Play.RunIn(dir, ToAesw.Concat(lines).ToArray());
-        Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("Exception", Play.Errors(output));
         return output.Split("> show");
     }
 

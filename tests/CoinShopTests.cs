@@ -16,7 +16,7 @@ public class CoinShopTests
         Assert.Contains("ShowPopup/PopupPanel/Picture0/num: \"x12000\"", paid);
         Assert.Contains("Store/coins: \"14000\"", paid);
         Assert.DoesNotContain("Loading...", paid);
-        Assert.DoesNotContain("Exception", unpaid + paid);
+        Assert.DoesNotContain("Exception", Play.Errors(unpaid + paid));
     }
 
     [Fact]
@@ -28,6 +28,6 @@ public class CoinShopTests
         Assert.Contains("state MAP, coins 2000", shows[1]);
         Assert.Contains("[ads] VideoAd02: no ad available", shows[1]);
         Assert.Contains("state SHOP, coins 2000", shows[2]);
-        Assert.DoesNotContain("Exception", string.Join("", shows));
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
     }
 }

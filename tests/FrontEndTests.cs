@@ -11,7 +11,7 @@ public class FrontEndTests
         Assert.Contains("gloves count:3", output);
         Assert.Contains("scene UI2, state LOADING, coins 2000", output);
         Assert.Contains("scene UI2, state MENU, coins 2000", output);
-        Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("Exception", Play.Errors(output));
     }
 
     [Theory]
@@ -23,7 +23,7 @@ public class FrontEndTests
     {
         string output = Play.Run("wait 5", "click Menu.MenuBtnResponse " + button, "show");
         Assert.Contains(state, output);
-        Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("Exception", Play.Errors(output));
     }
 
     [Fact]

@@ -44,7 +44,7 @@ public class GameServerTests
         }
         Assert.Contains("state EXCHANGE, coins 2000", down);
         Assert.Contains("ShowMessage/guiText: \"Connection refused\"", down);
-        Assert.DoesNotContain("Exception", string.Join("", shows) + used + down);
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows) + used + down));
     }
 
     // GameManagerInterface.loginByDevNo has no caller in the game, so it is started as a coroutine on GameR.
@@ -57,7 +57,7 @@ public class GameServerTests
             object games = type("GameR").GetField("Instance").GetValue(null);
             games.GetType().GetMethod("StartCoroutine", new Type[] { typeof(IEnumerator) }).Invoke(games, new object[] { login });
         }, "wait 1");
-        Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("Exception", Play.Errors(output));
         return output + File.ReadAllText(Path.Combine(dir, "prefs.txt"));
     }
 

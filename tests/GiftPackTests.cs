@@ -19,7 +19,7 @@ public class GiftPackTests
         Assert.Contains("storeObj/BigGiftPacksBtn5/Label", shows[3]);
         Assert.DoesNotContain("BigGiftPacksBtn4", shows[3]);
         Assert.DoesNotContain("GiftPacks0", shows[3]);
-        Assert.DoesNotContain("Exception", string.Join("", shows));
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
     }
 
     [Fact]
@@ -38,7 +38,7 @@ public class GiftPackTests
         Assert.Contains("state GIFT, coins 2000", shows[3]);
         Assert.Contains("state GIFT", shows[4]);
         Assert.Contains("state WEAPON, coins 2000", shows[5]);
-        Assert.DoesNotContain("Exception", string.Join("", shows));
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
 
         shows = Play.RunPaid("wait 5", "click Menu.MenuBtnResponse Play",
             "click CommonUI.CommonBtnResponse NewPLiBao", "click NewPGiftUI.NewPGiftBtnResponse Get", "show",
@@ -47,6 +47,6 @@ public class GiftPackTests
         Assert.Contains("state MAP, coins 7000", shows[1]);
         Assert.Contains("ShowMessage/guiText: \"Gift received!\"", shows[1]);
         Assert.Contains("state WEAPON, coins 27000", shows[2]);
-        Assert.DoesNotContain("Exception", string.Join("", shows));
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
     }
 }

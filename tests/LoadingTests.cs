@@ -27,7 +27,7 @@ public class LoadingTests
         Assert.Contains("scene map4, state PLAY, coins 2000", shows[4]);
         Assert.DoesNotContain("LevelS", shows[4]);
         Assert.Equal(13, gangsters.GetField("curSelectLevel").GetValue(null));
-        Assert.DoesNotContain("Exception", string.Join("", shows));
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
     }
 
     // Closing the weapon offer on the map starts loading map1 behind the progress bar: the bar fills to
@@ -46,6 +46,6 @@ public class LoadingTests
         Assert.Contains("scene UI2, state PROGRESS", shows[3]);
         Assert.Contains("scene map1, state PLAY, coins 2000", shows[4]);
         Assert.DoesNotContain("Store", shows[4]);
-        Assert.DoesNotContain("Exception", string.Join("", shows));
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
     }
 }

@@ -27,7 +27,7 @@ public class MatchTests
         Assert.Equal("(430.0, 1.0, 15.0)", transform.GetType().GetProperty("position").GetValue(transform).ToString());
         Assert.NotNull(find("Slot3"));
         Assert.Null(find("Slot1"));
-        Assert.DoesNotContain("Exception", show);
+        Assert.DoesNotContain("Exception", Play.Errors(show));
     }
 
     // The offered weapon (G18) bought with coins during the match becomes the held one: slot 1 is shown

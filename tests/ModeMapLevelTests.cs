@@ -25,7 +25,7 @@ public class ModeMapLevelTests
         Assert.Contains("WeaponUI/weaponObj/wpName: \"G18\"", shows[4]);
         Assert.DoesNotContain("modeUI/", shows[4]);
         Assert.Contains("state WEAPON", shows[5]);
-        Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("Exception", Play.Errors(output));
     }
 
     // The locked fifth map shows how to unlock it and stays unchosen; an open map becomes current
@@ -46,7 +46,7 @@ public class ModeMapLevelTests
         Assert.Contains("SetCurMapIndex:2", output);
         Assert.DoesNotContain("SetCurMapIndex:3", output);
         Assert.Contains("Wild Canyon is locked. Clear more levels to unlock it.", shows[2]);
-        Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("Exception", Play.Errors(output));
     }
 
     // Four zombie levels are open in the first group of seven, without stars; a locked slot does
@@ -73,7 +73,7 @@ public class ModeMapLevelTests
         Assert.Contains("title: \"SecretDepot\"", shows[3]);
         Assert.Contains("state UPGRADETJ", shows[4]);
         Assert.Contains("scene map1", shows[5]);
-        Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("Exception", Play.Errors(output));
     }
 
     // A save past the limit on maps 1 and 3 raises their tips when the game comes back to the menu

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Loader;
+using System.Text.RegularExpressions;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -19,6 +20,12 @@ public class Play : AssemblyLoadContext
     {
         string file = Path.Combine(AppContext.BaseDirectory, name.Name + ".dll");
         return name.Name != "Tests" && File.Exists(file) && !name.Name.StartsWith("xunit") ? LoadFromAssemblyPath(file) : null;
+    }
+
+    // The output less the ad list's cache miss that every first start logs (no WL.wat yet).
+    public static string Errors(string output)
+    {
+        return Regex.Replace(output, @"System\.IO\.FileNotFoundException: Could not find file '[^']*WL\.wat'\.\n(File name: .*\n)?(   at .*\n)*", "");
     }
 
     public static string NewDataDir()

@@ -24,7 +24,7 @@ public class SettingsTests
         string output = Play.RunIn(dir, "wait 5", Open, "click Store.StoreBtnResponse Set", "show");
         Assert.Contains("Store/set/sensitivityV: \"1.80\"", output);
         Assert.Contains("Store/set/smoothSpeedLabel: \"0.60\"", output);
-        Assert.DoesNotContain("Exception", string.Join("", shows) + output);
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows) + output));
     }
 
     [Fact]
@@ -44,7 +44,7 @@ public class SettingsTests
             "click Store.StoreBtnResponse Set", "show");
         Assert.Contains("Store/defense/updateToNeed: \"升级到防御等级1需要1000金币\"", output);
         Assert.Contains("Store/set/languageTitle: \"语言\"", output);
-        Assert.DoesNotContain("Exception", string.Join("", shows) + output);
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows) + output));
     }
 
     // SettingR has no caller in the game: a saved setting is read back by another instance, as the next run would.

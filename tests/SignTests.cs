@@ -46,6 +46,6 @@ public class SignTests
         Assert.Contains("state MAP, coins 7000", output);
         Assert.Equal(3, output.Split("no active object Store/signBtn").Length);
         // The way to the equipment screen (mode picker, gift popup) is not the sign-in's.
-        Assert.DoesNotContain("Exception", first + second.Remove(second.IndexOf("> click CommonUI")) + output);
+        Assert.DoesNotContain("Exception", Play.Errors(first + second.Remove(second.IndexOf("> click CommonUI")) + output));
     }
 }

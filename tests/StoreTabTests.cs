@@ -31,7 +31,7 @@ public class StoreTabTests
         Assert.Contains("Equipped: \"Equipped\"", shows[1]);
         Assert.DoesNotContain("wpPrice", shows[1]);
         Assert.DoesNotContain("Equipped", shows[2]);
-        Assert.DoesNotContain("Exception", string.Join("", shows));
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
     }
 
     [Fact]
@@ -46,7 +46,7 @@ public class StoreTabTests
         Assert.Contains("Store/defense/defensePoint: \"1\"", output);
         Assert.Contains("Store/defense/armorValue: \"9.1%\"", output);
         Assert.Contains("Store/defense/updateToNeed: \"Defense level 2 needs 1500 coins\"", output);
-        Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("Exception", Play.Errors(output));
     }
 
     [Fact]
@@ -59,6 +59,6 @@ public class StoreTabTests
         Assert.Contains("CommonUI/coins: \"2000\"", shows[1]);
         Assert.Contains("CommonUI/coins: \"1900\"", shows[2]);
         Assert.Contains("state SHOPCOINS", shows[3]);
-        Assert.DoesNotContain("Exception", string.Join("", shows));
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
     }
 }

@@ -24,7 +24,7 @@ public class UpgradeAndBeginTests
         Assert.Contains("state " + state + ", coins 1600", output);
         Assert.Contains("leftDefenseV: \"1\"", output);
         Assert.Contains("i\tP.level\t1", File.ReadAllText(Path.Combine(dir, "prefs.txt")));
-        Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("Exception", Play.Errors(output));
     }
 
     // The weapon screens' Begin opens the recommended gear, the next Begin the map. There the zombie mode
@@ -52,6 +52,6 @@ public class UpgradeAndBeginTests
             at = output.IndexOf(step, at);
             Assert.True(at >= 0, step + " is missing or out of order:\n" + output);
         }
-        Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("Exception", Play.Errors(output));
     }
 }
