@@ -139,6 +139,7 @@ namespace GameStart
             ModeMapLevels();
             SceneComponents();
             AdsAndPlatform();
+            LoadGameOnce();
         }
 
         // The second front end.
@@ -1154,6 +1155,17 @@ namespace GameStart
                 billboard._Camera = main;
                 billboard.transform.position = at + new Vector3(0, 3, 6);
             }
+        }
+
+        // The front end's LoadGame makes the game object that outlives the scenes (tagged GamePlay) the first
+        // time only, and counts the plays.
+        static void LoadGameOnce()
+        {
+            GameObject game = Path(Root("UI2Prefabs"), "Game");
+            game.transform.parent.gameObject.SetActive(false);
+            game.tag = "GamePlay";
+            game.AddComponent<LoadLevelUnDestroy>();
+            Add<LoadGame>("LoadGame").game = game.transform;
         }
 
         // Cross-promotion ads (GameBtnManager, its images a texture each), the SDK manager object that NotDD

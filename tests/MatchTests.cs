@@ -125,4 +125,21 @@ public class MatchTests
         Assert.Contains("scene map4, state PLAY", shows[3]);
         Assert.Contains("scene UI2, state MAP", shows[4]);
     }
+
+    // The front end makes the game object that outlives the scenes once and counts each play: back from a
+    // match there is still one such object, and two plays.
+    [Fact]
+    public void TheLastingGameObjectIsMadeOnceAndThePlaysCounted()
+    {
+        string seen = "";
+        Play.RunIn(Play.NewDataDir(), false, type =>
+        {
+            Action<string> execute = line => type("GameStart.Session").GetMethod("Execute").Invoke(null, new object[] { line });
+            Array.ForEach(new[] { "wait 5", "click Menu.MenuBtnResponse Play", "click Store.MapBtnResponse Map4", "click LevelS.LevelBtnResponse Play",
+                "wait 1", "click PlayUI.PlayBtnResponse Pause", "click PauseUI.PauseBtnResponse Exit", "wait 2" }, execute);
+            object[] games = (object[])type("UnityEngine.GameObject").GetMethod("FindGameObjectsWithTag").Invoke(null, new object[] { "GamePlay" });
+            seen = games.Length + " " + type("GameR").GetField("PlayNum").GetValue(null);
+        });
+        Assert.Equal("1 2", seen);
+    }
 }
