@@ -47,6 +47,7 @@ public class GangsterManagerS : MonoBehaviour {
 			g.SetRoleAi (ai);
 			g.SetHitPlayRandom (NumericalSniperModeManager.getHitRate (ai));
 		}
+		PlayUI.playUIScript.StartShowTime ();
 	}
 
 	// After each kill: the reward so far, and the win once every gangster of the level is down.

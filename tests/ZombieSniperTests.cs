@@ -38,15 +38,33 @@ public class ZombieSniperTests
         Assert.Contains("OverUI/qOver/headShots: \"0\"", shows[2]);
     }
 
-    // Left alone, the gangster opens fire after its wait and kills the player: the level is lost.
+    // Left alone, the gangster opens fire after its wait and kills the player: the revive panel comes up,
+    // and turning it down loses the level.
     [Fact]
     public void SniperModeIsLostWhenTheGangsterKillsThePlayer()
     {
-        string show = Sniper("wait 20", "show").Split("> show")[1];
-        Assert.Contains("scene map4, state QGAMEOVER", show);
-        Assert.Contains("PlayUI/bloodSlider/Label: \"0/100\"", show);
-        Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", show);
-        Assert.Contains("OverUI/qOver/kills: \"0\"", show);
+        string[] shows = Sniper("wait 20", "show", "click PlayUI.PlayBtnResponse cancleBtn", "show").Split("> show");
+        Assert.Contains("scene map4, state REVIVE", shows[1]);
+        Assert.Contains("PlayUI/bloodSlider/Label: \"0/100\"", shows[1]);
+        Assert.Contains("scene map4, state QGAMEOVER", shows[2]);
+        Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", shows[2]);
+        Assert.Contains("OverUI/qOver/kills: \"0\"", shows[2]);
+    }
+
+    // The level's 60 seconds count down from the start; stepping back 2 takes the player out of the
+    // gangster's sight before its wait is over, so the time runs out: the revive panel offers more time,
+    // and turning it down ends the level as TIME UP.
+    [Fact]
+    public void SniperModeTimeLimitRunsOut()
+    {
+        string[] shows = Sniper("show", "stick 0 -1", "wait 2", "stick 0 0", "wait 60", "show",
+            "click PlayUI.PlayBtnResponse timecancleBtn", "show").Split("> show");
+        Assert.Contains("PlayUI/playUI/leftTimeObj/leftTime: \"60\"", shows[1]);
+        Assert.Contains("scene map4, state REVIVE", shows[2]);
+        Assert.Contains("PlayUI/bloodSlider/Label: \"100/100\"", shows[2]);
+        Assert.Contains("PlayUI/playUI/leftTimeObj/leftTime: \"0\"", shows[2]);
+        Assert.Contains("scene map4, state QGAMEOVER", shows[3]);
+        Assert.Contains("OverUI/qOver/result: \"TIME UP\"", shows[3]);
     }
 
     // Zombie mode, level 1 of Secret Depot with the AK47: a zombie, then a medium boss, then a boss come
@@ -88,12 +106,12 @@ public class ZombieSniperTests
         Assert.Contains("OverUI/qOver/headShots: \"3\"", shows[4]);
     }
 
-    // Level 4: left alone, its first wave reaches the crystal and strikes it (7.2 a blow) until its health
-    // is gone: the level is lost.
+    // Level 4: left alone, its first wave of three reaches the crystal and strikes it (7.2 a blow, each
+    // zombie once a second) until its health is gone, 54 seconds in: the level is lost.
     [Fact]
     public void ZombieModeIsLostWhenTheCrystalFalls()
     {
-        string[] shows = Zombies("Level4", "wait 20", "show", "wait 25", "show").Split("> show");
+        string[] shows = Zombies("Level4", "wait 20", "show", "wait 40", "show").Split("> show");
         Assert.Contains("scene map1, state PLAY", shows[1]);
         Assert.Contains("PlayUI/playUI/killCount: \"0/13\"", shows[1]);
         Assert.Contains("scene map1, state QGAMEOVER", shows[2]);
