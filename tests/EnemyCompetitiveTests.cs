@@ -80,15 +80,18 @@ public class EnemyCompetitiveTests
             is object[] all ? all.Select(t => terrorist.GetField("roleState").GetValue(t).ToString()) : new string[0]);
     }
 
-    // Competitive: holding fire kills the gangster in front (1/50); headshots down the rest as they keep coming
-    // until the fiftieth kill wins: 50 kills, 50 headshots, the reward 1320 paid in.
+    // Competitive: looking level (a drag down) and holding fire for half a second kills the gangster in front
+    // (1/50), wherever along the line it stands or walks (its stance is a random roll); headshots down the rest
+    // as they keep coming until the fiftieth kill wins: 50 kills, 49 headshots (the first kill took body shots),
+    // the reward 1306 paid in (the result's label shows it tripled).
     [Fact]
     public void CompetitiveIsWonAtFiftyKills()
     {
         string[] shows = Run(Save(), "competivebtn", null, (type, execute) =>
         {
+            execute("drag 0 -16");
             execute("press PlayUI/playUI/FireBtn");
-            execute("wait 1");
+            execute("wait 0.5");
             execute("release PlayUI/playUI/FireBtn");
             execute("show");
             ShootUntilOver(type, execute, "Gangsters");
@@ -96,11 +99,11 @@ public class EnemyCompetitiveTests
             execute("show");
         }).Split("> show");
         Assert.Contains("PlayUI/playUI/killCount: \"1/50\"", shows[1]);
-        Assert.Contains("state QGAMEOVER, coins 3320", shows[2]);
+        Assert.Contains("state QGAMEOVER, coins 3306", shows[2]);
         Assert.Contains("OverUI/qOver/result: \"YOU WIN!\"", shows[2]);
         Assert.Contains("OverUI/qOver/kills: \"50\"", shows[2]);
-        Assert.Contains("OverUI/qOver/headShots: \"50\"", shows[2]);
-        Assert.Contains("OverUI/qOver/reward: \"1320\"", shows[2]);
+        Assert.Contains("OverUI/qOver/headShots: \"49\"", shows[2]);
+        Assert.Contains("OverUI/qOver/reward: \"3918\"", shows[2]);
     }
 
     // The AK47 takes 45 with a body shot and 90 with a headshot: two body shots leave a gangster of 100 standing,
@@ -156,25 +159,31 @@ public class EnemyCompetitiveTests
     }
 
     // Competitive is lost when the gangsters' shots bring the player's blood to 0 (on a player's fifth match,
-    // when they hit harder and more often): the result shows the loss, and the gangsters go on patrolling.
+    // when they hit harder and more often): the revive offer comes, declining it shows the loss, and the
+    // gangsters go on patrolling.
     [Fact]
     public void CompetitiveIsLostWhenTheGangstersShootThePlayerDown()
     {
         string states = null;
-        string show = Run(Save("i\tYDSTR\t5\n"), "competivebtn", null, (type, execute) =>
+        string[] show = Run(Save("i\tYDSTR\t5\n"), "competivebtn", null, (type, execute) =>
         {
             execute("wait 30");
             execute("show");
+            execute("click PlayUI.PlayBtnResponse cancleBtn");
+            execute("wait 0.1");
+            execute("show");
             states = States(type);
-        }).Split("> show")[1];
+        }).Split("> show");
         Assert.Equal("RandomWalk RandomWalk RandomWalk RandomWalk RandomWalk", states);
-        Assert.Contains("state QGAMEOVER", show);
-        Assert.Contains("PlayUI/bloodSlider/Label: \"0/100\"", show);
-        Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", show);
+        Assert.Contains("state REVIVE", show[1]);
+        Assert.Contains("state QGAMEOVER", show[2]);
+        Assert.Contains("PlayUI/bloodSlider/Label: \"0/100\"", show[2]);
+        Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", show[2]);
     }
 
     // Elite: the first wave of gangsters and zombies comes; when it is down the next one comes; the waves go on
-    // until the enemies bring the player down, and the result counts every kill with its reward.
+    // until the enemies bring the player down; declining the revive offer shows the result, which counts every
+    // kill with its reward.
     [Fact]
     public void EliteWavesComeUntilThePlayerFalls()
     {
@@ -191,6 +200,7 @@ public class EnemyCompetitiveTests
             }
             execute("show");
             execute("wait 30");
+            execute("click PlayUI.PlayBtnResponse cancleBtn");
             execute("show");
         }).Split("> show");
         Assert.Contains("QDT/wave: \"1\"", shows[1]);
@@ -202,8 +212,9 @@ public class EnemyCompetitiveTests
     }
 
     // Knife mode (no picker offers it, so the test sets it where the mode is chosen): the player holds the
-    // secondary gun (the G18 here); fifty kills win with the knife reward (a coin a kill and a headshot); the
-    // gangsters' shots bring him down otherwise: the revive offer comes, and declining it shows the loss.
+    // secondary gun (the G18 here); fifty kills win with the knife reward (a coin a kill and a headshot: 100 paid
+    // in, the result's label shows it tripled); the gangsters' shots bring him down otherwise: the revive offer
+    // comes, and declining it shows the loss.
     [Fact]
     public void KnifeModeIsWonAtFiftyKillsAndLostWhenShotDown()
     {
@@ -230,7 +241,7 @@ public class EnemyCompetitiveTests
         Assert.Contains("PlayUI/playUI/gunClip: \"0/5\"", won[1]);
         Assert.Contains("state QGAMEOVER, coins 2100", won[2]);
         Assert.Contains("OverUI/qOver/result: \"YOU WIN!\"", won[2]);
-        Assert.Contains("OverUI/qOver/reward: \"100\"", won[2]);
+        Assert.Contains("OverUI/qOver/reward: \"300\"", won[2]);
         Assert.Contains("state REVIVE", lost[1]);
         Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", lost[2]);
     }
