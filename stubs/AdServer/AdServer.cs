@@ -5,15 +5,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
-using System.Threading;
 
 public static class AdServer
 {
-    static HttpListener listener;
-    static string hosts;
+    static readonly LoopbackServer server = new LoopbackServer(Answer);
 
     static string Folder
     {
@@ -23,59 +20,30 @@ public static class AdServer
     // Starts the server and points the host at it through GAME_HOSTS, unless that setting already names the host.
     public static void Start(string host)
     {
-        hosts = Environment.GetEnvironmentVariable("GAME_HOSTS");
-        if (hosts != null && hosts.Split(',').Any(pair => pair.Split('=')[0].Trim() == host))
-            return;
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        listener = new HttpListener();
-        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        listener.Start();
-        new Thread(Serve) { IsBackground = true }.Start(listener);
-        Environment.SetEnvironmentVariable("GAME_HOSTS", (string.IsNullOrEmpty(hosts) ? "" : hosts + ",") + host + "=127.0.0.1:" + port);
+        server.Start(host);
     }
 
     public static void Stop()
     {
-        if (listener == null)
-            return;
-        listener.Close();
-        listener = null;
-        Environment.SetEnvironmentVariable("GAME_HOSTS", hosts);
+        server.Stop();
     }
 
-    static void Serve(object state)
+    static void Answer(HttpListenerContext context)
     {
-        HttpListener l = (HttpListener)state;
-        while (true)
+        byte[] bytes;
+        if (context.Request.HttpMethod == "POST")
         {
-            HttpListenerContext context;
-            try
-            {
-                context = l.GetContext();
-            }
-            catch (Exception)
-            {
-                return;
-            }
-            byte[] bytes;
-            if (context.Request.HttpMethod == "POST")
-            {
-                new StreamReader(context.Request.InputStream).ReadToEnd();
-                bytes = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(new { rc = 0, msg = "ok", data = File.ReadAllText(Path.Combine(Folder, "ads.xml")) }));
-            }
-            else
-            {
-                string file = Path.Combine(Folder, Path.GetFileName(context.Request.Url.AbsolutePath));
-                bytes = file.EndsWith(".png") && File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
-                if (bytes.Length == 0)
-                    context.Response.StatusCode = 404;
-            }
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            new StreamReader(context.Request.InputStream).ReadToEnd();
+            bytes = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(new { rc = 0, msg = "ok", data = File.ReadAllText(Path.Combine(Folder, "ads.xml")) }));
         }
+        else
+        {
+            string file = Path.Combine(Folder, Path.GetFileName(context.Request.Url.AbsolutePath));
+            bytes = file.EndsWith(".png") && File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
+            if (bytes.Length == 0)
+                context.Response.StatusCode = 404;
+        }
+        context.Response.ContentLength64 = bytes.Length;
+        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
     }
 }

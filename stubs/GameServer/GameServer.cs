@@ -5,68 +5,36 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
-using System.Threading;
 
 public static class GameServer
 {
-    static HttpListener listener;
-    static string hosts;
+    static readonly LoopbackServer server = new LoopbackServer(Answer);
 
     // Starts the server and points the host at it through GAME_HOSTS, unless that setting already names the host.
     public static void Start(string host)
     {
-        hosts = Environment.GetEnvironmentVariable("GAME_HOSTS");
-        if (hosts != null && hosts.Split(',').Any(pair => pair.Split('=')[0].Trim() == host))
-            return;
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        listener = new HttpListener();
-        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        listener.Start();
-        new Thread(Serve) { IsBackground = true }.Start(listener);
-        Environment.SetEnvironmentVariable("GAME_HOSTS", (string.IsNullOrEmpty(hosts) ? "" : hosts + ",") + host + "=127.0.0.1:" + port);
+        server.Start(host);
     }
 
     public static void Stop()
     {
-        if (listener == null)
-            return;
-        listener.Close();
-        listener = null;
-        Environment.SetEnvironmentVariable("GAME_HOSTS", hosts);
+        server.Stop();
     }
 
-    static void Serve(object state)
+    static void Answer(HttpListenerContext context)
     {
-        HttpListener l = (HttpListener)state;
-        while (true)
-        {
-            HttpListenerContext context;
-            try
-            {
-                context = l.GetContext();
-            }
-            catch (Exception)
-            {
-                return;
-            }
-            JsonElement request = JsonDocument.Parse(new StreamReader(context.Request.InputStream).ReadToEnd()).RootElement;
-            string reply = null;
-            if (context.Request.QueryString["func"] == "loginByDevNo")
-                reply = Login(request);
-            else if (context.Request.QueryString["func"] == "exchangeGood_NS")
-                reply = Exchange(request.GetProperty("code").GetString());
-            if (reply == null)
-                context.Response.StatusCode = 404;
-            byte[] bytes = Encoding.UTF8.GetBytes(reply ?? "");
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
-        }
+        JsonElement request = JsonDocument.Parse(new StreamReader(context.Request.InputStream).ReadToEnd()).RootElement;
+        string reply = null;
+        if (context.Request.QueryString["func"] == "loginByDevNo")
+            reply = Login(request);
+        else if (context.Request.QueryString["func"] == "exchangeGood_NS")
+            reply = Exchange(request.GetProperty("code").GetString());
+        if (reply == null)
+            context.Response.StatusCode = 404;
+        byte[] bytes = Encoding.UTF8.GetBytes(reply ?? "");
+        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
     }
 
     static string DataFile(string name)
