@@ -899,6 +899,13 @@ namespace GameStart
                 g.AddComponent<T>();
                 return g;
             }
+            // The trigger the player stands in to defuse or rescue: 1.5 around, any height.
+            void Zone(GameObject at)
+            {
+                BoxCollider zone = at.AddComponent<BoxCollider>();
+                zone.isTrigger = true;
+                zone.size = new Vector3(3, 10, 3);
+            }
             Transform[] Points(GameObject holder, int count, float ahead, float step)
             {
                 Transform[] points = new Transform[count];
@@ -914,6 +921,7 @@ namespace GameStart
             bomb.gangsterPoints = Points(Path(bomb.gameObject, "gangsterPoints"), 10, 10, 1);
             bomb.bombPref = Path(prefabs, "Bomb");
             bomb.bombPref.AddComponent<BombTrigger>();
+            Zone(bomb.bombPref);
             bomb.bombPoints = Points(Path(bomb.gameObject, "bombPoints"), 5, 4, 1.5f);
             HostageRescueModeManager rescue = Root("HostageRescueModeManager").GetComponent<HostageRescueModeManager>();
             rescue.gangsterPref = Gangster<TerroristForResuedHostage>("HostageGangster");
@@ -927,6 +935,7 @@ namespace GameStart
                 hostage.Map("iBLState", i, moves[i], 1.5f);
             rescue.hostagePref.AddComponent<Hostage>();
             rescue.hostagePref.AddComponent<HostageTrigger>();
+            Zone(rescue.hostagePref);
             rescue.hostagePoints = Points(Path(rescue.gameObject, "hostagePoints"), 5, 4, 1.5f);
         }
 

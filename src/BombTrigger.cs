@@ -1,30 +1,26 @@
 /*
- * A bomb of the bomb mode: while the player stands at it, QDT's defuse bar fills, and leaving
+ * A bomb of the bomb mode: while the player stands in its trigger, QDT's defuse bar fills, and leaving
  * stops it. QDT sends Breaked when the bar is full; the bomb then counts as defused.
  */
 using UnityEngine;
 
 public class BombTrigger : MonoBehaviour {
 
-	public float range = 1.5f;
-
-	private Transform player;
-	private bool bInside;
 	private bool bBreaked;
 
-	void Start () {
-		player = GameObject.FindGameObjectWithTag ("Player").transform;
+	void OnTriggerEnter (Collider other) {
+		Near (other, true);
 	}
 
-	void Update () {
-		if (bBreaked || GameR.gameState != GameState.GAMEPLAY)
+	void OnTriggerExit (Collider other) {
+		Near (other, false);
+	}
+
+	void Near (Collider other, bool inside) {
+		if (bBreaked || other.gameObject.tag != "Player")
 			return;
-		bool inside = ToolsR.Distance2Pos (transform.position, player.position) <= range;
-		if (inside != bInside) {
-			bInside = inside;
-			BreakBombModeManager.breakingBomb = inside;
-			QDT.qdt.ShowBreakBomb (inside, transform);
-		}
+		BreakBombModeManager.breakingBomb = inside;
+		QDT.qdt.ShowBreakBomb (inside, transform);
 	}
 
 	void Breaked () {

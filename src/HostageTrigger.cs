@@ -1,30 +1,26 @@
 /*
- * Beside a hostage: while the player stands at it, QDT's rescue bar fills, and leaving stops it.
- * QDT sends Rescued up to the hostage when the bar is full; the bar then closes for good.
+ * Beside a hostage: while the player stands in its trigger, QDT's rescue bar fills, and leaving stops
+ * it. QDT sends Rescued up to the hostage when the bar is full; the bar then closes for good.
  */
 using UnityEngine;
 
 public class HostageTrigger : MonoBehaviour {
 
-	public float range = 1.5f;
-
-	private Transform player;
-	private bool bInside;
 	private bool bRescued;
 
-	void Start () {
-		player = GameObject.FindGameObjectWithTag ("Player").transform;
+	void OnTriggerEnter (Collider other) {
+		Near (other, true);
 	}
 
-	void Update () {
-		if (bRescued || GameR.gameState != GameState.GAMEPLAY)
+	void OnTriggerExit (Collider other) {
+		Near (other, false);
+	}
+
+	void Near (Collider other, bool inside) {
+		if (bRescued || other.gameObject.tag != "Player")
 			return;
-		bool inside = ToolsR.Distance2Pos (transform.position, player.position) <= range;
-		if (inside != bInside) {
-			bInside = inside;
-			HostageRescueModeManager.rescueingHostag = inside;
-			QDT.qdt.ShowRescueHostage (inside, transform);
-		}
+		HostageRescueModeManager.rescueingHostag = inside;
+		QDT.qdt.ShowRescueHostage (inside, transform);
 	}
 
 	void Rescued () {
