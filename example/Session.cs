@@ -14,8 +14,11 @@
 //   drop OBJECT TARGET     an existing active NGUI drag item is dragged onto the existing active TARGET and
 //                          let go there: UICamera.lastHit and lastWorldPosition come from a ray into the
 //                          screen (along +z) through TARGET's position
-//   mouse X Y              the mouse moves to X Y (pixels from the bottom left of the 800x480 screen)
+//   mouse X Y              the mouse moves to X Y (pixels from the bottom left of the screen, 800x480 unless
+//                          GAME_SCREEN sets it)
 //   drag DX DY             a finger on the right half of the screen moves by DX DY pixels for one frame
+//   swipe OBJECT DX DY     an existing active NGUI object is dragged by DX DY pixels: it receives OnDragStart,
+//                          OnDrag and OnDragEnd
 //   type OBJECT TEXT       TEXT is typed into the input field whose label is the existing active OBJECT
 //   slide OBJECT VALUE     an existing active slider (a name or a path) is moved to VALUE (0..1): its
 //                          onChange runs
@@ -23,9 +26,15 @@
 //   gui N                  the GUI button numbered N (as show lists them) is pressed in the next OnGUI pass
 //   show                   prints the scene, the game state, the player's coins, the visible labels' texts
 //                          and what the last OnGUI pass drew (gui button N / gui texture NAME, at x,y size wxh)
+//   show OBJECT            each object of that name or path, active or not: its path, whether it is active,
+//                          its position, rotation (Euler degrees) and scale, and each component's public
+//                          fields of a plain kind (number, flag, text, enum, vector, colour, rect) as
+//                          Component.field = value; no object OBJECT when there is none
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 namespace GameStart
@@ -75,7 +84,13 @@ namespace GameStart
                 EngineHost.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
                 break;
             case "key":
-                Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+                KeyCode key;
+                if (!Enum.TryParse(words[1], out key))
+                {
+                    Console.WriteLine("unknown key " + words[1]);
+                    break;
+                }
+                Input.PressKey(key);
                 EngineHost.Frame();
                 break;
             case "stick":
@@ -97,12 +112,19 @@ namespace GameStart
                     deltaPosition = new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)) });
                 EngineHost.Frame();
                 break;
+            case "swipe":
+                Swipe(words[1], new Vector2(float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture)));
+                EngineHost.Frame();
+                break;
             case "type":
                 TypeText(words[1], string.Join(" ", words, 2, words.Length - 2));
                 EngineHost.Frame();
                 break;
             case "show":
-                Show();
+                if (words.Length > 1)
+                    Show(line.Trim().Substring(5).Trim());
+                else
+                    Show();
                 break;
             case "gui":
                 GUI.Press(int.Parse(words[1]));
@@ -181,6 +203,19 @@ namespace GameStart
             go.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
         }
 
+        static void Swipe(string name, Vector2 delta)
+        {
+            GameObject go = Find(name);
+            if (go == null)
+            {
+                Console.WriteLine("no active object " + name);
+                return;
+            }
+            go.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+            go.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
+            go.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+        }
+
         static void Press(string name, bool down)
         {
             GameObject go = Find(name);
@@ -221,19 +256,55 @@ namespace GameStart
 
         static GameObject Find(string path)
         {
+            return Named(path).Find(go => go.activeInHierarchy);
+        }
+
+        // The objects, active or not, whose name or the end of whose path is PATH.
+        static List<GameObject> Named(string path)
+        {
             string[] parts = path.Split('/');
+            List<GameObject> found = new List<GameObject>();
             foreach (GameObject go in EngineHost.Objects)
             {
-                if (!go.activeInHierarchy || go.name != parts[parts.Length - 1])
+                if (go.name != parts[parts.Length - 1])
                     continue;
                 Transform t = go.transform;
                 int i = parts.Length - 2;
                 for (; i >= 0 && t.parent != null && t.parent.name == parts[i]; i--)
                     t = t.parent;
                 if (i < 0)
-                    return go;
+                    found.Add(go);
             }
-            return null;
+            return found;
+        }
+
+        static void Show(string path)
+        {
+            List<GameObject> found = Named(path);
+            if (found.Count == 0)
+                Console.WriteLine("no object " + path);
+            foreach (GameObject go in found)
+            {
+                Console.WriteLine("  " + PathOf(go.transform) + (go.activeInHierarchy ? ", active" : ", inactive"));
+                Console.WriteLine("  position " + go.transform.position);
+                Console.WriteLine("  rotation " + go.transform.eulerAngles);
+                Console.WriteLine("  scale " + go.transform.localScale);
+                foreach (Component c in go.GetComponents<Component>())
+                {
+                    foreach (FieldInfo field in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+                        if (Plain(field.FieldType))
+                            Console.WriteLine("  " + c.GetType().Name + "." + field.Name + " = "
+                                + (field.FieldType == typeof(float) ? ((float)field.GetValue(c)).ToString("G6") : field.GetValue(c)));
+                    if (c is Behaviour)
+                        Console.WriteLine("  " + c.GetType().Name + ".enabled = " + ((Behaviour)c).enabled);
+                }
+            }
+        }
+
+        static bool Plain(Type type)
+        {
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(Vector2) || type == typeof(Vector3)
+                || type == typeof(Vector4) || type == typeof(Color) || type == typeof(Rect);
         }
 
         static void Show()

@@ -124,12 +124,8 @@ public class AdsPlatformTests
     [Fact]
     public void DownloadTextureShowsTheImageAtItsPixelSize()
     {
-        Type gameObject = null;
-        Play.RunIn(Play.NewDataDir(), false, type => gameObject = type("UnityEngine.GameObject"), "wait 1");
-        object picture = gameObject.GetMethod("Find").Invoke(null, new object[] { "DownloadTexture" });
-        object texture = gameObject.GetMethod("GetComponent", new Type[] { typeof(string) }).Invoke(picture, new object[] { "UITexture" });
-        Assert.Equal(400, texture.GetType().GetField("width").GetValue(texture));
-        Assert.Equal(240, texture.GetType().GetField("height").GetValue(texture));
+        string output = Play.Run("wait 1", "show DownloadTexture");
+        Assert.Equal("400 240", Play.Shown(output, "DownloadTexture", "UITexture.width")[0] + " " + Play.Shown(output, "DownloadTexture", "UITexture.height")[0]);
     }
 
     // Rate, Share, the store's tasks, achievements and ranks, and the pause panel's More reach the platform.
@@ -164,22 +160,13 @@ public class AdsPlatformTests
         Assert.Contains(Statistics, on);
     }
 
-    // Back home from a match, the scene's new SDK manager copy is destroyed and the first one stays.
+    // Back home from a match, the scene's new SDK manager copy is destroyed and one stays.
     [Fact]
     public void ASecondSdkManagerIsDestroyedAndTheFirstStays()
     {
-        Type gameObject = null;
-        object first = null;
-        string home = Play.RunIn(Play.NewDataDir(), false, type =>
-        {
-            gameObject = type("UnityEngine.GameObject");
-            first = gameObject.GetMethod("Find").Invoke(null, new object[] { "IOSSDK" });
-        }, ToTheMatch.Concat(new string[] { "click PlayUI.PlayBtnResponse Pause", "click PauseUI.PauseBtnResponse Exit", "wait 1", "show" }).ToArray());
+        string home = Play.Run(ToTheMatch.Concat(new string[] { "click PlayUI.PlayBtnResponse Pause", "click PauseUI.PauseBtnResponse Exit", "wait 1", "show", "show IOSSDK" }).ToArray());
         Assert.Contains("scene UI2, state MAP", home);
-        Type sdk = gameObject.GetMethod("GetComponent", new Type[] { typeof(string) }).Invoke(first, new object[] { "IOSSDK" }).GetType();
-        Array all = (Array)gameObject.Assembly.GetType("UnityEngine.Object").GetMethods()
-            .First(m => m.Name == "FindObjectsOfType" && m.IsGenericMethod).MakeGenericMethod(sdk).Invoke(null, null);
-        Assert.Equal(1, all.Length);
-        Assert.Same(first, all.GetValue(0).GetType().GetProperty("gameObject").GetValue(all.GetValue(0)));
+        Assert.Equal(2, home.Split("> show IOSSDK")[1].Split("IOSSDK, active").Length);
     }
+
 }

@@ -28,6 +28,16 @@ public class Play : AssemblyLoadContext
         return Regex.Replace(output, @"System\.IO\.FileNotFoundException: Could not find file '[^']*WL\.wat'\.\n(File name: .*\n)?(   at .*\n)*", "");
     }
 
+    // What each "show OBJECT" of the output printed for a key ("position", "UIPanel.clipRange"...), in order;
+    // for the key "" its first line (the path and whether it is active, or "no object OBJECT").
+    public static string[] Shown(string output, string obj, string key)
+    {
+        return output.Replace("\r", "").Split("\n> ").Where(part => part.StartsWith("show " + obj + "\n"))
+            .Select(part => part.Split('\n').Skip(1).Select(line => line.Trim()).ToList())
+            .Select(lines => key == "" ? lines[0] : lines.Where(line => line.StartsWith(key + " ")).Select(line => line.Substring(key.Length).TrimStart(' ', '=')).FirstOrDefault())
+            .ToArray();
+    }
+
     public static string NewDataDir()
     {
         string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));

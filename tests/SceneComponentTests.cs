@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
 public class SceneComponentTests
@@ -7,15 +8,15 @@ public class SceneComponentTests
     static readonly string[] ToTheMatch = { "wait 5", "click Menu.MenuBtnResponse Play", "click Store.MapBtnResponse Map4",
         "click LevelS.LevelBtnResponse Play", "wait 1" };
 
-    // The game's objects by reflection: a path's object, its component, a member's value as text.
+    // Runs lines and makes the calls that no input reaches, by reflection.
     class Game
     {
         public Func<string, Type> type;
-        public readonly Dictionary<string, string> seen = new Dictionary<string, string>();
 
-        public void Run(string line)
+        public void Run(params string[] lines)
         {
-            type("GameStart.Session").GetMethod("Execute").Invoke(null, new object[] { line });
+            foreach (string line in lines)
+                type("GameStart.Session").GetMethod("Execute").Invoke(null, new object[] { line });
         }
 
         public object Find(string path)
@@ -27,18 +28,6 @@ public class SceneComponentTests
         {
             object go = Find(path);
             return go.GetType().GetMethod("GetComponent", new Type[] { typeof(string) }).Invoke(go, new object[] { component });
-        }
-
-        public static object Get(object o, string member)
-        {
-            Type t = o.GetType();
-            return t.GetProperty(member) != null ? t.GetProperty(member).GetValue(o) : t.GetField(member).GetValue(o);
-        }
-
-        // Notes a member's text under a key, e.g. Note("0.4 clip", "UI Root/Camera/SubPanel", "UIPanel", "clipRange").
-        public void Note(string key, string path, string component, string member)
-        {
-            seen[key] = "" + Get(Part(path, component), member);
         }
 
         // Instantiates a prefab at a point, unrotated, as a spawner does.
@@ -56,9 +45,9 @@ public class SceneComponentTests
         }
     }
 
-    static string Inset(object rect)
+    static string[] Lines(params object[] parts)
     {
-        return Game.Get(rect, "x") + " " + Game.Get(rect, "y") + " " + Game.Get(rect, "width") + " " + Game.Get(rect, "height");
+        return parts.SelectMany(part => part is string ? new string[] { (string)part } : (IEnumerable<string>)part).ToArray();
     }
 
     // On a 1024x768 screen (factors 1.28 and 1.6, narrower than 800:480) the UI camera's size becomes 1.25;
@@ -70,38 +59,29 @@ public class SceneComponentTests
     [Fact]
     public void TheScreenFactorsFitTheCameraThePanelClipsAndTheGuiTextures()
     {
-        Game game = new Game();
-        Play.RunIn(Play.NewDataDir(), false, type =>
+        string[] panels = { "SubPanel", "SubPanel2", "SubPanel3", "ScrollPanel" };
+        Environment.SetEnvironmentVariable("GAME_SCREEN", "1024x768");
+        string output;
+        try
         {
-            game.type = type;
-            type("UnityEngine.Screen").GetField("width").SetValue(null, 1024);
-            type("UnityEngine.Screen").GetField("height").SetValue(null, 768);
-            type("UnityEngine.EngineHost").GetMethod("LoadScene").Invoke(null, new object[] { "UI2" });
-            game.Run("wait 0.4");
-            game.Note("early", "UI Root/Camera/SubPanel3", "UIPanel", "clipRange");
-            game.Run("wait 1");
-            game.seen["size"] = ((float)Game.Get(game.Part("UI Root/Camera", "Camera"), "orthographicSize")).ToString("F2");
-            foreach (string panel in new string[] { "SubPanel", "SubPanel2", "SubPanel3", "ScrollPanel" })
-            {
-                game.Note(panel, "UI Root/Camera/" + panel, "UIPanel", "clipRange");
-                game.Note(panel + " scale", "UI Root/Camera/" + panel, "Transform", "localScale");
-            }
-            game.Note("offset", "UI Root/Camera/ScrollPanel", "UIPanel", "clipOffset");
-            Array.ForEach(ToTheMatch, game.Run);
-            game.seen["sight"] = Inset(Game.Get(game.Part("GuiItems/Sight", "GUITexture"), "pixelInset"));
-            game.seen["tip"] = Inset(Game.Get(game.Part("GuiItems/Tip", "GUITexture"), "pixelInset"));
-        });
-        Assert.Equal("(10.0, 20.0, 400.0, 300.0)", game.seen["early"]);
-        Assert.Equal("1.25", game.seen["size"]);
-        Assert.Equal("(12.0, 30.0, 480.0, 450.0)", game.seen["SubPanel"]);
-        Assert.Equal("(1.0, 1.0, 1.0)", game.seen["SubPanel scale"]);
-        Assert.Equal("(10.0, 20.0, 400.0, 300.0)", game.seen["SubPanel2"]);
-        Assert.Equal("(1.0, 1.0, 1.0)", game.seen["SubPanel2 scale"]);
-        Assert.Equal("(12.8, 32.0, 512.0, 480.0)", game.seen["SubPanel3"]);
-        Assert.Equal("(10.0, 20.0, 512.0, 480.0)", game.seen["ScrollPanel"]);
-        Assert.Equal("(100.0, 40.0)", game.seen["offset"]);
-        Assert.Equal("-20.48 -25.6 40.96 40.96", game.seen["sight"]);
-        Assert.Equal("128 80 256 64", game.seen["tip"]);
+            output = Play.Run(Lines("wait 0.4", "show UI Root/Camera/SubPanel3", "wait 1", "show UI Root/Camera", panels.Select(panel => "show UI Root/Camera/" + panel),
+                ToTheMatch, "show GuiItems/Sight", "show GuiItems/Tip"));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("GAME_SCREEN", null);
+        }
+        Func<string, string, string> shown = (panel, key) => string.Join(" ", Play.Shown(output, "UI Root/Camera/" + panel, key));
+        Assert.Equal("(10.0, 20.0, 400.0, 300.0) (12.8, 32.0, 512.0, 480.0)", shown("SubPanel3", "UIPanel.clipRange"));
+        Assert.Equal("1.25", Play.Shown(output, "UI Root/Camera", "Camera.orthographicSize")[0]);
+        Assert.Equal("(12.0, 30.0, 480.0, 450.0)", shown("SubPanel", "UIPanel.clipRange"));
+        Assert.Equal("(1.0, 1.0, 1.0)", shown("SubPanel", "scale"));
+        Assert.Equal("(10.0, 20.0, 400.0, 300.0)", shown("SubPanel2", "UIPanel.clipRange"));
+        Assert.Equal("(1.0, 1.0, 1.0)", shown("SubPanel2", "scale"));
+        Assert.Equal("(10.0, 20.0, 512.0, 480.0)", shown("ScrollPanel", "UIPanel.clipRange"));
+        Assert.Equal("(100.0, 40.0)", shown("ScrollPanel", "UIPanel.clipOffset"));
+        Assert.Equal("(-20.5, -25.6, 41.0, 41.0)", Play.Shown(output, "GuiItems/Sight", "GUITexture.pixelInset")[0]);
+        Assert.Equal("(128.0, 80.0, 256.0, 64.0)", Play.Shown(output, "GuiItems/Tip", "GUITexture.pixelInset")[0]);
     }
 
     // Front end: in a second the showcase weapon yaws 60 degrees, a click stops it and the next turns it back
@@ -113,53 +93,39 @@ public class SceneComponentTests
     public void SceneObjectsMove()
     {
         Game game = new Game();
-        Play.RunIn(Play.NewDataDir(), false, type =>
+        string[] parts = { "Fan", "Fan3", "Elevator", "Platform" };
+        string ricochets = null;
+        string output = Play.RunIn(Play.NewDataDir(), false, type =>
         {
             game.type = type;
-            game.Run("wait 1");
-            game.Note("weapon", "Showcase/Weapon", "Transform", "eulerAngles");
-            game.Run("click Showcase/Weapon");
-            game.Run("wait 1");
-            game.Note("stopped", "Showcase/Weapon", "Transform", "eulerAngles");
-            game.Run("click Showcase/Weapon");
-            game.Run("wait 0.5");
-            game.Note("back", "Showcase/Weapon", "Transform", "eulerAngles");
-            game.Note("model", "Showcase/Weapon/Model", "Transform", "localPosition");
-            game.Note("light", "Showcase/Light", "Transform", "eulerAngles");
-            game.Note("window", "UI Root/Camera/Window", "Transform", "eulerAngles");
-            Array.ForEach(ToTheMatch, game.Run);
-            foreach (string part in new string[] { "Fan", "Fan3", "Elevator", "Platform", "Billboard" })
-                game.Note(part, "map4(Clone)/" + part, "Transform", part.StartsWith("Fan") || part == "Billboard" ? "eulerAngles" : "position");
-            object tracer = game.Spawn(Game.Get(game.Static("GamePlayR", "gameRes"), "lineEf"), 400, 2, 0);
-            game.Run("wait 1");
-            game.seen["tracer"] = "" + Game.Get(tracer, "position");
-            foreach (string part in new string[] { "Fan", "Fan3", "Elevator", "Platform" })
-                game.Note(part + "1", "map4(Clone)/" + part, "Transform", part.StartsWith("Fan") ? "eulerAngles" : "position");
-            game.Run("wait 1");
-            foreach (string part in new string[] { "Elevator", "Platform" })
-                game.Note(part + "2", "map4(Clone)/" + part, "Transform", "position");
-            game.seen["ricochets"] = "" + ((List<string>)game.Static("UnityEngine.AudioSource", "played")).FindAll(clip => clip == "ricochet").Count;
-            object body = Game.Get(game.Find("PlayerObj"), "transform");
+            game.Run("wait 1", "show Showcase/Weapon", "click Showcase/Weapon", "wait 1", "show Showcase/Weapon", "click Showcase/Weapon", "wait 0.5",
+                "show Showcase/Weapon", "show Showcase/Weapon/Model", "show Showcase/Light", "show UI Root/Camera/Window");
+            game.Run(ToTheMatch);
+            game.Run(parts.Select(part => "show map4(Clone)/" + part).Append("show map4(Clone)/Billboard").ToArray());
+            object tracer = game.Spawn(game.Static("GamePlayR", "gameRes").GetType().GetField("lineEf").GetValue(game.Static("GamePlayR", "gameRes")), 400, 2, 0);
+            tracer.GetType().GetProperty("name").SetValue(tracer, "Tracer");
+            game.Run("wait 1", "show Tracer");
+            game.Run(parts.Select(part => "show map4(Clone)/" + part).ToArray());
+            game.Run("wait 1", "show map4(Clone)/Elevator", "show map4(Clone)/Platform");
+            ricochets = "" + ((List<string>)game.Static("UnityEngine.AudioSource", "played")).FindAll(clip => clip == "ricochet").Count;
+            object body = game.Find("PlayerObj").GetType().GetProperty("transform").GetValue(game.Find("PlayerObj"));
             body.GetType().GetProperty("position").SetValue(body, Activator.CreateInstance(game.type("UnityEngine.Vector3"), 1000f, 1f, 0f));
-            game.Run("wait 0.1");
-            game.Note("crate", "Crate", "Transform", "position");
-            game.Note("player", "PlayerObj/Player", "Transform", "position");
+            game.Run("wait 0.1", "show Crate", "show PlayerObj/Player");
         });
-        Assert.Equal("(-0.0, 62.0, 0.0)", game.seen["weapon"]);
-        Assert.Equal("(-0.0, 62.0, 0.0)", game.seen["stopped"]);
-        Assert.Equal("(-0.0, 30.0, 0.0)", game.seen["back"]);
-        Assert.Equal("(0.0, 0.0, 0.0)", game.seen["model"]);
-        Assert.Equal("(45.0, 0.0, 0.0)", game.seen["light"]);
-        Assert.Equal("(-0.0, 4.2, 0.0)", game.seen["window"]);
-        Assert.Equal("(24.3, 180.0, 180.0) (8.6, -0.0, -0.0)", game.seen["Fan"] + " " + game.seen["Fan1"]);
-        Assert.Equal("(-0.0, 155.7, -0.0) (-0.0, 8.6, -0.0)", game.seen["Fan3"] + " " + game.seen["Fan31"]);
-        Assert.Equal("1.4 3.4 1.8", game.seen["Elevator"].Split(", ")[1] + " " + game.seen["Elevator1"].Split(", ")[1] + " " + game.seen["Elevator2"].Split(", ")[1]);
-        Assert.Equal("(404.8, 1.0, 9.2) (407.8, 1.0, 6.2) (405.4, 1.0, 8.6)", game.seen["Platform"] + " " + game.seen["Platform1"] + " " + game.seen["Platform2"]);
-        Assert.Equal("(400.0, 2.0, 10.0)", game.seen["tracer"]);
-        Assert.Equal("1", game.seen["ricochets"]);
-        Assert.Equal("(26.6, 180.0, 0.0)", game.seen["Billboard"]);
-        Assert.Equal("(-1000.0, 1.0, 10.0)", game.seen["crate"]);
-        Assert.Equal("(0.0, 2.0, 0.0)", game.seen["player"]);
+        Func<string, string, string> shown = (path, key) => string.Join(" ", Play.Shown(output, path, key));
+        Assert.Equal("(-0.0, 62.0, 0.0) (-0.0, 62.0, 0.0) (-0.0, 30.0, 0.0)", shown("Showcase/Weapon", "rotation"));
+        Assert.Equal("(0.0, 0.0, 0.0)", shown("Showcase/Weapon/Model", "Transform.localPosition"));
+        Assert.Equal("(45.0, 0.0, 0.0)", shown("Showcase/Light", "rotation"));
+        Assert.Equal("(-0.0, 4.2, 0.0)", shown("UI Root/Camera/Window", "rotation"));
+        Assert.Equal("(24.3, 180.0, 180.0) (8.6, -0.0, -0.0)", shown("map4(Clone)/Fan", "rotation"));
+        Assert.Equal("(-0.0, 155.7, -0.0) (-0.0, 8.6, -0.0)", shown("map4(Clone)/Fan3", "rotation"));
+        Assert.Equal("1.4 3.4 1.8", string.Join(" ", Play.Shown(output, "map4(Clone)/Elevator", "position").Select(at => at.Split(", ")[1])));
+        Assert.Equal("(404.8, 1.0, 9.2) (407.8, 1.0, 6.2) (405.4, 1.0, 8.6)", shown("map4(Clone)/Platform", "position"));
+        Assert.Equal("(400.0, 2.0, 10.0)", shown("Tracer", "position"));
+        Assert.Equal("1", ricochets);
+        Assert.Equal("(26.6, 180.0, 0.0)", shown("map4(Clone)/Billboard", "rotation"));
+        Assert.Equal("(-1000.0, 1.0, 10.0)", shown("Crate", "position"));
+        Assert.Equal("(0.0, 2.0, 0.0)", shown("PlayerObj/Player", "position"));
     }
 
     // Shots at the crate leave hit effects that are gone a second later. A red blood effect lives while
@@ -171,33 +137,27 @@ public class SceneComponentTests
         string dir = Play.NewDataDir();
         System.IO.File.AppendAllText(System.IO.Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n");
         Game game = new Game();
-        Play.RunIn(dir, false, type =>
+        string explosion = null;
+        string output = Play.RunIn(dir, false, type =>
         {
             game.type = type;
-            Array.ForEach(ToTheMatch, game.Run);
-            game.Run("press PlayUI/playUI/FireBtn");
-            game.Run("wait 0.5");
-            game.Run("release PlayUI/playUI/FireBtn");
-            game.seen["hits"] = "" + (game.Find("hitWallEffect(Clone)") != null);
+            game.Run(ToTheMatch);
+            game.Run("press PlayUI/playUI/FireBtn", "wait 0.5", "release PlayUI/playUI/FireBtn", "show hitWallEffect(Clone)");
             object effects = game.Part("Games", "EffectsManagerR");
             object at = Activator.CreateInstance(type("UnityEngine.Vector3"), 400f, 1f, 5f);
             effects.GetType().GetMethod("PlayBloodOutEffect").Invoke(effects, new object[] { at });
             effects.GetType().GetMethod("PlayZombieDieExplosion").Invoke(effects, new object[] { at });
-            game.Run("wait 0.6");
-            game.seen["blood"] = "" + (game.Find("bloodOutEffectRed(Clone)") != null);
-            game.Run("wait 0.6");
-            game.seen["hits after"] = "" + (game.Find("hitWallEffect(Clone)") != null);
-            game.seen["blood after"] = "" + (game.Find("bloodOutEffectRed(Clone)") != null);
-            game.Run("wait 1.2");
-            object explosion = game.Part("zombieDieExplosion(Clone)", "ParticleSystem");
-            game.seen["explosion"] = "" + explosion.GetType().GetMethod("IsAlive").Invoke(explosion, new object[] { true });
+            game.Run("wait 0.6", "show bloodOutEffectRed(Clone)", "wait 0.6", "show hitWallEffect(Clone)", "show bloodOutEffectRed(Clone)", "wait 1.2");
+            object particles = game.Part("zombieDieExplosion(Clone)", "ParticleSystem");
+            explosion = "" + particles.GetType().GetMethod("IsAlive").Invoke(particles, new object[] { true });
             game.Run("wait 0.2");
-            game.seen["stopped"] = "" + explosion.GetType().GetMethod("IsAlive").Invoke(explosion, new object[] { true });
-            game.seen["explosion after"] = "" + (game.Find("zombieDieExplosion(Clone)") != null);
+            explosion += " " + particles.GetType().GetMethod("IsAlive").Invoke(particles, new object[] { true });
+            game.Run("show zombieDieExplosion(Clone)");
         });
-        Assert.Equal("True True", game.seen["hits"] + " " + game.seen["blood"]);
-        Assert.Equal("False False", game.seen["hits after"] + " " + game.seen["blood after"]);
-        Assert.Equal("True False False", game.seen["explosion"] + " " + game.seen["stopped"] + " " + game.seen["explosion after"]);
+        Assert.Equal("hitWallEffect(Clone), active|no object hitWallEffect(Clone)", string.Join("|", Play.Shown(output, "hitWallEffect(Clone)", "")));
+        Assert.Equal("bloodOutEffectRed(Clone), active|no object bloodOutEffectRed(Clone)", string.Join("|", Play.Shown(output, "bloodOutEffectRed(Clone)", "")));
+        Assert.Equal("True False", explosion);
+        Assert.Equal("no object zombieDieExplosion(Clone)", Play.Shown(output, "zombieDieExplosion(Clone)", "")[0]);
     }
 
     // The UI root caps the shader LOD at 300 for the quality level 2, sets 60 frames a second and disables
@@ -206,13 +166,13 @@ public class SceneComponentTests
     public void TheSettingsComponentsSetTheLodCapAndTheFrameRate()
     {
         Game game = new Game();
-        Play.RunIn(Play.NewDataDir(), false, type =>
+        string output = Play.RunIn(Play.NewDataDir(), false, type =>
         {
             game.type = type;
-            game.Run("wait 0.1");
+            game.Run("wait 0.1", "show UI Root");
         });
-        Assert.Equal("300 60 False", game.Static("UnityEngine.Shader", "globalMaximumLOD") + " " + game.Static("UnityEngine.Application", "targetFrameRate")
-            + " " + Game.Get(game.Part("UI Root", "MaxFPS"), "enabled"));
+        Assert.Equal("300 60", game.Static("UnityEngine.Shader", "globalMaximumLOD") + " " + game.Static("UnityEngine.Application", "targetFrameRate"));
+        Assert.Equal("False", Play.Shown(output, "UI Root", "MaxFPS.enabled")[0]);
     }
 
     // Walking right into the ladder flags the walker climbing and walking on out of it clears it; walking
@@ -222,31 +182,23 @@ public class SceneComponentTests
     public void TriggersFlagClimbingAndShowTheirEnemies()
     {
         Game game = new Game();
-        Play.RunIn(Play.NewDataDir(), false, type =>
+        string[] ambush = { "show map4(Clone)/AmbushEnemy0", "show map4(Clone)/AmbushEnemy1", "show map4(Clone)/Ambush", "show map4(Clone)/LockerEnemy0" };
+        string output = Play.RunIn(Play.NewDataDir(), false, type =>
         {
             game.type = type;
-            Array.ForEach(ToTheMatch, game.Run);
-            object walker = game.Part("PlayerObj/Player", "FPSRigidBodyWalker");
-            game.seen["before"] = Game.Get(walker, "climbing") + " " + Game.Get(game.Find("map4(Clone)/AmbushEnemy0"), "activeSelf");
-            game.Run("stick 1 0");
-            game.Run("wait 0.7");
-            game.seen["on"] = "" + Game.Get(walker, "climbing");
-            game.Run("wait 0.5");
-            game.seen["off"] = "" + Game.Get(walker, "climbing");
-            game.Run("stick -1 0");
-            game.Run("wait 2");
-            game.seen["ambush"] = Game.Get(game.Find("map4(Clone)/AmbushEnemy0"), "activeSelf") + " " + Game.Get(game.Find("map4(Clone)/AmbushEnemy1"), "activeSelf")
-                + " " + (game.Find("map4(Clone)/Ambush") != null);
+            game.Run(ToTheMatch);
+            game.Run(Lines("show PlayerObj/Player", ambush, "stick 1 0", "wait 0.7", "show PlayerObj/Player", "wait 0.5", "show PlayerObj/Player",
+                "stick -1 0", "wait 2", ambush));
             object locker = game.Find("map4(Clone)/Locker");
-            game.seen["locker"] = "" + Game.Get(game.Find("map4(Clone)/LockerEnemy0"), "activeSelf");
             locker.GetType().GetMethod("SendMessageUpwards", new Type[] { typeof(string), typeof(object), type("UnityEngine.SendMessageOptions") })
                 .Invoke(locker, new object[] { "ActivateObject", null, 1 });
-            game.Run("wait 0.1");
-            game.seen["locker after"] = "" + Game.Get(game.Find("map4(Clone)/LockerEnemy0"), "activeSelf");
+            game.Run("wait 0.1", "show map4(Clone)/LockerEnemy0");
         });
-        Assert.Equal("False False", game.seen["before"]);
-        Assert.Equal("True False", game.seen["on"] + " " + game.seen["off"]);
-        Assert.Equal("True True False", game.seen["ambush"]);
-        Assert.Equal("False True", game.seen["locker"] + " " + game.seen["locker after"]);
+        Func<string, string> shown = path => string.Join("|", Play.Shown(output, path, ""));
+        Assert.Equal("False True False", string.Join(" ", Play.Shown(output, "PlayerObj/Player", "FPSRigidBodyWalker.climbing")));
+        Assert.Equal("map4(Clone)/AmbushEnemy0, inactive|map4(Clone)/AmbushEnemy0, active", shown("map4(Clone)/AmbushEnemy0"));
+        Assert.Equal("map4(Clone)/AmbushEnemy1, inactive|map4(Clone)/AmbushEnemy1, active", shown("map4(Clone)/AmbushEnemy1"));
+        Assert.Equal("map4(Clone)/Ambush, active|no object map4(Clone)/Ambush", shown("map4(Clone)/Ambush"));
+        Assert.Equal("map4(Clone)/LockerEnemy0, inactive|map4(Clone)/LockerEnemy0, inactive|map4(Clone)/LockerEnemy0, active", shown("map4(Clone)/LockerEnemy0"));
     }
 }

@@ -47,6 +47,11 @@ namespace UnityEngine
             return r.Equals(o.r) && g.Equals(o.g) && b.Equals(o.b) && a.Equals(o.a);
         }
 
+        public override string ToString()
+        {
+            return ((Vector4)this).ToString("F3");
+        }
+
         public override int GetHashCode()
         {
             return r.GetHashCode() ^ (g.GetHashCode() << 2) ^ (b.GetHashCode() >> 2) ^ (a.GetHashCode() >> 1);

@@ -15,5 +15,10 @@ namespace UnityEngine
             this.width = width;
             this.height = height;
         }
+
+        public override string ToString()
+        {
+            return new Vector4(x, y, width, height).ToString();
+        }
     }
 }
