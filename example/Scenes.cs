@@ -603,8 +603,9 @@ namespace GameStart
         }
 
         // A map scene: the "Games" play object (its prefabs sit in the inactive "Prefabs" holder, a map holds
-        // nothing), the mode managers, the player positions of each map, the player (the main camera with the
-        // weapon slots, slot i+1 holding weapon i), the arms and the HUD roots with what they look up.
+        // nothing), the mode managers, the player positions of each map, the player (the look that PlayerRManager
+        // walks along, the main camera with the weapon slots, slot i+1 holding weapon i, and a zoom that a tap
+        // toggles), the arms and the HUD roots with what they look up.
         static void Map()
         {
             GameObject prefabs = Root("Prefabs");
@@ -677,7 +678,7 @@ namespace GameStart
             player.AddComponent<CharacterController>();
             player.AddComponent<AudioSource>();
             player.AddComponent<FPSRigidBodyWalker>();
-            player.AddComponent<Ironsights>();
+            player.AddComponent<Ironsights>().zoomMode = Ironsights.zoomType.toggle;
             FPSPlayer fps = player.AddComponent<FPSPlayer>();
             fps.weaponObj = kick.weaponObj;
             fps.levelLoadFadeObj = Path(prefabs, "LevelLoadFade");
@@ -691,7 +692,7 @@ namespace GameStart
             fps.children = new GameObject[] { main };
             PlayerRManager manager = Root("PlayerObj").AddComponent<PlayerRManager>();
             manager.gunObject = kick.weaponObj;
-            manager.playerController = player;
+            manager.playerController = look;
             manager.shootPos = Path(kick.weaponObj, "shootPos").transform;
             manager.bomb = Path(prefabs, "bomb");
             GameObject play = Root("PlayUI");
@@ -812,7 +813,7 @@ namespace GameStart
 
         // The match's actions: the player stands in the body tagged PlayerObj that carries PlayerRManager
         // and its CharacterController; the sight's GUI is scaled to the screen; each gun model plays the
-        // draw, shoot and reload clips that hand the fire back (the sniper guns' through SniperAnim), and the
+        // draw, shoot and reload clips that hand the fire back (the sniper guns', which zoom, through SniperAnim), and the
         // scope's fov slider holds the look still while pressed; the kit's weapons start with the game's
         // rounds and clips; the fire button is on the play panel, and a crate on the shooting layer stands
         // in front of map 4's first position.
@@ -836,6 +837,7 @@ namespace GameStart
                     mesh.AddComponent<WeaponAnimR>();
                 WeaponR wp = GameR.weaponManager.GetWeapon(i - 1);
                 WeaponBehavior kit = weapons.weaponOrder[i].GetComponent<WeaponBehavior>();
+                kit.canZoom = System.Array.IndexOf(WeaponManagerR.wpSniperIndex, i - 1) >= 0;
                 kit.bulletsPerClip = wp.bulletsPerClip;
                 kit.bulletsLeft = wp.bullets;
                 kit.ammo = wp.clips;

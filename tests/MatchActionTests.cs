@@ -70,21 +70,14 @@ public class MatchActionTests
         Assert.Matches("boltpull.*clipout.*clipin", sounds);
     }
 
-    // Holding the joystick forward for a second walks the player 4.5 ahead of map 4's first position
-    // (400, 1, 0); a finger drag of 100 pixels on the right of the screen turns the view 50 degrees.
+    // A finger drag of 100 pixels on the right of the screen turns the view 50 degrees; holding the joystick forward
+    // for a second then walks the player 4.5 that way from map 4's first position (400, 1, 0).
     [Fact]
-    public void TheJoystickMovesThePlayerAndADragTurnsTheView()
+    public void TheJoystickMovesThePlayerWhereADragTurnedTheView()
     {
-        Type gameObject = null;
-        Play.RunIn(Play.NewDataDir(), false, type => gameObject = type("UnityEngine.GameObject"),
-            Lines("stick 0 1", "wait 1", "stick 0 0", "drag 100 0", "wait 1"));
-        Func<string, string> where = tag =>
-        {
-            object transform = gameObject.GetProperty("transform").GetValue(gameObject.GetMethod("FindGameObjectWithTag").Invoke(null, new object[] { tag }));
-            return transform.GetType().GetProperty("position").GetValue(transform) + " " + transform.GetType().GetProperty("eulerAngles").GetValue(transform);
-        };
-        Assert.Equal("(400.0, 1.0, 4.5) (-0.0, 0.0, 0.0)", where("Player"));
-        Assert.Equal("(400.0, 1.0, 4.5) (-0.0, 50.1, 0.0)", where("FPSCamera"));
+        string output = Play.Run(Lines("drag 100 0", "wait 1", "stick 0 1", "wait 1", "stick 0 0", "show FPSCamera"));
+        Assert.Equal("(-0.0, 50.1, 0.0)", Play.Shown(output, "FPSCamera", "rotation")[0]);
+        Assert.Equal("(403.5, 1.0, 2.9)", Play.Shown(output, "FPSCamera", "position")[0]);
     }
 
     // An enemy's hit sent to the player at defense level 10 (armor 10 a level stops half of it): 30 takes
@@ -141,35 +134,27 @@ public class MatchActionTests
         Assert.Contains("PlayUI/gCount: \"X4\"", shows[4]);
     }
 
-    // With the DEAGLE, a sniper gun, in hand the zoom button brings up the scope and its fov slider and
-    // hides the gun model, the gun zooming to the slider's field of view (42 at the slider's end); a second
-    // press goes back.
+    // With the DEAGLE, a sniper gun, in hand the zoom button brings up the scope's fov slider and hides the gun
+    // model, the main camera zooming to the slider's field of view (42 at the slider's end), where a drag of 100
+    // pixels turns the view 35 degrees (50 unscoped); a second press goes back.
     [Fact]
     public void ZoomWithASniperGun()
     {
-        Func<string, Type> type = null;
-        Action<string> execute = null;
-        Func<string> view = () =>
-        {
-            object playUI = type("PlayUI").GetField("playUIScript").GetValue(null);
-            object slider = playUI.GetType().GetField("cameraFovS").GetValue(playUI);
-            object sliderObject = slider.GetType().GetProperty("gameObject").GetValue(slider);
-            object slot = type("UnityEngine.GameObject").GetMethod("Find").Invoke(null, new object[] { "Slot8" });
-            object gun = slot.GetType().GetMethod("GetComponent", Type.EmptyTypes).MakeGenericMethod(type("WeaponBehavior")).Invoke(slot, null);
-            object mesh = gun.GetType().GetField("weaponMesh").GetValue(gun);
-            return sliderObject.GetType().GetProperty("activeSelf").GetValue(sliderObject) + " " + mesh.GetType().GetProperty("activeSelf").GetValue(mesh)
-                + " " + gun.GetType().GetField("zoomFOV").GetValue(gun);
-        };
-        string seen = "";
-        Play.RunIn(Play.NewDataDir(), false, t =>
-        {
-            type = t;
-            execute = line => type("GameStart.Session").GetMethod("Execute").Invoke(null, new object[] { line });
-            Array.ForEach(Lines("click PlayUI.PlayBtnResponse SwitchBtn", "wait 1", "click PlayUI.PlayBtnResponse Zoom", "wait 0.5"), execute);
-            seen = view();
-            Array.ForEach(new string[] { "click PlayUI.PlayBtnResponse Zoom", "wait 0.5" }, execute);
-            seen += " | " + view();
-        });
-        Assert.Equal("True False 42 | False True 60", seen);
+        string[] zoom = { "click PlayUI.PlayBtnResponse Zoom", "wait 0.5", "show PlayUI/cameraFovS", "show Slot8/mesh", "show MainCamera" };
+        string output = Play.Run(Lines("click PlayUI.PlayBtnResponse SwitchBtn", "wait 1").Concat(zoom).Concat(new[] { "drag 100 0", "wait 1",
+            "show FPSCamera" }).Concat(zoom).ToArray());
+        Assert.Equal(new[] { "PlayUI/cameraFovS, active", "PlayUI/cameraFovS, inactive" }, Play.Shown(output, "PlayUI/cameraFovS", ""));
+        Assert.Equal(new[] { "inactive", "active" }, Play.Shown(output, "Slot8/mesh", "").Select(line => line.Split(", ")[1]));
+        Assert.Equal(new[] { "42", "60" }, Play.Shown(output, "MainCamera", "Camera.fieldOfView"));
+        Assert.Equal("(-0.0, 35.1, 0.0)", Play.Shown(output, "FPSCamera", "rotation")[0]);
+    }
+
+    // The sniper level's gangster hits the player 7.7 s after the start lines, kicking the main camera off the
+    // look (level at 0); 0.6 s later it has eased back (a hair under a full turn).
+    [Fact]
+    public void ThePainKickReturns()
+    {
+        string[] rotations = Play.Shown(Play.Run(Lines("wait 7.8", "show MainCamera", "wait 0.6", "show MainCamera")), "MainCamera", "rotation");
+        Assert.Equal(new[] { "(355.2, 355.4, 358.0)", "(360.0, 360.0, 360.0)" }, rotations);
     }
 }

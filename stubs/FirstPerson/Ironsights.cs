@@ -1,4 +1,4 @@
-// Stand-in for the first-person controller asset's Ironsights: the reload flag and the zoom mode src reads.
+// Stand-in for the first-person controller asset's Ironsights: the reload flag and the zoom mode src reads, and the zoom: while FPSPlayer's zoomed is set the main camera's field of view moves to the held weapon's zoomFOV (the weapon holder is CameraKick's), and back to its own after.
 using UnityEngine;
 
 public class Ironsights : MonoBehaviour
@@ -12,4 +12,19 @@ public class Ironsights : MonoBehaviour
 
     public zoomType zoomMode;
     public bool reloading;
+    float normalFOV;
+
+    void Start()
+    {
+        normalFOV = Camera.main.fieldOfView;
+    }
+
+    // FPSPlayer is the game's, out of this assembly's sight: its zoomed is read by name.
+    void Update()
+    {
+        Component player = GetComponent("FPSPlayer");
+        PlayerWeapons weapons = Camera.main.GetComponent<CameraKick>().weaponObj.GetComponent<PlayerWeapons>();
+        float fov = (bool)player.GetType().GetField("zoomed").GetValue(player) ? weapons.weaponOrder[weapons.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV : normalFOV;
+        Camera.main.fieldOfView = Mathf.MoveTowards(Camera.main.fieldOfView, fov, Time.deltaTime * 200);
+    }
 }
