@@ -604,7 +604,8 @@ namespace GameStart
 
         // A map scene: the "Games" play object (its prefabs sit in the inactive "Prefabs" holder, a map holds
         // nothing), the mode managers, the player positions of each map, the player (the main camera with the
-        // weapon slots, slot i+1 holding weapon i), the arms and the HUD roots with what they look up.
+        // weapon slots, slot i+1 holding weapon i, the held one the current gun once the match has started),
+        // the arms and the HUD roots with what they look up.
         static void Map()
         {
             GameObject prefabs = Root("Prefabs");
@@ -672,7 +673,7 @@ namespace GameStart
                 weapons.weaponOrder[i] = Path(kick.weaponObj, "Slot" + i);
                 weapons.weaponOrder[i].AddComponent<WeaponBehavior>().weaponMesh = Path(weapons.weaponOrder[i], "mesh");
             }
-            weapons.firstWeapon = PlayerRManager.player.curSelectedGun + 1;
+            weapons.firstWeapon = () => PlayerRManager.player.curSelectedGun + 1;
             look.AddComponent<SmoothMouseLook>();
             player.AddComponent<CharacterController>();
             player.AddComponent<AudioSource>();
@@ -812,7 +813,8 @@ namespace GameStart
 
         // The match's actions: the player stands in the body tagged PlayerObj that carries PlayerRManager
         // and its CharacterController; the sight's GUI is scaled to the screen; each gun model plays the
-        // draw, shoot and reload clips that hand the fire back (the sniper guns' through SniperAnim), and the
+        // draw, shoot and reload clips that hand the fire back (the sniper guns' through SniperAnim), the shot
+        // clip through the weapon holder's SniperAnim, as the shot is sent to the holder alone, and the
         // scope's fov slider holds the look still while pressed; the kit's weapons start with the game's
         // rounds and clips; the fire button is on the play panel, and a crate on the shooting layer stands
         // in front of map 4's first position.
@@ -840,6 +842,8 @@ namespace GameStart
                 kit.bulletsLeft = wp.bullets;
                 kit.ammo = wp.clips;
             }
+            weapons.gameObject.AddComponent<Animation>()["shoot1"].clip.length = 0.5f;
+            weapons.gameObject.AddComponent<SniperAnim>();
             Root("Arms").AddComponent<AdjustGui>();
             body.GetComponent<PlayerRManager>().layerMask.value = 1 << 8;
             body.GetComponent<PlayerRManager>().bomb.AddComponent<Rigidbody>();

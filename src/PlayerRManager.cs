@@ -374,7 +374,6 @@ public class PlayerRManager : MonoBehaviour
 		SendMessage("ShootSound",SendMessageOptions.DontRequireReceiver);
 		
 		  player.shootCount++;
-		  weapon.bullets -- ;
 		  if(player.curSelectedGun != 8)
 		  {
 			  if(!bSight)
@@ -433,6 +432,7 @@ public class PlayerRManager : MonoBehaviour
 			  prop.setCount(prop.getCount() - 1,false);
 			  BroadcastMessage("shoot1",SendMessageOptions.DontRequireReceiver);
 		  }	
+		  weapon.bullets -- ;
 	}
 	
 	private void ThrowBomb() 

@@ -122,9 +122,9 @@ public class MatchActionTests
     }
 
     // The switch button swaps the held G18 (5 rounds) for the main gun, a DEAGLE with 7, whose shot then
-    // counts down. The grenade button takes the grenades: a throw uses one, a second one within the ten
-    // seconds of cooldown is refused, and after it the next throw uses another (the player's armor holds off
-    // the level's gangster meanwhile).
+    // counts down. The grenade button takes the grenades: a throw uses one, a second one 3 s later, within the
+    // grenade's five seconds of cooldown, is refused and keeps its count, and after it the next throw uses
+    // another (the player's armor holds off the level's gangster meanwhile).
     [Fact]
     public void SwitchingWeaponsAndThrowingGrenades()
     {
@@ -132,13 +132,34 @@ public class MatchActionTests
         File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tW.bulletg18\t5\ni\tW.bulletdeagle\t7\ni\tP.level\t10000\n");
         string[] shows = Play.RunIn(dir, Lines("show", "click PlayUI.PlayBtnResponse SwitchBtn", "wait 1", "press PlayUI/playUI/FireBtn",
             "release PlayUI/playUI/FireBtn", "show", "click PlayUI.PlayBtnResponse GenageBtn", "wait 1", "press PlayUI/playUI/FireBtn",
-            "release PlayUI/playUI/FireBtn", "wait 2", "press PlayUI/playUI/FireBtn", "release PlayUI/playUI/FireBtn", "show", "wait 10",
+            "release PlayUI/playUI/FireBtn", "wait 3", "press PlayUI/playUI/FireBtn", "release PlayUI/playUI/FireBtn", "show", "wait 10",
             "press PlayUI/playUI/FireBtn", "release PlayUI/playUI/FireBtn", "show")).Split("> show");
         Assert.Contains("PlayUI/playUI/gunClip: \"5/5\"", shows[1]);
         Assert.Contains("PlayUI/playUI/gunClip: \"6/5\"", shows[2]);
         Assert.Contains("PlayUI/gCount: \"X6\"", shows[2]);
+        Assert.Contains("Grenade is cooling down.", shows[2]);
         Assert.Contains("PlayUI/gCount: \"X5\"", shows[3]);
         Assert.Contains("PlayUI/gCount: \"X4\"", shows[4]);
+    }
+
+    // Holding fire with the DEAGLE, a sniper gun (no rounds loaded, 5 clips), fires it again each time its shot
+    // clip ends and reloads it when it is empty: 5 s take two clips and 2 rounds of the third.
+    [Fact]
+    public void HoldingFireKeepsASniperGunFiring()
+    {
+        string show = Play.RunIn(Play.NewDataDir(), Lines("click PlayUI.PlayBtnResponse SwitchBtn", "wait 1", "press PlayUI/playUI/FireBtn",
+            "wait 5", "release PlayUI/playUI/FireBtn", "show")).Split("> show")[1];
+        Assert.Contains("PlayUI/playUI/gunClip: \"5/3\"", show);
+    }
+
+    // A match left with the grenade held starts the next one holding the main gun that its start goes back to,
+    // the DEAGLE (slot 8).
+    [Fact]
+    public void TheNextMatchHoldsTheGunItStartsWith()
+    {
+        string output = Play.RunIn(Play.NewDataDir(), Lines("click PlayUI.PlayBtnResponse GenageBtn", "wait 1", "click PlayUI.PlayBtnResponse Pause",
+            "click OverUI.ResponseQOverBtn RestartBtn", "wait 1", "show Weapons"));
+        Assert.Equal("8", Play.Shown(output, "Weapons", "PlayerWeapons.currentWeapon")[0]);
     }
 
     // With the DEAGLE, a sniper gun, in hand the zoom button brings up the scope and its fov slider and

@@ -1,4 +1,4 @@
-// Stand-in for the first-person controller asset's PlayerWeapons: the weapon slots (weaponOrder), the slot held at the start (firstWeapon, set by the scene) and a plain weapon switch.
+// Stand-in for the first-person controller asset's PlayerWeapons: the weapon slots (weaponOrder), the slot held at the start (firstWeapon, which the scene gives and which is asked at Start) and a plain weapon switch.
 using System.Collections;
 using UnityEngine;
 
@@ -9,11 +9,11 @@ public class PlayerWeapons : MonoBehaviour
     public int totalWeapons;
     public int maxWeapons;
     public bool switching;
-    public int firstWeapon;
+    public System.Func<int> firstWeapon;
 
     void Start()
     {
-        StartCoroutine(SelectWeapon(firstWeapon));
+        StartCoroutine(SelectWeapon(firstWeapon()));
     }
 
     // Makes slot `index` the current weapon: its object is shown and the other slots' objects are hidden.
