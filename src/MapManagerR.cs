@@ -111,6 +111,7 @@ public class MapManagerR {
 		map.setIndex (4);
 		map.setPrice (22000);
 		map.setSpriteName("map3t");
+		map.playerPosCount = 5;
 		map.initMap ();
 		maps.Add (map);
 

@@ -55,6 +55,19 @@ public class SecondFrontEndTests
         Assert.Contains("scene map5", shows[4]);
     }
 
+    // Map 5 bought with the save's 22000 coins places the player at its first position when it loads.
+    [Fact]
+    public void MapFiveBoughtPlacesThePlayer()
+    {
+        string dir = Play.NewDataDir();
+        File.WriteAllText(Path.Combine(dir, "prefs.txt"), "i\tP.coins\t22000\n");
+        string output = Play.RunSceneIn("Fps1", dir, null, "click MenuFps1.OnClick PlayBtn", "click StoreFps1.OnClick mission05",
+            "click StoreFps1.OnClick PlayBtn", "click LevelInfoFps1.OnClick PlayBtn", "wait 1", "show", "show Player");
+        Assert.Contains("scene map5, state PLAY, coins 0", output);
+        Assert.Equal(new[] { "(500.0, 1.0, 0.0)" }, Play.Shown(output, "Player", "position"));
+        Assert.DoesNotContain("Exception", Play.Errors(output));
+    }
+
     [Fact]
     public void CompetitiveModeSetsEnemyCountAndAiAndPlayLoadsTheMap()
     {
