@@ -725,6 +725,11 @@ namespace GameStart
             tj.gunName = Child<UILabel>(tj, "tJWpUI/gunName");
             tj.gunSprite = Child<UISprite>(tj, "tJWpUI/gunSprite");
             tj.price = Child<UILabel>(tj, "tJWpUI/price");
+            // The panels that only the match opens start hidden, as the scene holds them (the placeholders take these children).
+            foreach (string panel in new string[] { "PlayUI/ReviveObj", "PlayUI/vedioReviveBtnObj", "PlayUI/priceReviveBtnObj", "PlayUI/bloodReviveObj",
+                "PlayUI/timeReviveObj", "PlayUI/timeVedioReviveBtnObj", "PlayUI/timePriceReviveBtnObj", "PlayUI/AddBulletClipObj", "PlayUI/bombTips",
+                "OverUI/rankObj", "OverUI/giftPacksObj", "QDT/shadyend", "QDT/addcoins" })
+                Path(Root(panel.Split('/')[0]), panel.Split('/')[1]).SetActive(false);
             MatchActions();
             MatchResults();
             MatchSounds();

@@ -36,11 +36,10 @@ public class MatchActionTests
 
         dir = Play.NewDataDir();
         File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t0\ni\tW.clipsak47\t0\n");
-        string show = Play.RunIn(dir, false, type => gameObject = type("UnityEngine.GameObject"),
-            Lines("press PlayUI/playUI/FireBtn", "show")).Split("> show")[1];
-        Assert.Contains("scene map4, state PAUSE", show);
-        Assert.Contains("PlayUI/playUI/gunClip: \"0/0\"", show);
-        Assert.NotNull(gameObject.GetMethod("Find").Invoke(null, new object[] { "AddBulletClipObj" }));
+        string output = Play.RunIn(dir, Lines("show AddBulletClipObj", "press PlayUI/playUI/FireBtn", "show", "show AddBulletClipObj"));
+        Assert.Contains("scene map4, state PAUSE", output.Split("> show")[2]);
+        Assert.Contains("PlayUI/playUI/gunClip: \"0/0\"", output.Split("> show")[2]);
+        Assert.Equal(new[] { "PlayUI/AddBulletClipObj, inactive", "PlayUI/AddBulletClipObj, active" }, Play.Shown(output, "AddBulletClipObj", ""));
     }
 
     // Reload after 4 shots of the AK47's 17 rounds fills the clip from a spare one (30 rounds, 3 clips):

@@ -43,12 +43,14 @@ public class ZombieSniperTests
     [Fact]
     public void SniperModeIsLostWhenTheGangsterKillsThePlayer()
     {
-        string[] shows = Sniper("wait 20", "show", "click PlayUI.PlayBtnResponse cancleBtn", "show").Split("> show");
-        Assert.Contains("scene map4, state REVIVE", shows[1]);
-        Assert.Contains("PlayUI/bloodSlider/Label: \"0/100\"", shows[1]);
-        Assert.Contains("scene map4, state QGAMEOVER", shows[2]);
-        Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", shows[2]);
-        Assert.Contains("OverUI/qOver/kills: \"0\"", shows[2]);
+        string output = Sniper("show ReviveObj", "wait 20", "show", "show ReviveObj", "click PlayUI.PlayBtnResponse cancleBtn", "show");
+        string[] shows = output.Split("> show");
+        Assert.Contains("scene map4, state REVIVE", shows[2]);
+        Assert.Contains("PlayUI/bloodSlider/Label: \"0/100\"", shows[2]);
+        Assert.Equal(new[] { "PlayUI/ReviveObj, inactive", "PlayUI/ReviveObj, active" }, Play.Shown(output, "ReviveObj", ""));
+        Assert.Contains("scene map4, state QGAMEOVER", shows[4]);
+        Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", shows[4]);
+        Assert.Contains("OverUI/qOver/kills: \"0\"", shows[4]);
     }
 
     // The level's 60 seconds count down from the start; stepping back 2 takes the player out of the
