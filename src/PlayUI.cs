@@ -899,6 +899,8 @@ public class PlayUI : MonoBehaviour
 
     public void ShowTjWeapon()
     {
+        curTjWeapon = WeaponRecommend.getRecommendWeaponIndex();
+        tjWpSprite.gameObject.SetActive(curTjWeapon != -1);
     }
 
     public void ShowPlay(bool bShow)

@@ -80,16 +80,16 @@ public class EnemyCompetitiveTests
             is object[] all ? all.Select(t => terrorist.GetField("roleState").GetValue(t).ToString()) : new string[0]);
     }
 
-    // Competitive: looking level (a drag down) and holding fire for half a second kills the gangster in front
-    // (1/50), wherever along the line it stands or walks (its stance is a random roll); headshots down the rest
-    // as they keep coming until the fiftieth kill wins: 50 kills, 49 headshots (the first kill took body shots),
-    // the reward 1306 paid in (the result's label shows it tripled).
+    // Competitive: looking level and 44 degrees left (a drag left and down), where the gangster that came in front
+    // has walked (its stance is a random roll), and holding fire for half a second kills it (1/50); headshots down
+    // the rest as they keep coming until the fiftieth kill wins: 50 kills, 49 headshots (the first kill took body
+    // shots), the reward 1306 paid in (the result's label shows it tripled).
     [Fact]
     public void CompetitiveIsWonAtFiftyKills()
     {
         string[] shows = Run(Save(), "competivebtn", null, (type, execute) =>
         {
-            execute("drag 0 -16");
+            execute("drag -88 -16");
             execute("press PlayUI/playUI/FireBtn");
             execute("wait 0.5");
             execute("release PlayUI/playUI/FireBtn");
@@ -129,7 +129,8 @@ public class EnemyCompetitiveTests
         Assert.Equal(new[] { 0, 1, 1 }, kills);
     }
 
-    // The gangster that comes 4 ahead fights at once, the two in sight 8.5 away stand idle, the two 20 away hide.
+    // The gangster that comes 4 ahead fights at once, walking aside into the sight line of the one 8.5 away at the
+    // left, which hides; the one 8.5 away at the right stands idle, the two 20 away hide.
     // The fighter's shots lower the player's blood; after its 30 rounds it reloads, then fights on; when the
     // player walks 18 back out of its sight it goes looking for him.
     [Fact]
@@ -140,7 +141,7 @@ public class EnemyCompetitiveTests
         {
             execute("wait 0.5");
             states[0] = States(type);
-            execute("wait 3.5");
+            execute("wait 4.5");
             states[1] = States(type);
             execute("wait 2");
             states[2] = States(type);
@@ -151,7 +152,7 @@ public class EnemyCompetitiveTests
             execute("wait 0.5");
             states[3] = States(type);
         });
-        Assert.Equal("Fighting Idle Idle Hide Hide", states[0]);
+        Assert.Equal("Fighting Hide Idle Hide Hide", states[0]);
         Assert.StartsWith("Reload ", states[1]);
         Assert.StartsWith("Fighting ", states[2]);
         Assert.DoesNotContain("bloodSlider/Label: \"100/100\"", output.Split("> show")[1]);

@@ -30,26 +30,28 @@ public class MatchTests
         Assert.DoesNotContain("Exception", Play.Errors(show));
     }
 
-    // The offered weapon (G18) bought with coins during the match becomes the held one: slot 1 is shown
-    // and the play panel shows its ammo.
+    // The offered weapon, the AK47 that the player holding the G18 lacks, bought with coins during the match becomes
+    // the held one: slot 3 is shown and the play panel shows its ammo. The AWP is offered next; once it is bought
+    // too, no weapon is left to offer and the offer is hidden.
     [Fact]
     public void TheOfferedWeaponBoughtInTheMatchIsHeld()
     {
         string dir = Play.NewDataDir();
-        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n");
-        Type gameObject = null;
-        string[] shows = Play.RunIn(dir, false, type => gameObject = type("UnityEngine.GameObject"), "wait 5", "click Menu.MenuBtnResponse Play",
-            "click Store.MapBtnResponse Map4", "click LevelS.LevelBtnResponse Play", "wait 1", "click PlayUI.PlayBtnResponse RecommandWP", "show",
-            "click TJWpUI.TJWpBtnResponse Unlock", "show").Split("> show");
-        Assert.Contains("state WPTJ", shows[1]);
-        Assert.Contains("TJWpUI/tJWpUI/gunName: \"G18\"", shows[1]);
-        Assert.Contains("PlayUI/playUI/gunClip: \"17/4\"", shows[1]);
-        Assert.Contains("scene map4, state PLAY, coins 1000", shows[2]);
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.coins\t6500\n");
+        string output = Play.RunIn(dir, "wait 5", "click Menu.MenuBtnResponse Play", "click Store.MapBtnResponse Map4",
+            "click LevelS.LevelBtnResponse Play", "wait 1", "show tjWpSprite", "click PlayUI.PlayBtnResponse RecommandWP", "show",
+            "click TJWpUI.TJWpBtnResponse Unlock", "show", "show Slot3", "click PlayUI.PlayBtnResponse RecommandWP", "show",
+            "click TJWpUI.TJWpBtnResponse Unlock", "show tjWpSprite");
+        string[] shows = output.Split("> show");
+        Assert.Contains("state WPTJ", shows[2]);
+        Assert.Contains("TJWpUI/tJWpUI/gunName: \"AK47\"", shows[2]);
         Assert.Contains("PlayUI/playUI/gunClip: \"0/5\"", shows[2]);
-        Assert.DoesNotContain("TJWpUI", shows[2]);
-        Func<string, object> find = name => gameObject.GetMethod("Find").Invoke(null, new object[] { name });
-        Assert.NotNull(find("Slot1"));
-        Assert.Null(find("Slot3"));
+        Assert.Contains("scene map4, state PLAY, coins 1500", shows[3]);
+        Assert.Contains("PlayUI/playUI/gunClip: \"0/4\"", shows[3]);
+        Assert.DoesNotContain("TJWpUI", shows[3]);
+        Assert.Equal(new[] { "PlayerObj/Player/FPSCamera/MainCamera/Weapons/Slot3, active" }, Play.Shown(output, "Slot3", ""));
+        Assert.Contains("TJWpUI/tJWpUI/gunName: \"AWP\"", shows[5]);
+        Assert.Equal(new[] { "PlayUI/tjWpSprite, active", "PlayUI/tjWpSprite, inactive" }, Play.Shown(output, "tjWpSprite", ""));
     }
 
     // Pause shows the pause panel; Resume returns to the match; the panel's restart loads the level

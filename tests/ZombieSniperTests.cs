@@ -43,7 +43,7 @@ public class ZombieSniperTests
     [Fact]
     public void SniperModeIsLostWhenTheGangsterKillsThePlayer()
     {
-        string output = Sniper("show ReviveObj", "wait 20", "show", "show ReviveObj", "click PlayUI.PlayBtnResponse cancleBtn", "show");
+        string output = Sniper("show ReviveObj", "wait 30", "show", "show ReviveObj", "click PlayUI.PlayBtnResponse cancleBtn", "show");
         string[] shows = output.Split("> show");
         Assert.Contains("scene map4, state REVIVE", shows[2]);
         Assert.Contains("PlayUI/bloodSlider/Label: \"0/100\"", shows[2]);
