@@ -169,12 +169,12 @@ public class MatchActionTests
         Assert.Equal("(-0.0, 35.1, 0.0)", Play.Shown(output, "FPSCamera", "rotation")[0]);
     }
 
-    // The sniper level's gangster hits the player 7.7 s after the start lines, kicking the main camera off the
+    // The sniper level's gangster hits the player 11.2 s after the start lines, kicking the main camera off the
     // look (level at 0); 0.6 s later it has eased back (a hair under a full turn).
     [Fact]
     public void ThePainKickReturns()
     {
-        string[] rotations = Play.Shown(Play.Run(Lines("wait 7.8", "show MainCamera", "wait 0.6", "show MainCamera")), "MainCamera", "rotation");
-        Assert.Equal(new[] { "(355.2, 355.4, 358.0)", "(360.0, 360.0, 360.0)" }, rotations);
+        string[] rotations = Play.Shown(Play.Run(Lines("wait 11.2", "show MainCamera", "wait 0.6", "show MainCamera")), "MainCamera", "rotation");
+        Assert.Equal(new[] { "(355.3, 355.2, 357.9)", "(360.0, 360.0, 360.0)" }, rotations);
     }
 }
