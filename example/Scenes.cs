@@ -605,8 +605,8 @@ namespace GameStart
         // A map scene: the "Games" play object (its prefabs sit in the inactive "Prefabs" holder, a map holds
         // nothing), the mode managers, the player positions of each map, the player (the look that PlayerRManager
         // walks along, the main camera with the weapon slots, slot i+1 holding weapon i, the held one the current
-        // gun once the match has started, and a zoom that a tap toggles), the arms and the HUD roots with what
-        // they look up.
+        // gun once the match has started, a zoom that a tap toggles, and the use key E that works what the look's
+        // ray finds on the default layer), the arms and the HUD roots with what they look up.
         static void Map()
         {
             GameObject prefabs = Root("Prefabs");
@@ -691,6 +691,8 @@ namespace GameStart
             fps.CrosshairGuiObj = Path(prefabs, "Crosshair");
             fps.CrosshairGuiObj.AddComponent<GUITexture>();
             fps.children = new GameObject[] { main };
+            fps.use = KeyCode.E;
+            fps.rayMask.value = 1;
             PlayerRManager manager = Root("PlayerObj").AddComponent<PlayerRManager>();
             manager.gunObject = kick.weaponObj;
             manager.playerController = look;
@@ -881,8 +883,8 @@ namespace GameStart
         // The bomb and hostage modes: their managers hold the gangster, bomb and hostage prefabs (the
         // gangsters with their agent, the Animator states as TLocomotion numbers them and the hit colliders
         // on the shooting layer; the hostages with the states as HLocomotion numbers them) and the spawn
-        // points of this map: the bombs and hostages 4 ahead of its first position, the gangsters in a line
-        // from 10 ahead on.
+        // points of this map: the bombs and hostages from 4 ahead of its first position on, 4 apart so that
+        // their zones do not overlap, the gangsters in a line from 10 ahead on.
         static void BombAndHostage()
         {
             GameObject prefabs = Root("Prefabs");
@@ -933,7 +935,7 @@ namespace GameStart
             bomb.bombPref = Path(prefabs, "Bomb");
             bomb.bombPref.AddComponent<BombTrigger>();
             Zone(bomb.bombPref);
-            bomb.bombPoints = Points(Path(bomb.gameObject, "bombPoints"), 5, 4, 1.5f);
+            bomb.bombPoints = Points(Path(bomb.gameObject, "bombPoints"), 5, 4, 4);
             HostageRescueModeManager rescue = Root("HostageRescueModeManager").GetComponent<HostageRescueModeManager>();
             rescue.gangsterPref = Gangster<TerroristForResuedHostage>("HostageGangster");
             rescue.gangsterPoints = Points(Path(rescue.gameObject, "gangsterPoints"), 10, 10, 1);
@@ -947,7 +949,7 @@ namespace GameStart
             rescue.hostagePref.AddComponent<Hostage>();
             rescue.hostagePref.AddComponent<HostageTrigger>();
             Zone(rescue.hostagePref);
-            rescue.hostagePoints = Points(Path(rescue.gameObject, "hostagePoints"), 5, 4, 1.5f);
+            rescue.hostagePoints = Points(Path(rescue.gameObject, "hostagePoints"), 5, 4, 4);
         }
 
         // The gunmen and zombies of the competitive, knife and elite modes: the gangster prefab (agent, the

@@ -41,6 +41,21 @@ public class BombHostageTests
         Assert.Contains("OverUI/qOver/result: \"YOU WIN!\"", shows[4]);
     }
 
+    // Level 2 has two bombs, 4 apart: walking onto the first defuses it alone ("1/2"), walking on to the
+    // second defuses that one too ("2/2").
+    [Fact]
+    public void TwoBombsAreDefusedOneByOne()
+    {
+        string dir = Save();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tBombBreakModeLevelSecretDepot\t2\n");
+        string[] lines = Lines("02BreakBombBtn", "show", "stick 0 1", "wait 1", "stick 0 0", "wait 4", "show", "stick 0 1", "wait 1", "stick 0 0", "wait 4", "show");
+        lines[3] = "click StoreFps1.OnClick Level2";
+        string[] shows = Play.RunSceneIn("Fps1", dir, null, lines).Split("> show");
+        Assert.Contains("PlayUI/playUI/task: \"0/2\"", shows[1]);
+        Assert.Contains("PlayUI/playUI/task: \"1/2\"", shows[2]);
+        Assert.Contains("PlayUI/playUI/task: \"2/2\"", shows[3]);
+    }
+
     // The player walks up to the hostage: once the rescue bar is full it stands up, says thanks and
     // follows the player back; shooting the one guard then wins level 1.
     [Fact]

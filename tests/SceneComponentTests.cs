@@ -177,23 +177,15 @@ public class SceneComponentTests
 
     // Walking right into the ladder flags the walker climbing and walking on out of it clears it; walking
     // left into the ambush trigger shows its two enemies and removes the trigger; the locker's enemy is
-    // hidden until the locker gets ActivateObject (as the player's use sends it).
+    // hidden until the player, turned from there to face the locker behind on his right and walked up to it,
+    // presses the use key E.
     [Fact]
     public void TriggersFlagClimbingAndShowTheirEnemies()
     {
-        Game game = new Game();
         string[] ambush = { "show map4(Clone)/AmbushEnemy0", "show map4(Clone)/AmbushEnemy1", "show map4(Clone)/Ambush", "show map4(Clone)/LockerEnemy0" };
-        string output = Play.RunIn(Play.NewDataDir(), false, type =>
-        {
-            game.type = type;
-            game.Run(ToTheMatch);
-            game.Run(Lines("show PlayerObj/Player", ambush, "stick 1 0", "wait 0.7", "show PlayerObj/Player", "wait 0.5", "show PlayerObj/Player",
-                "stick -1 0", "wait 2", ambush));
-            object locker = game.Find("map4(Clone)/Locker");
-            locker.GetType().GetMethod("SendMessageUpwards", new Type[] { typeof(string), typeof(object), type("UnityEngine.SendMessageOptions") })
-                .Invoke(locker, new object[] { "ActivateObject", null, 1 });
-            game.Run("wait 0.1", "show map4(Clone)/LockerEnemy0");
-        });
+        string output = Play.Run(Lines(ToTheMatch, "show PlayerObj/Player", ambush, "stick 1 0", "wait 0.7", "show PlayerObj/Player", "wait 0.5",
+            "show PlayerObj/Player", "stick -1 0", "wait 2", ambush, "drag 243 0", "stick 0 1", "wait 1", "stick 0 0", "key E", "wait 0.1",
+            "show map4(Clone)/LockerEnemy0"));
         Func<string, string> shown = path => string.Join("|", Play.Shown(output, path, ""));
         Assert.Equal("False True False", string.Join(" ", Play.Shown(output, "PlayerObj/Player", "FPSRigidBodyWalker.climbing")));
         Assert.Equal("map4(Clone)/AmbushEnemy0, inactive|map4(Clone)/AmbushEnemy0, active", shown("map4(Clone)/AmbushEnemy0"));

@@ -43,13 +43,13 @@ namespace UnityEngine
                 if (near > far)
                     return false;
             }
-            float enter = near < 0 ? 0 : near;
-            if (far < 0 || enter > maxDistance)
+            // A ray that starts inside the box does not hit it.
+            if (near < 0 || near > maxDistance)
                 return false;
             Vector3 normal = Vector3.zero;
             normal[axis] = d[axis] > 0 ? -1f : 1f;
-            hit.distance = enter;
-            hit.point = ray.origin + ray.direction * enter;
+            hit.distance = near;
+            hit.point = ray.origin + ray.direction * near;
             hit.normal = transform.TransformDirection(normal).normalized;
             hit.collider = this;
             return true;
