@@ -48,9 +48,20 @@ public class GangsterQ : RoleImp {
 			ChangeRoleState (RoleState.Fighting);
 	}
 
+	// Out of sight it stops firing and goes looking for the player.
 	protected override void PlayFightingAi () {
+		if (!CanSeeTarget (towardPlayer)) {
+			ChangeRoleState (RoleState.FindingPlayer);
+			return;
+		}
 		TowardTarget (towardPlayer);
 		ShootGun ();
+	}
+
+	protected override void PlayFindingPlayerAi () {
+		man.SetDestination (playerObj.position);
+		if (CanSeeTarget (towardPlayer))
+			ChangeRoleState (RoleState.Fighting);
 	}
 
 	protected virtual void ShootGun () {}

@@ -49,6 +49,8 @@ public class HostageRescueModeManager : MonoBehaviour {
 			Terrorist t = g.GetComponent<Terrorist> ();
 			t.SetGType (Random.Range (0, 2) == 0 ? GType.GT47 : GType.GTM4);
 			NumericalFactory.EquipZombieNumerical (t, false);
+			// They make for the hostages.
+			t.roleState = RoleState.SeekHostage;
 		}
 		PlayUI.playUIScript.StartShowTime ();
 	}

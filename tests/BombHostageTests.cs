@@ -75,6 +75,15 @@ public class BombHostageTests
         Assert.Contains("OverUI/qOver/result: \"YOU WIN!\"", shows[3]);
     }
 
+    // The guard makes for the hostage: 3 s in it has walked from 10 ahead toward the hostage 4 ahead.
+    [Fact]
+    public void AGuardMakesForItsHostage()
+    {
+        string output = Play.RunSceneIn("Fps1", Save(), null, Lines("03RescueHostageBtn", "show HostageGangster(Clone)"));
+        Assert.Equal(new[] { "(100.0, 0.0, 5.4)" }, Play.Shown(output, "HostageGangster(Clone)", "position"));
+        Assert.Equal(new[] { "SeekHostage" }, Play.Shown(output, "HostageGangster(Clone)", "TerroristForResuedHostage.roleState"));
+    }
+
     // Level 1 gives 70 s to defuse the bomb and kill the two guards, and 50 s to rescue the hostage and
     // kill the guard: standing still runs the clock down to a loss (2 s are left after 69 s and 48 s).
     [Fact]

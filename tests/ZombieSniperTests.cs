@@ -53,6 +53,19 @@ public class ZombieSniperTests
         Assert.Contains("OverUI/qOver/kills: \"0\"", shows[4]);
     }
 
+    // A fighting gangster stops firing once the player is out of its sight (15): walking on back keeps the
+    // blood its shot left, and the gangster goes looking for him.
+    [Fact]
+    public void ASniperGangsterStopsFiringOutOfSight()
+    {
+        string output = Sniper("wait 10", "show gangster(Clone)", "stick 0 -1", "wait 2", "show", "wait 18", "show", "show gangster(Clone)");
+        string[] shows = output.Split("> show");
+        Assert.Equal(new[] { "Fighting", "FindingPlayer" }, Play.Shown(output, "gangster(Clone)", "GangsterSniperQ.roleState"));
+        Assert.Contains("PlayUI/bloodSlider/Label: \"46/100\"", shows[2]);
+        Assert.Contains("scene map4, state PLAY", shows[3]);
+        Assert.Contains("PlayUI/bloodSlider/Label: \"46/100\"", shows[3]);
+    }
+
     // The level's 60 seconds count down from the start; stepping back 2 takes the player out of the
     // gangster's sight before its wait is over, so the time runs out: the revive panel offers more time,
     // and turning it down ends the level as TIME UP.
