@@ -61,6 +61,32 @@ public class EnemyCompetitiveTests
         }
     }
 
+    // Fires as a player would until the match is over or done() holds: turns the look (level, half a degree a
+    // pixel) to the nearest live enemy with one of those tags and fires a shot, again and again.
+    static void FireUntil(Func<string, Type> type, Action<string> execute, Func<bool> done, params string[] tags)
+    {
+        double yaw = 0;
+        execute("drag 0 -16");
+        for (int i = 0; i < 1000 && !Over(type) && !done(); i++)
+        {
+            object[] near = tags.SelectMany(tag => Enemies(type, tag)).Select(enemy => type("UnityEngine.GameObject").GetProperty("transform").GetValue(enemy))
+                .Select(t => t.GetType().GetProperty("position").GetValue(t)).OrderBy(p => Math.Pow(X(p) - 100, 2) + Math.Pow(Z(p), 2)).ToArray();
+            if (near.Length > 0)
+            {
+                double want = Math.Atan2(X(near[0]) - 100, Z(near[0])) * 180 / Math.PI;
+                execute("drag " + ((want - yaw) * 2).ToString(System.Globalization.CultureInfo.InvariantCulture) + " 0");
+                yaw = want;
+            }
+            execute("press PlayUI/playUI/FireBtn");
+            execute("wait 0.1");
+            execute("release PlayUI/playUI/FireBtn");
+        }
+    }
+
+    static double X(object position) => (float)position.GetType().GetField("x").GetValue(position);
+
+    static double Z(object position) => (float)position.GetType().GetField("z").GetValue(position);
+
     static bool Over(Func<string, Type> type)
     {
         object manager = type("GameR").GetField("gameManager").GetValue(null);
@@ -80,30 +106,22 @@ public class EnemyCompetitiveTests
             is object[] all ? all.Select(t => terrorist.GetField("roleState").GetValue(t).ToString()) : new string[0]);
     }
 
-    // Competitive: looking level and 44 degrees left (a drag left and down), where the gangster that came in front
-    // has walked (its stance is a random roll), and holding fire for half a second kills it (1/50); headshots down
-    // the rest as they keep coming until the fiftieth kill wins: 50 kills, 49 headshots (the first kill took body
-    // shots), the reward 1306 paid in (the result's label shows it tripled).
+    // Competitive: the player turns to the nearest gangster and fires, again and again, with the AK47 upgraded to
+    // level 5 (90 a shot at the body, so two kill): the fiftieth kill wins, with the reward 650 paid in (the
+    // result's label shows it tripled).
     [Fact]
     public void CompetitiveIsWonAtFiftyKills()
     {
-        string[] shows = Run(Save(), "competivebtn", null, (type, execute) =>
+        string[] shows = Run(Save("i\tW.LVak47\t5\n"), "competivebtn", null, (type, execute) =>
         {
-            execute("drag -88 -16");
-            execute("press PlayUI/playUI/FireBtn");
-            execute("wait 0.5");
-            execute("release PlayUI/playUI/FireBtn");
-            execute("show");
-            ShootUntilOver(type, execute, "Gangsters");
+            FireUntil(type, execute, () => false, "Gangsters");
             execute("wait 1");
             execute("show");
         }).Split("> show");
-        Assert.Contains("PlayUI/playUI/killCount: \"1/50\"", shows[1]);
-        Assert.Contains("state QGAMEOVER, coins 3306", shows[2]);
-        Assert.Contains("OverUI/qOver/result: \"YOU WIN!\"", shows[2]);
-        Assert.Contains("OverUI/qOver/kills: \"50\"", shows[2]);
-        Assert.Contains("OverUI/qOver/headShots: \"49\"", shows[2]);
-        Assert.Contains("OverUI/qOver/reward: \"3918\"", shows[2]);
+        Assert.Contains("state QGAMEOVER, coins 2650", shows[1]);
+        Assert.Contains("OverUI/qOver/result: \"YOU WIN!\"", shows[1]);
+        Assert.Contains("OverUI/qOver/kills: \"50\"", shows[1]);
+        Assert.Contains("OverUI/qOver/reward: \"1950\"", shows[1]);
     }
 
     // The AK47 takes 45 with a body shot and 90 with a headshot: two body shots leave a gangster of 100 standing,
@@ -182,9 +200,9 @@ public class EnemyCompetitiveTests
         Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", show[2]);
     }
 
-    // Elite: the first wave of gangsters and zombies comes; when it is down the next one comes; the waves go on
-    // until the enemies bring the player down; declining the revive offer shows the result, which counts every
-    // kill with its reward.
+    // Elite: the first wave of gangsters and zombies comes; when the player's fire has brought it down the next one
+    // comes; the waves go on until the enemies bring the player down; declining the revive offer shows the result,
+    // which counts every kill with its reward.
     [Fact]
     public void EliteWavesComeUntilThePlayerFalls()
     {
@@ -193,12 +211,8 @@ public class EnemyCompetitiveTests
             execute("show");
             Assert.NotEmpty(Enemies(type, "Gangsters"));
             Assert.NotEmpty(Enemies(type, "Zombie"));
-            for (int i = 0; i < 2; i++)
-            {
-                Shoot(type, "Gangsters", true);
-                Shoot(type, "Zombie", true);
-                execute("wait 0.05");
-            }
+            int first = Enemies(type, "Gangsters").Length + Enemies(type, "Zombie").Length;
+            FireUntil(type, execute, () => Static(type, "EliteQModeManager", "killedCount") >= first, "Gangsters", "Zombie");
             execute("show");
             execute("wait 30");
             execute("click PlayUI.PlayBtnResponse cancleBtn");
