@@ -255,6 +255,7 @@ namespace GameStart
             {
                 UILabel selected = Child<UILabel>(store, "storeFps1/mapFps1/" + modeBtns[i] + "/selected");
                 selected.text = modeNames[i];
+                selected.gameObject.SetActive(false);
                 store.selectModes[i] = selected.transform;
             }
             store.maps = new Transform[5];

@@ -7,7 +7,7 @@ public class GameStringR {
 	public static string TJResult = "WIN:a LOST:b KILLS:c HS:d";
 	public static string TJBestResult = "BEST KILLS:";
 	public static string coins = " Coins";
-	public static string cantBuyBullet = "This weapon needs no more clips.";
+	public static string cantBuyBullet = "Buy this weapon first.";
 	public static string invalidCode = "Invalid code.";
 	public static string getGift3Success = "Gift received!";
 	public static string maxedLevel = "Already at the highest level.";

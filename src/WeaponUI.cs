@@ -138,6 +138,14 @@ public class WeaponUI : MonoBehaviour
 		else if (btnname.Equals("UnLockGold"))
 		{
 			WeaponR curW = GameR.weaponManager.GetWeapon(wpArray[curSelectedGun]);
+			
+			// Too few coins: Shop.Buy shows the message and nothing is bought.
+			if (Shop.Buy(1, curW.price) > 0)
+			{
+				curW.setActive(true, false);
+				
+				UnlockWeaponSuccess();
+			}
 		}
 		else if (btnname.Equals("Upgrade"))
 		{

@@ -41,6 +41,24 @@ public class AeswTests
         Assert.Contains("weaponObj/unlock/gold/unlockPrice: \"2500\"", shown[3]);
     }
 
+    // The ANACONDA costs 2500 of the 2000 coins, the AWP 1500.
+    [Fact]
+    public void UnlockBuysTheWeaponOnlyWithEnoughCoins()
+    {
+        string[] shown = Run("",
+            "click AESWComm.CommBtnResponse 0Weapon", "click WeaponUI.WeaponBtnResponse 5HandGun",
+            "click WeaponUI.WeaponBtnResponse Weapon1", "click WeaponUI.WeaponBtnResponse UnLockGold", "show",
+            "click WeaponUI.WeaponBtnResponse 4Snipe", "click WeaponUI.WeaponBtnResponse UnLockGold", "show");
+        Assert.Contains("state WEAPON, coins 2000", shown[1]);
+        Assert.Contains("ShowMessage/guiText: \"Not enough coins!\"", shown[1]);
+        Assert.Contains("weaponObj/unlock/gold/unlockPrice: \"2500\"", shown[1]);
+        Assert.Contains("state WEAPON, coins 500", shown[2]);
+        Assert.Contains("weaponObj/wpName: \"AWP\"", shown[2]);
+        Assert.Contains("weaponObj/Equip/Label: \"Equip\"", shown[2]);
+        Assert.DoesNotContain("unlockPrice", shown[2]);
+        Assert.Contains("CommonUI/coins: \"500\"", shown[2]);
+    }
+
     [Fact]
     public void EquipmentBuysAndEquipsProps()
     {

@@ -21,13 +21,13 @@ public class ExitRateSupportTests
         Assert.Contains("state MAP", shows[4]);
         Assert.DoesNotContain("has no method", output);
 
-        output = Play.RunScene("Fps1", "click ExitFps1.ShowExit Back", "show", "click ExitFps1.OnClick Rate", "click ExitFps1.OnClick Exit",
-            "click ExitFps1.OnClick Close", "show");
+        output = Play.RunScene("Fps1", "click MenuFps1.OnClick ShopBtn", "click ExitFps1.ShowExit Back", "show", "click ExitFps1.OnClick Rate",
+            "click ExitFps1.OnClick Exit", "click ExitFps1.OnClick Close", "show");
         shows = output.Split("> show");
         Assert.Contains("scene Fps1, state EXIT", shows[1]);
         Assert.Contains("[platform] OpenURL market://details?id=com.ixdanex.shootsniper", shows[1]);
         Assert.Contains(Quit, shows[1]);
-        Assert.Contains("scene Fps1, state MENU", shows[2]);
+        Assert.Contains("scene Fps1, state SHOP2", shows[2]);
     }
 
     [Fact]

@@ -1,4 +1,3 @@
-using System.IO;
 using Xunit;
 
 public class FrontEndTests
@@ -38,12 +37,11 @@ public class FrontEndTests
     public void TheNextRunReadsTheSave()
     {
         string dir = Play.NewDataDir();
-        string prefs = Path.Combine(dir, "prefs.txt");
-        Play.RunIn(dir, "wait 5");
-        Assert.Contains("s\tlanguage\tenglish", File.ReadAllText(prefs));
-        File.AppendAllText(prefs, "i\tP.coins\t1234\n");
-        Assert.Contains("coins 1234", Play.RunIn(dir, "show"));
-        Assert.Contains("s\tlanguage\tenglish", File.ReadAllText(prefs));
+        Play.RunIn(dir, "wait 5", "click Menu.MenuBtnResponse Play", "click Store.StoreBtnResponse Defense",
+            "click Store.DefenseBtnResponse BuyM", "click Store.StoreBtnResponse Set", "choose Store/set/Language Chinese");
+        string output = Play.RunIn(dir, "wait 5", "show", "click Menu.MenuBtnResponse Play", "click Store.StoreBtnResponse Set", "show");
+        Assert.Contains("state MENU, coins 1900", output);
+        Assert.Contains("Store/set/languageTitle: \"语言\"", output);
         Assert.Contains("coins 2000", Play.Run("show"));
     }
 }

@@ -56,7 +56,7 @@ public class StoreTabTests
             "click CommonUI.CommonBtnResponse SwitchMode", "show", "click ModeUI.ModeBtnResponse elitebtn",
             "click ModeUI.ModeBtnResponse BeginButtom", "show", "click CommonUI.CommonBtnResponse CoinsBtn", "show").Split("> show");
         Assert.Contains("state MODE, coins 1900", shows[1]);
-        Assert.Contains("CommonUI/coins: \"2000\"", shows[1]);
+        Assert.Contains("Store/coins: \"1900\"", shows[1]);
         Assert.Contains("CommonUI/coins: \"1900\"", shows[2]);
         Assert.Contains("state SHOPCOINS", shows[3]);
         Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
