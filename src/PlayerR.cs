@@ -36,6 +36,7 @@ public class PlayerR{
     public const string PlayerRCurSelectedSubGun = "P.curSelectedSubGun";
     public const string PlayerRLevel = "P.level";
     public const string PlayerRLevelUpgrade = "P.levelUpgrade";
+    public const string PlayerRDefLevel = "P.deflevel";
     public const string PlayerRHead = "P.head";
 
     public const string PlayerRName = "P.name";
@@ -356,7 +357,7 @@ public class PlayerR{
     public void setDefLevel(int level)
     {
         deflevel = level;
-        PreviewLabs.PlayerPrefs.SetInt(PlayerRLevel, level);
+        PreviewLabs.PlayerPrefs.SetInt(PlayerRDefLevel, level);
         PreviewLabs.PlayerPrefs.Flush();
     }
 	
@@ -501,8 +502,9 @@ public class PlayerR{
         curSelectedGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedGun, 0);
         curSelectedMainGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedMainGun, 7);
         curSelectedSubGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedSubGun, 0);
-        deflevel = PreviewLabs.PlayerPrefs.GetInt(PlayerRLevel, 0);
-        deflevelUpgrade = PreviewLabs.PlayerPrefs.GetFloat(PlayerRLevelUpgrade, 0.0f);
+        deflevel = PreviewLabs.PlayerPrefs.GetInt(PlayerRDefLevel, 0);
+        level = PreviewLabs.PlayerPrefs.GetInt(PlayerRLevel, 0);
+        levelUpgrade = PreviewLabs.PlayerPrefs.GetFloat(PlayerRLevelUpgrade, 0.0f);
         CWin = PreviewLabs.PlayerPrefs.GetInt(PlayerRCWin, 0);
         CLost = PreviewLabs.PlayerPrefs.GetInt(PlayerRCLost, 0);
         CKills= PreviewLabs.PlayerPrefs.GetInt(PlayerRCKills, 0);

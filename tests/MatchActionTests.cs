@@ -86,7 +86,7 @@ public class MatchActionTests
     public void HitsFollowTheDefenseRulesAMedicalKitHealsAndZeroBloodOffersRevival()
     {
         string dir = Play.NewDataDir();
-        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.level\t10\n");
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.deflevel\t10\n");
         string output = Play.RunIn(dir, false, type =>
         {
             Type session = type("GameStart.Session");
@@ -121,7 +121,7 @@ public class MatchActionTests
     public void SwitchingWeaponsAndThrowingGrenades()
     {
         string dir = Play.NewDataDir();
-        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tW.bulletg18\t5\ni\tW.bulletdeagle\t7\ni\tP.level\t10000\n");
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tW.bulletg18\t5\ni\tW.bulletdeagle\t7\ni\tP.deflevel\t10000\n");
         string[] shows = Play.RunIn(dir, Lines("show", "click PlayUI.PlayBtnResponse SwitchBtn", "wait 1", "press PlayUI/playUI/FireBtn",
             "release PlayUI/playUI/FireBtn", "show", "click PlayUI.PlayBtnResponse GenageBtn", "wait 1", "press PlayUI/playUI/FireBtn",
             "release PlayUI/playUI/FireBtn", "wait 3", "press PlayUI/playUI/FireBtn", "release PlayUI/playUI/FireBtn", "show", "wait 10",

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
-using System.IO;
 using Xunit;
 
 public class UpgradeAndBeginTests
 {
     // While the button is held, each frame costs a fiftieth of the next level's 1000 coins and fills
-    // 0.06 of the bar; the 17th step levels up. Letting go stops the spending.
+    // 0.06 of the bar; the 17th step levels up. Letting go stops the spending. The next start shows the
+    // level read back, and the defense tab's own level still 0.
     [Theory]
     [InlineData("UPGRADEDEFENSE", "UpgradeUI/upgradeUI/UpgradeBtn", "click AttributeUI.AttributeBtnResponse Upgrade")]
     [InlineData("UPGRADETJ", "UpgradeTjUI/upgradeTjUI/upgradeObj/UpgradeBtn", "click ModeUI.ModeBtnResponse zombiebtn", "click LevelInfoUI.LevelSelectedBtnResponse Start")]
@@ -23,8 +23,13 @@ public class UpgradeAndBeginTests
         Assert.Contains("Upgraded to level 1!", output);
         Assert.Contains("state " + state + ", coins 1600", output);
         Assert.Contains("leftDefenseV: \"1\"", output);
-        Assert.Contains("i\tP.level\t1", File.ReadAllText(Path.Combine(dir, "prefs.txt")));
         Assert.DoesNotContain("Exception", Play.Errors(output));
+        lines = lines.GetRange(0, open.Length + 2);
+        lines.AddRange(new[] { "click Store.StoreBtnResponse Defense", "show" });
+        output = Play.RunIn(dir, lines.ToArray());
+        Assert.Contains("leftDefenseV: \"1\"", output);
+        Assert.Contains("nd: \"Level 2 needs 1500 coins\"", output);
+        Assert.Contains("Store/defense/defensePoint: \"0\"", output);
     }
 
     // The weapon screens' Begin opens the recommended gear, the next Begin the map. There the zombie mode
