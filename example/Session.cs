@@ -29,7 +29,7 @@
 //   show OBJECT            each object of that name or path, active or not: its path, whether it is active,
 //                          its position, rotation (Euler degrees) and scale, and each component's public
 //                          fields of a plain kind (number, flag, text, enum, vector, colour, rect) as
-//                          Component.field = value; no object OBJECT when there is none
+//                          Component.field = value, and a slider's value; no object OBJECT when there is none
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -297,6 +297,8 @@ namespace GameStart
                                 + (field.FieldType == typeof(float) ? ((float)field.GetValue(c)).ToString("G6") : field.GetValue(c)));
                     if (c is Behaviour)
                         Console.WriteLine("  " + c.GetType().Name + ".enabled = " + ((Behaviour)c).enabled);
+                    if (c is UIProgressBar)
+                        Console.WriteLine("  " + c.GetType().Name + ".value = " + ((UIProgressBar)c).value.ToString("G6"));
                 }
             }
         }

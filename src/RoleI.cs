@@ -109,6 +109,7 @@ public abstract class RoleI : MonoBehaviour {
 	protected void RoleDIe () {
 		foreach (Collider c in GetComponentsInChildren<Collider> ())
 			c.enabled = false;
+		LevelManager.instance.addexperience ();
 	}
 
 	public void ApplyDamage (bool bHitHead) {

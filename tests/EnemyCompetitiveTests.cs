@@ -106,6 +106,29 @@ public class EnemyCompetitiveTests
         Assert.Contains("OverUI/qOver/reward: \"3918\"", shows[2]);
     }
 
+    // A kill gives 20 experience: at 90 of level 1's 100, the first gangster killed brings level 2 with 10 over, the
+    // level-up shade and its sound; back home and after a restart the map tab's bar shows level 2 at 10 of 150.
+    [Fact]
+    public void AKillGivesExperienceAndLevelsUpAtTheThreshold()
+    {
+        string dir = Save("i\tL.experience\t90\n");
+        string[] home = { "show", "show Store/LevelSlider" };
+        System.Collections.IList played = null;
+        string output = Play.RunIn(dir, false, type => played = (System.Collections.IList)type("UnityEngine.AudioSource").GetField("played").GetValue(null),
+            ToTheMatch.Select(line => line == "MODE" ? "click ModeUI.ModeBtnResponse competivebtn" : line).Concat(new[] { "drag -88 -16",
+            "press PlayUI/playUI/FireBtn", "wait 0.5", "release PlayUI/playUI/FireBtn", "show Lvup_effects", "show levelgrade",
+            "click PlayUI.PlayBtnResponse Pause", "click PauseUI.PauseBtnResponse Exit", "wait 1" }).Concat(home).ToArray());
+        Assert.Equal(new[] { "PlayUI/Lvup_effects, active" }, Play.Shown(output, "Lvup_effects", ""));
+        Assert.Equal(new[] { "QDT/levelgrade, active" }, Play.Shown(output, "levelgrade", ""));
+        Assert.Contains("levelupgrade", played.Cast<string>());
+        foreach (string shown in new[] { output, Play.RunIn(dir, new[] { "wait 5", "click Menu.MenuBtnResponse Play" }.Concat(home).ToArray()) })
+        {
+            Assert.Contains("state MAP", shown);
+            Assert.Contains("Store/LevelNum: \"2\"", shown);
+            Assert.Equal(new[] { "0.0666667" }, Play.Shown(shown, "Store/LevelSlider", "UISlider.value"));
+        }
+    }
+
     // The AK47 takes 45 with a body shot and 90 with a headshot: two body shots leave a gangster of 100 standing,
     // a body shot and a headshot kill one, and a shot at the dead one is not counted again.
     [Fact]
