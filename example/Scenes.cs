@@ -110,7 +110,7 @@ namespace GameStart
             Add<Purchase>("Purchase");
             ModeUI mode = Add<ModeUI>("ModeUI");
             mode.modeUI = Path(mode.gameObject, "modeUI");
-            Child<GiftUI>(mode, "modeUI/GiftUI");
+            Add<GiftUI>("GiftUI");
             Add<MapUI>("MapUI");
             Add<LevelUI>("LevelUI");
             Add<LevelS>("LevelS");
@@ -125,7 +125,6 @@ namespace GameStart
             Add<TJWpUI>("TJWpUI");
             Add<Recommended>("Recommended");
             Add<RecommandEquiped>("RecommandEquiped");
-            Add<GiftBagInMap>("GiftBagInMap");
             Add<ProgressUI>("ProgressUI");
             AeswScreens();
             StoreTabs();
@@ -473,9 +472,9 @@ namespace GameStart
             store.NextAward = Child<UILabel>(store, "signBtn/NextAward");
         }
 
-        // The three bundles inside the offer panel, the store's pack buttons in the store panel, the gift
-        // popup outside the mode panel with the top bar's gift button as its entry point, and the map's
-        // carousel bags 4, 5 and 9.
+        // The three bundles inside the offer panel (each restarts its scale-in when reopened), the store's pack
+        // buttons in the store panel, the gift popup outside the mode panel with the top bar's gift button as its
+        // entry point, and the carousel bags 4, 5 and 9 on the store's map page.
         static void GiftPacks()
         {
             BuyBigGiftPacks packs = Root("BuyBigGiftPacks").GetComponent<BuyBigGiftPacks>();
@@ -484,17 +483,21 @@ namespace GameStart
             packs.GiftPacks02 = Path(packs.BuyBigGiftPacksObj, "GiftPacks02");
             packs.GiftPacks03 = Path(packs.BuyBigGiftPacksObj, "GiftPacks03");
             for (int i = 1; i <= 3; i++)
+            {
                 Child<UILabel>(packs, "BuyBigGiftPacksObj/GiftPacks0" + i + "/Label").text = "Gift pack " + i;
+                Child<BuyBigGiftPacksTween>(packs, "BuyBigGiftPacksObj/GiftPacks0" + i);
+                Child<TweenScale>(packs, "BuyBigGiftPacksObj/GiftPacks0" + i + "/bg").from = Vector3.zero;
+            }
             Store store = Root("Store").GetComponent<Store>();
             store.storeObj = Path(store.gameObject, "storeObj");
             store.BigGiftPacksBtn4Obj = Path(store.storeObj, "BigGiftPacksBtn4");
             Child<UILabel>(store, "storeObj/BigGiftPacksBtn4/Label").text = "Gift pack 1";
             store.BigGiftPacksBtn5Obj = Path(store.storeObj, "BigGiftPacksBtn5");
             Child<UILabel>(store, "storeObj/BigGiftPacksBtn5/Label").text = "Gift pack 2";
-            GiftUI gift = Path(Root("ModeUI"), "modeUI/GiftUI").GetComponent<GiftUI>();
+            GiftUI gift = Root("GiftUI").GetComponent<GiftUI>();
             gift.giftUI = Root("giftUI");
             gift.liBaoObj = new GameObject[] { Path(Root("CommonUI"), "LiBao") };
-            GiftBagInMap map = Root("GiftBagInMap").GetComponent<GiftBagInMap>();
+            GiftBagInMap map = Path(store.map, "GiftBagInMap").AddComponent<GiftBagInMap>();
             foreach (int id in new int[] { 4, 5, 9 })
                 Child<ShowGiftBag>(map, "Bag" + id).id = id;
         }
@@ -606,7 +609,7 @@ namespace GameStart
         // nothing), the mode managers, the player positions of each map, the player (the look that PlayerRManager
         // walks along, the main camera with the weapon slots, slot i+1 holding weapon i, the held one the current
         // gun once the match has started, a zoom that a tap toggles, and the use key E that works what the look's
-        // ray finds on the default layer), the arms and the HUD roots with what they look up.
+        // ray finds on the default layer), the arms, the HUD roots with what they look up and the new-player gift.
         static void Map()
         {
             GameObject prefabs = Root("Prefabs");
@@ -724,6 +727,7 @@ namespace GameStart
             over.stars = new GameObject[3];
             over.starsParent = new GameObject[3];
             Add<QDT>("QDT");
+            Add<NewPGiftUI>("NewPGiftUI");
             TJWpUI tj = Add<TJWpUI>("TJWpUI");
             tj.tJWpUI = Path(tj.gameObject, "tJWpUI");
             tj.gunName = Child<UILabel>(tj, "tJWpUI/gunName");

@@ -45,6 +45,9 @@ public class NewPGiftUI : MonoBehaviour{
 		}else{
 			GameR.SetGameState(preState);
 			newpGiftUI.SetActive(false);
+			// In a match the time's count stopped with the play state.
+			if (Application.loadedLevel != 0)
+				PlayUI.playUIScript.StartShowTime ();
 		}
 	}
 	

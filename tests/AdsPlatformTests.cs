@@ -165,7 +165,7 @@ public class AdsPlatformTests
     public void ASecondSdkManagerIsDestroyedAndTheFirstStays()
     {
         string home = Play.Run(ToTheMatch.Concat(new string[] { "click PlayUI.PlayBtnResponse Pause", "click PauseUI.PauseBtnResponse Exit", "wait 1", "show", "show IOSSDK" }).ToArray());
-        Assert.Contains("scene UI2, state MAP", home);
+        Assert.Contains("scene UI2, state GIFT", home);
         Assert.Equal(2, home.Split("> show IOSSDK")[1].Split("IOSSDK, active").Length);
     }
 

@@ -9,7 +9,7 @@ public class FrontEndTests
         string output = Play.Run("show", "wait 5", "show");
         Assert.Contains("Weapon Count:20", output);
         Assert.Contains("gloves count:3", output);
-        Assert.Contains("scene UI2, state LOADING, coins 2000", output);
+        Assert.Contains("scene UI2, state GIFT, coins 2000", output);
         Assert.Contains("scene UI2, state MENU, coins 2000", output);
         Assert.DoesNotContain("Exception", Play.Errors(output));
     }

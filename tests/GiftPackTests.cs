@@ -49,4 +49,35 @@ public class GiftPackTests
         Assert.Contains("state WEAPON, coins 27000", shows[2]);
         Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
     }
+
+    // The gift popup is in the scene from boot, so the top bar's gift button opens it on the map page.
+    [Fact]
+    public void TheTopBarsGiftButtonOpensTheGiftAndCloseReturns()
+    {
+        string[] shows = Play.Run("wait 5", "click Menu.MenuBtnResponse Play", "click CommonUI.CommonBtnResponse LiBao", "show",
+            "click GiftUI.GiftBtnResponse Close", "show").Split("> show");
+        Assert.Contains("state GIFT", shows[1]);
+        Assert.Contains("state MAP", shows[2]);
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
+    }
+
+    // The bags are on the map page: outside it (the loading and the menu) a bag is not there to click.
+    [Fact]
+    public void ABagOpensItsPackOnlyOnTheMapPage()
+    {
+        string[] shows = Play.Run("click Bag4", "wait 5", "click Bag4", "show", "click Menu.MenuBtnResponse Play", "click Bag4", "show").Split("> show");
+        Assert.Contains("no active object Bag4", shows[0]);
+        Assert.DoesNotContain("GiftPacks01", shows[1]);
+        Assert.Contains("GiftPacks01/Label: \"Gift pack 1\"", shows[2]);
+    }
+
+    // A swipe longer than 50 pixels shows the next bag; a shorter one leaves the bag.
+    [Fact]
+    public void ALongSwipeShowsTheNextBag()
+    {
+        string output = Play.Run("wait 5", "click Menu.MenuBtnResponse Play", "swipe Bag4 80 0", "swipe Bag5 10 0", "show Bag5", "show Bag9",
+            "swipe Bag5 80 0", "show Bag5", "show Bag9");
+        Assert.Equal(new[] { "Store/map/GiftBagInMap/Bag5, active", "Store/map/GiftBagInMap/Bag5, inactive" }, Play.Shown(output, "Bag5", ""));
+        Assert.Equal(new[] { "Store/map/GiftBagInMap/Bag9, inactive", "Store/map/GiftBagInMap/Bag9, active" }, Play.Shown(output, "Bag9", ""));
+    }
 }

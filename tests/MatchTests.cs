@@ -71,7 +71,7 @@ public class MatchTests
         Assert.Contains("scene map4, state PLAY", shows[3]);
         Assert.DoesNotContain("PauseUI/qPause", shows[3]);
         Assert.Contains("scene map4, state PROGRESS", shows[4]);
-        Assert.Contains("scene UI2, state MAP", shows[5]);
+        Assert.Contains("scene UI2, state GIFT", shows[5]);
         Assert.DoesNotContain("NullReferenceException", string.Join("", shows));
     }
 
@@ -90,7 +90,20 @@ public class MatchTests
         Assert.Contains("OverUI/qOver/levelObj/level: \"L1\"", shows[1]);
         Assert.Contains("scene map4, state PLAY", shows[2]);
         Assert.Contains("PlayUI/playUI/curLevelObj/curLevel: \"L2\"", shows[2]);
-        Assert.Contains("state LOADING, coins 2030", Play.RunIn(dir, "show"));
+        Assert.Contains("state GIFT, coins 2030", Play.RunIn(dir, "show"));
+    }
+
+    // The new-player gift opens over the match, which stops with its time; Close goes back to play and the time counts on.
+    [Fact]
+    public void TheNewPlayerGiftOpensInTheMatchAndClosesBackToPlay()
+    {
+        string[] shows = Play.Run("wait 5", "click Menu.MenuBtnResponse Play", "click Store.MapBtnResponse Map4", "click LevelS.LevelBtnResponse Play",
+            "wait 1", "click PlayUI.PlayBtnResponse NewGift", "wait 2", "show", "click NewPGiftUI.NewPGiftBtnResponse Close", "wait 2", "show").Split("> show");
+        Assert.Contains("scene map4, state NEWPGIFT", shows[1]);
+        Assert.Contains("PlayUI/playUI/leftTimeObj/leftTime: \"60\"", shows[1]);
+        Assert.Contains("scene map4, state PLAY", shows[2]);
+        Assert.Contains("PlayUI/playUI/leftTimeObj/leftTime: \"55\"", shows[2]);
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
     }
 
     // A lost match (the player shot down, the revival refused) shows YOU FAIL with the rate dialog over it:
@@ -125,7 +138,7 @@ public class MatchTests
         Assert.Contains("scene map4, state QGAMEOVER", shows[2]);
         Assert.DoesNotContain("Rate this game", shows[2]);
         Assert.Contains("scene map4, state PLAY", shows[3]);
-        Assert.Contains("scene UI2, state MAP", shows[4]);
+        Assert.Contains("scene UI2, state GIFT", shows[4]);
     }
 
     // The front end makes the game object that outlives the scenes once and counts each play: back from a

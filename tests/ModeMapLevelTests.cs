@@ -88,7 +88,7 @@ public class ModeMapLevelTests
         string first = Play.RunIn(dir, false, back, "wait 1", "show", "click Store.StoreBtnResponse unlockedSureBtn", "show");
         string again = Play.RunIn(dir, false, back, "wait 1", "show");
         string[] shows = first.Split("> show");
-        Assert.Contains("state MAP", shows[1]);
+        Assert.Contains("state GIFT", shows[1]);
         Assert.Contains("unlockedTipsLabel: \"Secret Depot is unlocked!\"", shows[1]);
         Assert.Contains("unlockedTipsLabel_2: \"Death Block is unlocked!\"", shows[1]);
         Assert.DoesNotContain("unlockedTipsLabel_1", shows[1]);
