@@ -135,7 +135,7 @@ public class EnemyCompetitiveTests
         string output = Play.RunIn(dir, false, type => played = (System.Collections.IList)type("UnityEngine.AudioSource").GetField("played").GetValue(null),
             ToTheMatch.Select(line => line == "MODE" ? "click ModeUI.ModeBtnResponse competivebtn" : line).Concat(new[] { "drag -88 -16",
             "press PlayUI/playUI/FireBtn", "wait 0.5", "release PlayUI/playUI/FireBtn", "show Lvup_effects", "show levelgrade",
-            "click PlayUI.PlayBtnResponse Pause", "click PauseUI.PauseBtnResponse Exit", "wait 1" }).Concat(home).ToArray());
+            "click PlayUI.PlayBtnResponse Pause", "click PauseUI.PauseBtnResponse Exit", "wait 1", "click GiftUI.GiftBtnResponse Close" }).Concat(home).ToArray());
         Assert.Equal(new[] { "PlayUI/Lvup_effects, active" }, Play.Shown(output, "Lvup_effects", ""));
         Assert.Equal(new[] { "QDT/levelgrade, active" }, Play.Shown(output, "levelgrade", ""));
         Assert.Contains("levelupgrade", played.Cast<string>());
