@@ -13,18 +13,22 @@ public class Ironsights : MonoBehaviour
     public zoomType zoomMode;
     public bool reloading;
     float normalFOV;
+    Component player;
+    System.Reflection.FieldInfo zoomed;
+    PlayerWeapons weapons;
 
+    // FPSPlayer is the game's, out of this assembly's sight: its zoomed is read by name.
     void Start()
     {
         normalFOV = Camera.main.fieldOfView;
+        player = GetComponent("FPSPlayer");
+        zoomed = player.GetType().GetField("zoomed");
+        weapons = Camera.main.GetComponent<CameraKick>().weaponObj.GetComponent<PlayerWeapons>();
     }
 
-    // FPSPlayer is the game's, out of this assembly's sight: its zoomed is read by name.
     void Update()
     {
-        Component player = GetComponent("FPSPlayer");
-        PlayerWeapons weapons = Camera.main.GetComponent<CameraKick>().weaponObj.GetComponent<PlayerWeapons>();
-        float fov = (bool)player.GetType().GetField("zoomed").GetValue(player) ? weapons.weaponOrder[weapons.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV : normalFOV;
+        float fov = (bool)zoomed.GetValue(player) ? weapons.weaponOrder[weapons.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV : normalFOV;
         Camera.main.fieldOfView = Mathf.MoveTowards(Camera.main.fieldOfView, fov, Time.deltaTime * 200);
     }
 }
