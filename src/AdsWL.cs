@@ -90,6 +90,7 @@ public class AdsWL
 		}
 		catch (System.Exception Ex)
 		{
+			ret = -1;
 		}
 	}
 	

@@ -2,7 +2,7 @@
  * Resolves per-platform file paths, then reads, writes and downloads whole files as raw bytes.
  * PathForFile gives the location that the other methods take as their path argument. DownloadFile
  * is a coroutine that a MonoBehaviour must run; it overwrites the target file once the request
- * finishes. ReadFile throws if the file is missing, so callers wrap it in try/catch.
+ * succeeds. ReadFile throws if the file is missing, so callers wrap it in try/catch.
  */
 using System;
 using System.IO;
@@ -68,7 +68,7 @@ public class FileManager  {
 	{
 		WWW www = new WWW (url);
 		yield return www;
-		if (www.isDone) {
+		if (www.isDone && www.error == null) {
 			byte[] datas = www.bytes;
 			
 			FileInfo fileInfo = new FileInfo (filePath);

@@ -47,6 +47,10 @@ public class GameBtnManager : MonoBehaviour {
 	/// </summary>
 	private bool bSwitchPage = true;
 	private bool bShowFullAds = false;
+	/// <summary>
+	/// The name of the full-screen ad that is showing.
+	/// </summary>
+	private string fullAdName;
 	
 	// Use this for initialization
 	void Start () {
@@ -170,11 +174,12 @@ public class GameBtnManager : MonoBehaviour {
 							bSwitchPage = false;
 							preShowTime = Time.time;
 							gamewl.hasShowCount++;
+							fullAdName = gamewl.name;
 						}
 					}
 				}
 				
-				if (bShowFullAds)
+				if (bShowFullAds && gamewl.name == fullAdName)
 				{
 					ShowAdsFullads(gamewl);
 				}

@@ -94,6 +94,7 @@ public class GameManagerInterface
         }
         catch (Exception ex)
         {
+            ret = -1;
         }
     }
 
@@ -142,6 +143,7 @@ public class GameManagerInterface
         }
         catch (Exception ex)
         {
+            ret = -1;
         }
     }
 

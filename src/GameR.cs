@@ -250,7 +250,7 @@ public class GameR : MonoBehaviour
     public static Dictionary<string, string> CharDictionary_English = new Dictionary<string, string>();
     private void LoadCharXml()
     {
-        if (!this._isLoad)
+        if (!this._isLoad && CharDictionary_Chinese.Count == 0)
         {
             TextAsset textAsset = (TextAsset)Resources.Load("characterChinese", typeof(TextAsset));
 

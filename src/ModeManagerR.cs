@@ -175,7 +175,6 @@ public class ModeManagerR {
 		knifeModeActive = PreviewLabs.PlayerPrefs.GetBool(ModeActive + GameMode.KnifeMode, false);
 		sniperModeActive = PreviewLabs.PlayerPrefs.GetBool(ModeActive + GameMode.SniperMode, false);
 		zombieModeLevel = PreviewLabs.PlayerPrefs.GetInt(ZombieModeLevel, 1);
-		zombieModeLevel = 4;
 	}
 
 	/// <summary>

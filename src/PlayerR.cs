@@ -245,8 +245,21 @@ public class PlayerR{
 
     public void setETJ(bool bWin, int EKills, int EHeadShots)
     {
+        if (bWin)
+        {
+            EWin = EWin + 1;
+        }
+        else
+        {
+            ELost = ELost + 1;
+        }
+        this.EHeadShots = this.EHeadShots + EHeadShots;
+        PreviewLabs.PlayerPrefs.SetInt(PlayerREWin, EWin);
+        PreviewLabs.PlayerPrefs.SetInt(PlayerRELost, ELost);
+        PreviewLabs.PlayerPrefs.SetInt(PlayerREHeadShots, this.EHeadShots);
         if (EKills > this.EKills)
         {
+            this.EKills = EKills;
             PreviewLabs.PlayerPrefs.SetInt(PlayerREKills, EKills);
         }
         PreviewLabs.PlayerPrefs.Flush();

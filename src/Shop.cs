@@ -66,7 +66,8 @@ public class Shop
             if (k > 0)
             {
                 PlayerRManager.player.setCoins(PlayerRManager.player.coins - k * price);
-                CommonUI.commonUIScript.UpdateCommon();
+				if(CommonUI.commonUIScript)
+	                CommonUI.commonUIScript.UpdateCommon();
                 return k;
             }
             ShowMessage.msg.showMsg(GameR.Instance.GetCharStr("noCoins"));

@@ -104,7 +104,7 @@ public class Sign : MonoBehaviour {
 		this.gameObject.SetActive(false);
 		GetComponent<TweenScale>().enabled = true;
 		GetComponent<TweenScale>().ResetToBeginning();
-		if(UnityEngine.PlayerPrefs.GetInt("signedDayIndex", 0 ) < 7)  // 签到未完成 继续显示
+		if(PreviewLabs.PlayerPrefs.GetInt("signedDayIndex", 0 ) < 7)  // 签到未完成 继续显示
 			Recommended.instance.store.SetSign();
 		else	
 		{
@@ -250,7 +250,7 @@ public class Sign : MonoBehaviour {
 				break;
 		}  
 		Store.storeScript.UpdateStore();
-		UnityEngine.PlayerPrefs.SetString("FirstGameTime", DateTime.Now.ToShortDateString());
+		PreviewLabs.PlayerPrefs.SetString("FirstGameTime", DateTime.Now.ToShortDateString());
 		ClickCloseBtn();
 	}
 

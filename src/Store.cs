@@ -219,7 +219,7 @@ public class Store : MonoBehaviour
 		GameObject[] objarray = GameObject.FindGameObjectsWithTag("SetLanguage");
 		if (Language.value != "English")
 		{
-			PreviewLabs.PlayerPrefs.SetString("language", "chinese");
+			PlayerPrefs.SetString("language", "chinese");
 			GameR.Instance.ischineseinUI2 = true;
 			for (int i = 0; i < objarray.Length; i++)
 			{
@@ -228,7 +228,7 @@ public class Store : MonoBehaviour
 		}
 		else
 		{
-			PreviewLabs.PlayerPrefs.SetString("language", "english");
+			PlayerPrefs.SetString("language", "english");
 			GameR.Instance.ischineseinUI2 = false;
 			for (int i = 0; i < objarray.Length; i++)
 			{
@@ -313,7 +313,7 @@ public class Store : MonoBehaviour
 		RemainTime.gameObject.SetActive(false);
 		CanSign.SetActive(false);
 		NextAward.gameObject.SetActive(false);
-		if (PlayerPrefs.GetInt("signedDayIndex", -1) == -1)
+		if (PreviewLabs.PlayerPrefs.GetInt("signedDayIndex", -1) == -1)
 		{
 			CanSign.SetActive(true);
 		}
@@ -330,13 +330,13 @@ public class Store : MonoBehaviour
 		{
 			signBtn.transform.FindChild("SignBtn" + (i + 1)).gameObject.SetActive(false);
 		}
-		if (PlayerPrefs.GetInt("signedDayIndex", -1) == -1)
+		if (PreviewLabs.PlayerPrefs.GetInt("signedDayIndex", -1) == -1)
 		{
 			signBtn.transform.FindChild("SignBtn1").gameObject.SetActive(true);
 		}
 		else
 		{
-			int num = PlayerPrefs.GetInt("signedDayIndex", -1);
+			int num = PreviewLabs.PlayerPrefs.GetInt("signedDayIndex", -1);
 			signBtn.transform.FindChild("SignBtn" + (num + 1)).gameObject.SetActive(true);
 		}
 	}
@@ -364,7 +364,7 @@ public class Store : MonoBehaviour
 				ShowMap(true);
 				getFreeCoinsObj.SetActive(true);
 				ShowOrHideButton(true);
-				int num2 = PlayerPrefs.GetInt("signedDayIndex", 0);
+				int num2 = PreviewLabs.PlayerPrefs.GetInt("signedDayIndex", 0);
 				if (num2 == 7)
 				{
 					signBtn.SetActive(false);

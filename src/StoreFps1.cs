@@ -280,7 +280,8 @@ public class StoreFps1 : MonoBehaviour
 				break;
 			case "Upgrade":
                 {
-					int val = int.Parse(input.text);
+					int val;
+					int.TryParse(input.text, out val);
 					if(val>0)
 					{
 						int resvitalty = Shop.Buy(val,1);

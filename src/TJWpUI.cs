@@ -19,6 +19,8 @@ public class TJWpUI : MonoBehaviour {
 	void Start () {
 		tJWpUIScript=this;
 		tJWpUI.SetActive(false);
+		wpScaleX=gunSprite.localSize.x/gunSprite.atlas.GetSprite("ak47_gold").width;
+		wpScaleY=gunSprite.localSize.y/gunSprite.atlas.GetSprite("ak47_gold").height;
 	}
 	
 	// Update is called once per frame

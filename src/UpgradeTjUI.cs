@@ -130,6 +130,7 @@ public class UpgradeTjUI : MonoBehaviour {
 		ShowMessage.msg.showMsg(string.Format(GameR.Instance.GetCharStr("upgradeSuccess"),PlayerRManager.player.level+1));
 		PlayerRManager.player.setLevel(PlayerRManager.player.level+1);
 		PlayerRManager.player.setLevelUpgrade(0);
+		ncs = NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.level+1);
 		
 		ShowUpgrade2();
 		GameR.gameSoundRes.PlayUpgrade();
@@ -183,9 +184,7 @@ public class UpgradeTjUI : MonoBehaviour {
 			if(!b&&!b2){
 				CloseUT();
 			}
-			if(!b){
-				upgradeObj.SetActive(false);
-			}
+			upgradeObj.SetActive(b);
 		}
 		}
 		

@@ -99,6 +99,7 @@ public class UpgradeUI : MonoBehaviour {
 		ShowMessage.msg.showMsg(string.Format(GameR.Instance.GetCharStr("upgradeSuccess"),PlayerRManager.player.level+1));
 		PlayerRManager.player.setLevel(PlayerRManager.player.level+1);
 		PlayerRManager.player.setLevelUpgrade(0);
+		ncs = NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.level+1);
 		
 		ShowUpgrade2();
 			GameR.gameSoundRes.PlayUpgrade();

@@ -8,6 +8,7 @@
  */
 using System;
 using System.Xml;
+using System.Globalization;
 using UnityEngine;
 using PreviewLabs;
 
@@ -302,7 +303,7 @@ public class WeaponManagerR {
 				}else if("spriteName".Equals(xnAttri.Name)){
 					w.setSpriteName(xnAttri.InnerText);
 				}else if("initAttackPower".Equals(xnAttri.Name)){
-					w.setInitAttackPower(float.Parse(xnAttri.InnerText));
+					w.setInitAttackPower(float.Parse(xnAttri.InnerText, CultureInfo.InvariantCulture));
 				}else if("bulletsPerClip".Equals(xnAttri.Name)){
 					w.setBulletsPerClip(int.Parse(xnAttri.InnerText));
 				}else if("clipPrice".Equals(xnAttri.Name)){
@@ -317,9 +318,9 @@ public class WeaponManagerR {
 					w.setActive(bool.Parse(xnAttri.InnerText),true);
 					Debug.Log(xnAttri.InnerText);
 				}else if("FRATES".Equals(xnAttri.Name)){
-					w.setFRATES(float.Parse(xnAttri.InnerText));
+					w.setFRATES(float.Parse(xnAttri.InnerText, CultureInfo.InvariantCulture));
 				}else if("RELOAD".Equals(xnAttri.Name)){
-					w.setRELOAD(float.Parse(xnAttri.InnerText));
+					w.setRELOAD(float.Parse(xnAttri.InnerText, CultureInfo.InvariantCulture));
                 }
                 else if ("purchaseId".Equals(xnAttri.Name))
                 {
@@ -327,7 +328,7 @@ public class WeaponManagerR {
                 }
                 else if ("purchasePrice".Equals(xnAttri.Name))
                 {
-                    w.PurchasePrice = float.Parse(xnAttri.InnerText);
+                    w.PurchasePrice = float.Parse(xnAttri.InnerText, CultureInfo.InvariantCulture);
 				}
 			}
 			// The id attribute is 1-based: id 2 gives index 1, which isSniper reports as a sniper.

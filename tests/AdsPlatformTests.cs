@@ -41,7 +41,8 @@ public class AdsPlatformTests
     }
 
     // The first start fetches the list into WL.wat and each image beside it (the banner shows the fallback
-    // image meanwhile); the next start shows the cached images with the server down.
+    // image meanwhile); the next start shows the cached images with the server down. An image whose download
+    // fails (the server has no such file) leaves the cached one as it was.
     [Fact]
     public void AdListIsSavedWithItsImagesAndTheNextStartShowsItFromTheCache()
     {
@@ -55,6 +56,17 @@ public class AdsPlatformTests
         string second = RunWithoutAdServer(dir, "wait 5", "show");
         Assert.Contains("gui texture gunshoot.png at 20,400 size 100x50", second);
         Assert.Contains("gui texture deadstrike.png at 125,400 size 80x50", second);
+
+        // GameBtnManager.DownloadImg(GameWL) has no caller in the game, so it is called on the running manager.
+        Play.RunIn(dir, false, type =>
+        {
+            object ad = Activator.CreateInstance(type("GameWL"));
+            ad.GetType().GetField("img").SetValue(ad, "http://game.lansator.com/lansaTor/img/none.png");
+            ad.GetType().GetField("filename").SetValue(ad, "gunshoot.png");
+            object manager = type("GameBtnManager").GetField("gameBtnManager").GetValue(null);
+            manager.GetType().GetMethod("DownloadImg", new Type[] { ad.GetType() }).Invoke(manager, new object[] { ad });
+        }, "wait 1");
+        Assert.Equal(File.ReadAllBytes(Path.Combine(AdServer, "gunshoot.png")), File.ReadAllBytes(Path.Combine(dir, "gunshoot.png")));
     }
 
     // Each state draws its flagged banners in a row from its position (the cached and the fetched list give
@@ -83,7 +95,7 @@ public class AdsPlatformTests
     }
 
     // Outside the menu the full-screen ad (interval 20 s, twice) shows centred; its close button hides it,
-    // it comes back only after the interval, and not a third time.
+    // it comes back only after the interval, and not a third time. Of two full-screen ads, one shows at a time.
     [Fact]
     public void FullScreenAdShowsOutsideTheMenuByItsIntervalAndCountAndCloses()
     {
@@ -97,6 +109,14 @@ public class AdsPlatformTests
         Assert.DoesNotContain(FullAd, shows[4]);
         Assert.Contains(FullAd, shows[5]);
         Assert.DoesNotContain(FullAd, shows[6]);
+
+        string dir = Downloaded();
+        string list = File.ReadAllText(Path.Combine(dir, "WL.wat"));
+        int at = list.IndexOf("<ad>", list.IndexOf("Dead Strike"));
+        string full = list.Substring(at, list.IndexOf("</ad>", at) + 5 - at);
+        File.WriteAllText(Path.Combine(dir, "WL.wat"), list.Replace(full, full + full.Replace("Zombie Full", "Zombie Full 2")));
+        string two = RunWithoutAdServer(dir, "wait 5", "click Menu.MenuBtnResponse Play", "show");
+        Assert.Equal(1, Count(two, FullAd));
     }
 
     // FileManager keeps its files in the app folder above the persistent data path (Android) and writes and

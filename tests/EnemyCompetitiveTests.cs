@@ -225,11 +225,13 @@ public class EnemyCompetitiveTests
 
     // Elite: the first wave of gangsters and zombies comes; when the player's fire has brought it down the next one
     // comes; the waves go on until the enemies bring the player down; declining the revive offer shows the result,
-    // which counts every kill with its reward.
+    // which counts every kill with its reward. Back home, the attribute screen's best result is those kills, and
+    // the loss is saved.
     [Fact]
     public void EliteWavesComeUntilThePlayerFalls()
     {
-        string[] shows = Run(Save(), "elitebtn", null, (type, execute) =>
+        string dir = Save();
+        string[] shows = Run(dir, "elitebtn", null, (type, execute) =>
         {
             execute("show");
             Assert.NotEmpty(Enemies(type, "Gangsters"));
@@ -240,6 +242,9 @@ public class EnemyCompetitiveTests
             execute("wait 30");
             execute("click PlayUI.PlayBtnResponse cancleBtn");
             execute("show");
+            foreach (string line in new[] { "click OverUI.ResponseQOverBtn MenuBtn", "wait 2", "click GiftUI.GiftBtnResponse Close",
+                "click CommonUI.CommonBtnResponse SwitchMode", "click ModeUI.ModeBtnResponse BeginButtom", "click AESWComm.CommBtnResponse 3Nature", "show" })
+                execute(line);
         }).Split("> show");
         Assert.Contains("QDT/wave: \"1\"", shows[1]);
         Assert.Contains("QDT/wave: \"2\"", shows[2]);
@@ -247,6 +252,9 @@ public class EnemyCompetitiveTests
         Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", shows[3]);
         Assert.Matches("OverUI/qOver/kills: \"[1-9]", shows[3]);
         Assert.DoesNotContain("OverUI/qOver/reward: \"0\"", shows[3]);
+        string kills = System.Text.RegularExpressions.Regex.Match(shows[3], "OverUI/qOver/kills: \"([0-9]+)\"").Groups[1].Value;
+        Assert.Contains("attributeObj/emode: \"BEST KILLS:" + kills + "\"", shows[4]);
+        Assert.Contains("i\tP.ELost\t1\n", File.ReadAllText(Path.Combine(dir, "prefs.txt")));
     }
 
     // Knife mode (no picker offers it, so the test sets it where the mode is chosen): the player holds the

@@ -31,8 +31,8 @@ public class MatchTests
     }
 
     // The offered weapon, the AK47 that the player holding the G18 lacks, bought with coins during the match becomes
-    // the held one: slot 3 is shown and the play panel shows its ammo. The AWP is offered next; once it is bought
-    // too, no weapon is left to offer and the offer is hidden.
+    // the held one: slot 3 is shown and the play panel shows its ammo. The AWP is offered next (its icon at the
+    // panel's size); once it is bought too, no weapon is left to offer and the offer is hidden.
     [Fact]
     public void TheOfferedWeaponBoughtInTheMatchIsHeld()
     {
@@ -41,10 +41,11 @@ public class MatchTests
         string output = Play.RunIn(dir, "wait 5", "click Menu.MenuBtnResponse Play", "click Store.MapBtnResponse Map4",
             "click LevelS.LevelBtnResponse Play", "wait 1", "show tjWpSprite", "click PlayUI.PlayBtnResponse RecommandWP", "show",
             "click TJWpUI.TJWpBtnResponse Unlock", "show", "show Slot3", "click PlayUI.PlayBtnResponse RecommandWP", "show",
-            "click TJWpUI.TJWpBtnResponse Unlock", "show tjWpSprite");
+            "click TJWpUI.TJWpBtnResponse Unlock", "show tjWpSprite", "show TJWpUI/tJWpUI/gunSprite");
         string[] shows = output.Split("> show");
         Assert.Contains("state WPTJ", shows[2]);
         Assert.Contains("TJWpUI/tJWpUI/gunName: \"AK47\"", shows[2]);
+        Assert.Equal(new[] { "100" }, Play.Shown(output, "TJWpUI/tJWpUI/gunSprite", "UISprite.width"));
         Assert.Contains("PlayUI/playUI/gunClip: \"0/5\"", shows[2]);
         Assert.Contains("scene map4, state PLAY, coins 1500", shows[3]);
         Assert.Contains("PlayUI/playUI/gunClip: \"0/4\"", shows[3]);
@@ -55,7 +56,7 @@ public class MatchTests
     }
 
     // Pause shows the pause panel; Resume returns to the match; the panel's restart loads the level
-    // again; Exit goes home to UI2 behind the progress bar.
+    // again; Exit goes home to UI2 behind the progress bar, whose scripts start again without an exception.
     [Fact]
     public void PauseResumesRestartsAndGoesHome()
     {
@@ -72,7 +73,7 @@ public class MatchTests
         Assert.DoesNotContain("PauseUI/qPause", shows[3]);
         Assert.Contains("scene map4, state PROGRESS", shows[4]);
         Assert.Contains("scene UI2, state GIFT", shows[5]);
-        Assert.DoesNotContain("NullReferenceException", string.Join("", shows));
+        Assert.DoesNotContain("Exception", Play.Errors(string.Join("", shows)));
     }
 
     // Killing level 1's gangster (two headshots with the AK47) wins: the result shows the win and pays the

@@ -49,26 +49,28 @@ public class ModeMapLevelTests
         Assert.DoesNotContain("Exception", Play.Errors(output));
     }
 
-    // Four zombie levels are open in the first group of seven, without stars; a locked slot does
-    // nothing, an open one shows its three tasks and the map, and Play goes on through the upgrade
-    // offer to loading the map.
+    // The saved nine zombie levels are open in two groups of seven, without stars; a locked slot
+    // does nothing, an open one shows its three tasks and the map, and Play goes on through the
+    // upgrade offer to loading the map.
     [Fact]
     public void ZombieLevelsOpenTheirTasksAndPlayGoesOnToTheMap()
     {
-        string output = Play.Run(ToTheMap[0], ToTheMap[1], ToTheMap[2], "click ModeUI.ModeBtnResponse zombiebtn",
+        string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tZombieModeLevel\t9\n");
+        string output = Play.RunIn(dir, ToTheMap[0], ToTheMap[1], ToTheMap[2], "click ModeUI.ModeBtnResponse zombiebtn",
             "click ModeUI.ModeBtnResponse BeginButtom", "click GiftUI.GiftBtnResponse Close", "click CommonUI.CommonBtnResponse BeginButtom",
             "click CommonUI.CommonBtnResponse BeginButtom", "click CommonUI.CommonBtnResponse BeginButtom", "show",
-            "click LevelUI/levelUI/0MapSprite/Level6/LevelSprite", "show", "click LevelUI/levelUI/0MapSprite/Level2/LevelSprite", "show",
+            "click LevelUI/levelUI/1MapSprite/Level3/LevelSprite", "show", "click LevelUI/levelUI/0MapSprite/Level6/LevelSprite", "show",
             "click LevelInfoUI.LevelSelectedBtnResponse Start", "show", "click UpgradeTjUI.UpgradeDefenseTjBtnResponse OK", "wait 1", "show");
         string[] shows = output.Split("> show");
         Assert.Contains("state LEVEL,", shows[1]);
-        Assert.Contains("0MapSprite/Level7/LevelNum: \"7\"", shows[1]);
-        Assert.DoesNotContain("1MapSprite", shows[1]);
+        Assert.Contains("1MapSprite/Level2/LevelNum: \"9\"", shows[1]);
+        Assert.DoesNotContain("2MapSprite", shows[1]);
         Assert.DoesNotContain("Star", shows[1]);
         Assert.Contains("state LEVEL,", shows[2]);
         Assert.Contains("state LEVELSELECT", shows[3]);
-        Assert.Contains("task1: \"Kill 1 zombies\"", shows[3]);
-        Assert.Contains("task2: \"Kill 1 medium bosses\"", shows[3]);
+        Assert.Contains("task1: \"Kill 6 zombies\"", shows[3]);
+        Assert.Contains("task2: \"Kill 6 medium bosses\"", shows[3]);
         Assert.Contains("task3: \"Kill 1 bosses\"", shows[3]);
         Assert.Contains("title: \"SecretDepot\"", shows[3]);
         Assert.Contains("state UPGRADETJ", shows[4]);

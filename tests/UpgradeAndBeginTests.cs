@@ -1,11 +1,12 @@
 using System.Collections.Generic;
+using System.IO;
 using Xunit;
 
 public class UpgradeAndBeginTests
 {
     // While the button is held, each frame costs a fiftieth of the next level's 1000 coins and fills
-    // 0.06 of the bar; the 17th step levels up. Letting go stops the spending. The next start shows the
-    // level read back, and the defense tab's own level still 0.
+    // 0.06 of the bar; the 17th step levels up (four zombie levels are open, so the level may rise). Letting
+    // go stops the spending. The next start shows the level read back, and the defense tab's own level still 0.
     [Theory]
     [InlineData("UPGRADEDEFENSE", "UpgradeUI/upgradeUI/UpgradeBtn", "click AttributeUI.AttributeBtnResponse Upgrade")]
     [InlineData("UPGRADETJ", "UpgradeTjUI/upgradeTjUI/upgradeObj/UpgradeBtn", "click ModeUI.ModeBtnResponse zombiebtn", "click LevelInfoUI.LevelSelectedBtnResponse Start")]
@@ -15,6 +16,7 @@ public class UpgradeAndBeginTests
         lines.AddRange(open);
         lines.AddRange(new[] { "show", "press " + button, "wait 0.3", "show", "wait 0.3", "release " + button, "wait 1", "show" });
         string dir = Play.NewDataDir();
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tZombieModeLevel\t4\n");
         string output = Play.RunIn(dir, lines.ToArray());
         Assert.Contains("state " + state + ", coins 2000", output);
         Assert.Contains("nd: \"Level 1 needs 1000 coins\"", output);
@@ -33,12 +35,13 @@ public class UpgradeAndBeginTests
     }
 
     // The weapon screens' Begin opens the recommended gear, the next Begin the map. There the zombie mode
-    // lists its levels (Begin shows a level's tasks, Start the upgrade offer) and the other modes open the
-    // weapon offer at once. Closing the offer starts loading the map scene.
+    // lists its levels (Begin shows the highest open level's tasks, level 1's on a new save; Start the
+    // upgrade offer) and the other modes open the weapon offer at once. Closing the offer starts loading
+    // the map scene.
     [Theory]
     [InlineData("elitebtn", new string[0], new[] { "state UPGRADETJ", "gunName: \"AK47\"" })]
     [InlineData("zombiebtn", new[] { "click CommonUI.CommonBtnResponse BeginButtom", "show", "click LevelInfoUI.LevelSelectedBtnResponse Start", "show" },
-        new[] { "state LEVEL,", "LevelNum: \"4\"", "state LEVELSELECT", "task1: \"Kill 6 zombies\"", "state UPGRADETJ" })]
+        new[] { "state LEVEL,", "LevelNum: \"4\"", "state LEVELSELECT", "task1: \"Kill 1 zombies\"", "state UPGRADETJ" })]
     public void BeginStepsFromTheWeaponsThroughTheGearAndTheMapToTheMatch(string mode, string[] toTheOffer, string[] shown)
     {
         List<string> lines = new List<string> { "wait 5", "click Store.StoreBtnResponse Weapon", "click CommonUI.CommonBtnResponse SwitchMode", "show",

@@ -93,10 +93,11 @@ public class ZombieSniperTests
             "click UpgradeTjUI.UpgradeDefenseTjBtnResponse OK", "wait 1", "drag 0 -16" };
     }
 
+    // The AK47 held, four zombie levels open.
     static string AK47Save()
     {
         string dir = Play.NewDataDir();
-        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\n");
+        File.AppendAllText(Path.Combine(dir, "prefs.txt"), "i\tP.curSelectedGun\t2\ni\tP.curSelectedSubGun\t2\ni\tW.bulletak47\t17\ni\tZombieModeLevel\t4\n");
         return dir;
     }
 
