@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 public class GameManagerInterface
 {
-	public const string Server = "http://game.example:8080/games3/api?func=";
+	public const string Server = "https://game.example:8080/games3/api?func=";
     public static string session = null;
     public static string good_id=null;
 

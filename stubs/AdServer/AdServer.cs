@@ -20,7 +20,7 @@ public static class AdServer
     // Starts the server and points the host at it through GAME_HOSTS, unless that setting already names the host.
     public static void Start(string host)
     {
-        server.Start(host);
+        server.Start(host, false);
     }
 
     public static void Stop()

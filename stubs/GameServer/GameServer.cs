@@ -1,6 +1,7 @@
-// Stand-in for the game server (GameManagerInterface: loginByDevNo, exchangeGood_NS): a small HTTP server
+// Stand-in for the game server (GameManagerInterface: loginByDevNo, exchangeGood_NS): a small HTTPS server
 // on 127.0.0.1 answering from its own data. A device keeps one player record, and each redeem code of
 // codes.txt grants its good once; both are kept in the data folder (players.txt, redeemed.txt).
+// It answers over TLS only, with a self-signed certificate made at start (LoopbackServer.Certificate).
 using System;
 using System.IO;
 using System.Linq;
@@ -15,7 +16,7 @@ public static class GameServer
     // Starts the server and points the host at it through GAME_HOSTS, unless that setting already names the host.
     public static void Start(string host)
     {
-        server.Start(host);
+        server.Start(host, true);
     }
 
     public static void Stop()

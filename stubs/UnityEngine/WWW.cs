@@ -1,13 +1,20 @@
-// Engine stand-in: Unity's WWW, a real HTTP request (GET, or POST with a body), finished when constructed.
-// The setting GAME_HOSTS ("host=127.0.0.1:port,...") points named hosts at this machine.
+// Engine stand-in: Unity's WWW, a real HTTP or HTTPS request (GET, or POST with a body), finished when constructed.
+// The setting GAME_HOSTS ("host=127.0.0.1:port,...") points named hosts at this machine, keeping the request's
+// scheme; besides normally valid certificates only the loopback game server's self-signed one is trusted.
 using System;
 using System.Net.Http;
+using System.Net.Security;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 
 namespace UnityEngine
 {
     public class WWW : IDisposable
     {
-        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
+        static readonly HttpClient client = new HttpClient(new HttpClientHandler { ServerCertificateCustomValidationCallback = Trusted })
+        {
+            Timeout = TimeSpan.FromSeconds(5)
+        };
 
         public string error;
         public byte[] bytes = new byte[0];
@@ -35,6 +42,13 @@ namespace UnityEngine
             }
         }
 
+        // A normally valid certificate, or the one the loopback game server made at start.
+        static bool Trusted(HttpRequestMessage message, X509Certificate2 certificate, X509Chain chain, SslPolicyErrors errors)
+        {
+            return errors == SslPolicyErrors.None || certificate != null && LoopbackServer.Certificate != null
+                && certificate.GetCertHashString(HashAlgorithmName.SHA256) == LoopbackServer.Certificate.GetCertHashString(HashAlgorithmName.SHA256);
+        }
+
         static string Redirect(string url)
         {
             UriBuilder b = new UriBuilder(url);
@@ -44,7 +58,6 @@ namespace UnityEngine
                 if (p.Length == 2 && p[0].Trim() == b.Host)
                 {
                     Uri to = new Uri("http://" + p[1].Trim());
-                    b.Scheme = to.Scheme;
                     b.Host = to.Host;
                     b.Port = to.Port;
                 }
