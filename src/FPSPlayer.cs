@@ -286,7 +286,7 @@ public class FPSPlayer : MonoBehaviour {
 		PlayerWeapons weaponScript = weaponObj.GetComponent("PlayerWeapons") as PlayerWeapons;
 		WeaponBehavior weaponScript2 = weaponScript.weaponOrder[weaponScript.currentWeapon].GetComponent("WeaponBehavior") as WeaponBehavior;
 		// RELOAD LEVEL
-		if (Input.GetKey(restartScene))
+		if (Input.GetKey(restartScene) && !restarting)
 		{
 			Time.timeScale = 1.0f;
 			GameObject levelLoadObj = Instantiate(levelLoadFadeObj) as GameObject;

@@ -106,6 +106,7 @@ public class OverUI : MonoBehaviour {
 				case GameMode.SniperMode:GangsterManagerS.curSelectLevel--;break;
 				case GameMode.HostageRescue:HostageRescueModeManager.curSelectLevel--;break;
 				case GameMode.BreakBomb:BreakBombModeManager.curSelectLevel--;break;
+				case GameMode.ZombieMode:ZombieQModeManager.curSelectLevel--;break;
 				}
 			}
 
@@ -235,7 +236,7 @@ public class OverUI : MonoBehaviour {
 			if (GameR.gameManager.bWin) {
 				PlayerR player = PlayerRManager.player;
 				float rate = (float)player.shoothited / player.shootCount;
-				if (rate > 0.7f) {
+				if (rate > 0.7f || player.shootCount == 0) {
 					Invoke("star1", 1.0f);
 					Invoke("star2", 2.0f);
 					Invoke("star3", 3.0f);
@@ -273,7 +274,7 @@ public class OverUI : MonoBehaviour {
 				Debug.Log(player.shootCount);
 				int starCount;
 				Debug.Log("score:" + rate);
-				if (rate > 0.7f) {
+				if (rate > 0.7f || player.shootCount == 0) {
 					starCount = 3;
 					Invoke("star1", 1.0f);
 					Invoke("star2", 2.0f);
@@ -438,7 +439,7 @@ public class OverUI : MonoBehaviour {
 
 		ShowRateDelay ();
 
-		reward.text = (GameManagerR.rewardCoins * 3).ToString();
+		reward.text = GameManagerR.rewardCoins.ToString();
 	}
 	
 	private void EnableBtn() {

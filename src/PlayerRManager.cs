@@ -323,7 +323,7 @@ public class PlayerRManager : MonoBehaviour
 			}
 			return true;
 		}
-		if(GameR.propManager.getCurSelectedGrenades().getCount()<=0)
+		if(player.curSelectedGun == 8 && GameR.propManager.getCurSelectedGrenades().getCount()<=0)
 		{
 			GameSoundResPlayR.gameSoundResPlayR.DryFire();
 			ShowMessage.msg.showMsg(GameStringR.noBombs);
@@ -371,9 +371,14 @@ public class PlayerRManager : MonoBehaviour
 	
 	private void doShoot()
 	{
+		if(isKnife())
+		{
+			player.shootCount++;
+			DoKnifeShoot();
+			return;
+		}
 		SendMessage("ShootSound",SendMessageOptions.DontRequireReceiver);
 		
-		  player.shootCount++;
 		  if(player.curSelectedGun != 8)
 		  {
 			  if(!bSight)
@@ -432,6 +437,7 @@ public class PlayerRManager : MonoBehaviour
 			  prop.setCount(prop.getCount() - 1,false);
 			  BroadcastMessage("shoot1",SendMessageOptions.DontRequireReceiver);
 		  }	
+		  player.shootCount++;
 		  weapon.bullets -- ;
 	}
 	

@@ -37,7 +37,7 @@ public class BombHostageTests
         Assert.Contains("state PLAY", shows[3]);
         Assert.Contains("scene map1, state QGAMEOVER, coins 2074", shows[4]);
         Assert.Contains("OverUI/qOver/kills: \"2\"", shows[4]);
-        Assert.Contains("OverUI/qOver/reward: \"222\"", shows[4]);
+        Assert.Contains("OverUI/qOver/reward: \"74\"", shows[4]);
         Assert.Contains("OverUI/qOver/result: \"YOU WIN!\"", shows[4]);
     }
 

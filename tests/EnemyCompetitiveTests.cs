@@ -107,8 +107,7 @@ public class EnemyCompetitiveTests
     }
 
     // Competitive: the player turns to the nearest gangster and fires, again and again, with the AK47 upgraded to
-    // level 5 (90 a shot at the body, so two kill): the fiftieth kill wins, with the reward 650 paid in (the
-    // result's label shows it tripled).
+    // level 5 (90 a shot at the body, so two kill): the fiftieth kill wins, with the reward 650 paid in and shown.
     [Fact]
     public void CompetitiveIsWonAtFiftyKills()
     {
@@ -121,7 +120,7 @@ public class EnemyCompetitiveTests
         Assert.Contains("state QGAMEOVER, coins 2650", shows[1]);
         Assert.Contains("OverUI/qOver/result: \"YOU WIN!\"", shows[1]);
         Assert.Contains("OverUI/qOver/kills: \"50\"", shows[1]);
-        Assert.Contains("OverUI/qOver/reward: \"1950\"", shows[1]);
+        Assert.Contains("OverUI/qOver/reward: \"650\"", shows[1]);
     }
 
     // A kill gives 20 experience: at 90 of level 1's 100, the first gangster killed brings level 2 with 10 over, the
@@ -259,8 +258,8 @@ public class EnemyCompetitiveTests
 
     // Knife mode (no picker offers it, so the test sets it where the mode is chosen): the player holds the
     // secondary gun (the G18 here); fifty kills win with the knife reward (a coin a kill and a headshot: 100 paid
-    // in, the result's label shows it tripled); the gangsters' shots bring him down otherwise: the revive offer
-    // comes, and declining it shows the loss.
+    // in and shown); the gangsters' shots bring him down otherwise: the revive offer comes, and declining it shows
+    // the loss.
     [Fact]
     public void KnifeModeIsWonAtFiftyKillsAndLostWhenShotDown()
     {
@@ -287,7 +286,7 @@ public class EnemyCompetitiveTests
         Assert.Contains("PlayUI/playUI/gunClip: \"0/5\"", won[1]);
         Assert.Contains("state QGAMEOVER, coins 2100", won[2]);
         Assert.Contains("OverUI/qOver/result: \"YOU WIN!\"", won[2]);
-        Assert.Contains("OverUI/qOver/reward: \"300\"", won[2]);
+        Assert.Contains("OverUI/qOver/reward: \"100\"", won[2]);
         Assert.Contains("state REVIVE", lost[1]);
         Assert.Contains("OverUI/qOver/result: \"YOU FAIL\"", lost[2]);
     }

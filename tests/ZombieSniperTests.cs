@@ -107,12 +107,14 @@ public class ZombieSniperTests
     }
 
     // One headshot each takes the zombie (33 blood) and the medium boss (66), the next coming once the one
-    // before is down; the boss (1100) falls to 13 more: all three down wins the level.
+    // before is down; the boss (1100) falls to 13 more: all three down wins the level. Restart plays level 1
+    // again, where two headshots take two (level 2's medium boss, 132, would stand).
     [Fact]
     public void ZombieModeIsWonWhenEveryZombieOfTheLevelIsKilled()
     {
         string[] shows = Zombies("Level1", Lines("show", Shot, "wait 1", "show", Shot, "wait 1", "show",
-            "press PlayUI/playUI/FireBtn", "wait 2.5", "show")).Split("> show");
+            "press PlayUI/playUI/FireBtn", "wait 2.5", "show", "release PlayUI/playUI/FireBtn", "wait 5",
+            "click OverUI.ResponseQOverBtn RestartBtn", "wait 1", "drag 0 -16", Shot, "wait 1", Shot, "wait 1", "show")).Split("> show");
         Assert.Contains("PlayUI/playUI/killCount: \"0/3\"", shows[1]);
         Assert.Contains("PlayUI/playUI/killCount: \"1/3\"", shows[2]);
         Assert.Contains("PlayUI/playUI/killCount: \"2/3\"", shows[3]);
@@ -120,6 +122,8 @@ public class ZombieSniperTests
         Assert.Contains("OverUI/qOver/result: \"YOU WIN!\"", shows[4]);
         Assert.Contains("OverUI/qOver/kills: \"3\"", shows[4]);
         Assert.Contains("OverUI/qOver/headShots: \"3\"", shows[4]);
+        Assert.Contains("scene map1, state PLAY", shows[5]);
+        Assert.Contains("PlayUI/playUI/killCount: \"2/3\"", shows[5]);
     }
 
     // Level 4: left alone, its first wave of three reaches the crystal and strikes it (7.2 a blow, each
