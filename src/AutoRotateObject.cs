@@ -21,7 +21,7 @@ public class AutoRotateObject : MonoBehaviour
 	{
 		if (rotating)
 		{
-			transform.Rotate(Vector3.up * 60 * Time.deltaTime * dir);
+			transform.Rotate(Vector3.up * speed * Time.deltaTime * dir);
 		}
 	}
 	

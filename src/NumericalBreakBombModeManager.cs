@@ -78,7 +78,7 @@ public class NumericalBreakBombModeManager : MonoBehaviour {
 	
 		public static int getGangstersCount(int level){
 				
-				int n = (level % 10)+1;
+				int n = (level % 10);
 				if(n == 0){
 						n = 10;
 				}		

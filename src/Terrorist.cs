@@ -293,7 +293,7 @@ public class Terrorist : RoleI {
 			beginAttackTime=Time.time;
 		}
 			
-		if((Time.time-beginAttackTime)>=attackTimeInterval){
+		if((Time.time-beginAttackTime)>=attackTimeInterval && bulletsPerClip>0){
 				fireEffectParticleSystem.Play();
 				
 				// With probability hitPlayRandom, the shot damages the player and draws a tracer

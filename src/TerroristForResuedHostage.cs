@@ -8,7 +8,7 @@ using UnityEngine;
 public class TerroristForResuedHostage : Terrorist
 {
 	/// <summary>
-	/// Static, so the hostage list is found once and shared by every enemy of this type.
+	/// Static, so the hostage list is found once a level and shared by every enemy of this type.
 	/// </summary>
 	public static GameObject[] hostageObjs;	
 	private Transform hostageTran;
@@ -58,7 +58,7 @@ public class TerroristForResuedHostage : Terrorist
 	protected override void SeekHostageAi(){
 		bNursedHostage=true;
 		
-		if(hostageObjs==null){
+		if(hostageObjs==null || hostageObjs.Length==0 || hostageObjs[0]==null){
 			hostageObjs=GameObject.FindGameObjectsWithTag("Hostage");
 		}
 		

@@ -77,9 +77,9 @@ public class ZBSound : MonoBehaviour
 				zombieAudio.clip = zombieSound[Random.Range(0, zombieSound.Length)];
 				zombieAudio.Play();
 			}
-			
-            Invoke("ZombieSound", Random.Range(zombieQ.roarTime.x, zombieQ.roarTime.y));
 		}
+		
+        Invoke("ZombieSound", Random.Range(zombieQ.roarTime.x, zombieQ.roarTime.y));
 	}
 	
 	public void ZombieAttackSound()
@@ -98,9 +98,8 @@ public class ZBSound : MonoBehaviour
             // Played through the shared sound player, because this object's own sources vanish
             // when it is destroyed in the same frame.
             GamePlayR.gameSoundResPlay.PlayZDie(zombieDie[Random.Range(0, zombieDie.Length)]);
-			
-			bDeath = true;
 		}
+		bDeath = true;
 	}
 	
 	public void ZombieHitedSound()

@@ -23,21 +23,20 @@ public class BombHostageTests
     }
 
     // The player walks onto the bomb 4 ahead: the defuse bar fills in about 3.3 s and the bomb counts;
-    // aiming down at the two guards in line ahead and holding fire kills both, which wins level 1 with
-    // 74 coins (shown times 3).
+    // aiming down at the guard ahead and holding fire kills it, which wins level 1 with its coins, shown.
     [Fact]
     public void DefusingTheBombAndKillingTheGuardsWinsBreakBomb()
     {
         string[] shows = Play.RunSceneIn("Fps1", Save(), null, Lines("02BreakBombBtn", "show", "stick 0 1", "wait 1", "stick 0 0",
             "wait 2", "show", "wait 2", "show", "drag 0 -16", "press PlayUI/playUI/FireBtn", "wait 3", "show")).Split("> show");
         Assert.Contains("PlayUI/playUI/task: \"0/1\"", shows[1]);
-        Assert.Contains("PlayUI/playUI/killCount: \"0/2\"", shows[1]);
+        Assert.Contains("PlayUI/playUI/killCount: \"0/1\"", shows[1]);
         Assert.Contains("PlayUI/playUI/task: \"0/1\"", shows[2]);
         Assert.Contains("PlayUI/playUI/task: \"1/1\"", shows[3]);
         Assert.Contains("state PLAY", shows[3]);
-        Assert.Contains("scene map1, state QGAMEOVER, coins 2074", shows[4]);
-        Assert.Contains("OverUI/qOver/kills: \"2\"", shows[4]);
-        Assert.Contains("OverUI/qOver/reward: \"74\"", shows[4]);
+        Assert.Contains("scene map1, state QGAMEOVER, coins 2062", shows[4]);
+        Assert.Contains("OverUI/qOver/kills: \"1\"", shows[4]);
+        Assert.Contains("OverUI/qOver/reward: \"62\"", shows[4]);
         Assert.Contains("OverUI/qOver/result: \"YOU WIN!\"", shows[4]);
     }
 
@@ -99,12 +98,12 @@ public class BombHostageTests
         Assert.Equal(new[] { "SeekHostage" }, Play.Shown(output, "HostageGangster(Clone)", "TerroristForResuedHostage.roleState"));
     }
 
-    // Level 1 gives 70 s to defuse the bomb and kill the two guards, and 50 s to rescue the hostage and
-    // kill the guard: standing still runs the clock down to a loss (2 s are left after 69 s and 48 s).
+    // Level 1 gives 50 s to defuse the bomb and kill the guard, and 50 s to rescue the hostage and kill
+    // the guard: standing still runs the clock down to a loss (2 s are left after 49 s and 48 s).
     [Fact]
     public void TheTimeLimitRunningOutLosesBothModes()
     {
-        string[] shows = Play.RunSceneIn("Fps1", Save(), null, Lines("02BreakBombBtn", "wait 66", "show", "wait 2", "show")).Split("> show");
+        string[] shows = Play.RunSceneIn("Fps1", Save(), null, Lines("02BreakBombBtn", "wait 46", "show", "wait 2", "show")).Split("> show");
         Assert.Contains("PlayUI/playUI/leftTimeObj/leftTime: \"2\"", shows[1]);
         Assert.Contains("state PLAY", shows[1]);
         Assert.Contains("scene map1, state QGAMEOVER, coins 2000", shows[2]);

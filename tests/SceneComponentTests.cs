@@ -84,11 +84,12 @@ public class SceneComponentTests
         Assert.Equal("(128.0, 80.0, 256.0, 64.0)", Play.Shown(output, "GuiItems/Tip", "GUITexture.pixelInset")[0]);
     }
 
-    // Front end: in a second the showcase weapon yaws 60 degrees, a click stops it and the next turns it back
-    // the other way; its model stays at its origin; the light above turns toward it; the window right of
-    // the UI camera's centre tilts. Match: the fans spin, the elevator and the platform move between their
-    // points, a tracer flies forward at 10 a second and plays its ricochet once; the billboard faces the
-    // camera; when the player stands past 700 from the origin the roots shift back by that offset.
+    // Front end: in a second the showcase weapon yaws at its speed (50, give or take up to 10 at random: 56
+    // here), a click stops it and the next turns it back the other way; its model stays at its origin; the
+    // light above turns toward it; the window right of the UI camera's centre tilts. Match: the fans spin, the
+    // elevator and the platform move between their points, a tracer flies forward at 10 a second and plays its
+    // ricochet once; the billboard faces the camera; when the player stands past 700 from the origin the roots
+    // shift back by that offset.
     [Fact]
     public void SceneObjectsMove()
     {
@@ -113,7 +114,7 @@ public class SceneComponentTests
             game.Run("wait 0.1", "show Crate", "show PlayerObj/Player");
         });
         Func<string, string, string> shown = (path, key) => string.Join(" ", Play.Shown(output, path, key));
-        Assert.Equal("(-0.0, 62.0, 0.0) (-0.0, 62.0, 0.0) (-0.0, 30.0, 0.0)", shown("Showcase/Weapon", "rotation"));
+        Assert.Equal("(-0.0, 58.2, 0.0) (-0.0, 58.2, 0.0) (-0.0, 28.2, 0.0)", shown("Showcase/Weapon", "rotation"));
         Assert.Equal("(0.0, 0.0, 0.0)", shown("Showcase/Weapon/Model", "Transform.localPosition"));
         Assert.Equal("(45.0, 0.0, 0.0)", shown("Showcase/Light", "rotation"));
         Assert.Equal("(-0.0, 4.2, 0.0)", shown("UI Root/Camera/Window", "rotation"));
