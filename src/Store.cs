@@ -267,8 +267,7 @@ public class Store : MonoBehaviour
 		}
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			GameState num = GameR.gameState;
-			switch (num)
+			switch (GameR.gameState)
 			{
 			case GameState.LEVEL:
 				return;
@@ -336,8 +335,8 @@ public class Store : MonoBehaviour
 		}
 		else
 		{
-			int num = PreviewLabs.PlayerPrefs.GetInt("signedDayIndex", -1);
-			signBtn.transform.FindChild("SignBtn" + (num + 1)).gameObject.SetActive(true);
+			int signedDayIndex = PreviewLabs.PlayerPrefs.GetInt("signedDayIndex", -1);
+			signBtn.transform.FindChild("SignBtn" + (signedDayIndex + 1)).gameObject.SetActive(true);
 		}
 	}
 
@@ -357,15 +356,13 @@ public class Store : MonoBehaviour
 			bigGiftBtn01Obj.SetActive(false);
 			bigGiftBtn02Obj.SetActive(false);
 			UpdateStore();
-			GameState num = gameState;
-			switch (num)
+			switch (gameState)
 			{
 			case GameState.MAP:
 				ShowMap(true);
 				getFreeCoinsObj.SetActive(true);
 				ShowOrHideButton(true);
-				int num2 = PreviewLabs.PlayerPrefs.GetInt("signedDayIndex", 0);
-				if (num2 == 7)
+				if (PreviewLabs.PlayerPrefs.GetInt("signedDayIndex", 0) == 7)
 				{
 					signBtn.SetActive(false);
 				}
@@ -433,96 +430,92 @@ public class Store : MonoBehaviour
 
 	public bool StoreBtnResponse()
 	{
-		string text = BtnClick.btnname;
-		if (text != null)
+		switch (BtnClick.btnname)
 		{
-			switch (text)
+		case "GetFreeCoins":
+			AdTool.ShowAdAndVideo(AdTool.AdShowType.VideoAd02, delegate
 			{
-			case "GetFreeCoins":
-				AdTool.ShowAdAndVideo(AdTool.AdShowType.VideoAd02, delegate
-				{
-					PlayerRManager.player.setCoins(PlayerRManager.player.coins + 500);
-					ShowPopup.popups.Clear();
-					Popups item = new Popups(0, 500);
-					ShowPopup.popups.Add(item);
-					ShowPopup.Showpopup.showPopupList();
-					storeScript.UpdateStore();
-				});
-				break;
-			case "TabMap":
+				PlayerRManager.player.setCoins(PlayerRManager.player.coins + 500);
+				ShowPopup.popups.Clear();
+				Popups item = new Popups(0, 500);
+				ShowPopup.popups.Add(item);
+				ShowPopup.Showpopup.showPopupList();
+				storeScript.UpdateStore();
+			});
+			break;
+		case "TabMap":
+			ShowStore(true, GameState.MAP);
+			return true;
+		case "Weapon":
+			ShowStore(true, GameState.WEAPON);
+			return true;
+		case "Shop":
+			ShowStore(true, GameState.SHOP);
+			return true;
+		case "Defense":
+			ShowStore(true, GameState.DEFENSE);
+			return true;
+		case "Set":
+			ShowStore(true, GameState.SET);
+			return true;
+		case "Play":
+			Recommended.instance.ShowRecommend(false);
+			return false;
+		case "Back":
+			if (GameR.gameState == GameState.MAP && Application.platform == RuntimePlatform.Android)
+			{
+				AdTool.ShowAdAndVideo(AdTool.AdShowType.TableScreenAd01);
+				Exit.exitScript.ShowExit(true, true);
+			}
+			else if (GameR.gameState != GameState.MAP)
+			{
 				ShowStore(true, GameState.MAP);
-				return true;
-			case "Weapon":
-				ShowStore(true, GameState.WEAPON);
-				return true;
-			case "Shop":
-				ShowStore(true, GameState.SHOP);
-				return true;
-			case "Defense":
-				ShowStore(true, GameState.DEFENSE);
-				return true;
-			case "Set":
-				ShowStore(true, GameState.SET);
-				return true;
-			case "Play":
-				Recommended.instance.ShowRecommend(false);
-				return false;
-			case "Back":
-				if (GameR.gameState == GameState.MAP && Application.platform == RuntimePlatform.Android)
-				{
-					AdTool.ShowAdAndVideo(AdTool.AdShowType.TableScreenAd01);
-					Exit.exitScript.ShowExit(true, true);
-				}
-				else if (GameR.gameState != GameState.MAP)
-				{
-					ShowStore(true, GameState.MAP);
-				}
-				return false;
-			case "Rate":
-				U3dCallAndroid.rateGame();
-				return false;
-			case "Task":
-				U3dCallAndroid.showQuests(string.Empty + PlayerRManager.player.killCount);
-				return false;
-			case "ACHV":
+			}
+			return false;
+		case "Rate":
+			U3dCallAndroid.rateGame();
+			return false;
+		case "Task":
+			U3dCallAndroid.showQuests(string.Empty + PlayerRManager.player.killCount);
+			return false;
+		case "ACHV":
+		{
+			int highestLevel = 0;
+			for (int i = 0; i < 4; i++)
 			{
-				int num = 0;
-				for (int i = 0; i < 4; i++)
+				int sniperModeLevel = GameR.modeManager.getSniperModeLevel(i);
+				if (highestLevel < sniperModeLevel)
 				{
-					int sniperModeLevel = GameR.modeManager.getSniperModeLevel(i);
-					if (num < sniperModeLevel)
-					{
-						num = sniperModeLevel;
-					}
+					highestLevel = sniperModeLevel;
 				}
-				U3dCallAndroid.ShowAchievementsRequested(num);
-				break;
 			}
-			case "Game1":
-				U3dCallAndroid.OpenDownload("com.example.othergame");
-				break;
-			case "BigGiftPacksBtn4":
-				BuyBigGiftPacks.position = "pos5";
-				BuyBigGiftPacks.instance.ShowAward(BuyBigGiftPacks.AwardType.AwardType01);
-				break;
-			case "BigGiftPacksBtn5":
-				BuyBigGiftPacks.position = "pos5";
-				BuyBigGiftPacks.instance.ShowAward(BuyBigGiftPacks.AwardType.AwardType02);
-				break;
-			case "randomBtn01":
-				BuyBigGiftPacks.position = "pos2";
-				BuyBigGiftPacks.instance.ShowAward(BuyBigGiftPacks.AwardType.AwardType01);
-				break;
-			case "randomBtn02":
-				BuyBigGiftPacks.position = "pos2";
-				BuyBigGiftPacks.instance.ShowAward(BuyBigGiftPacks.AwardType.AwardType03);
-				break;
-			case "unlockedSureBtn":
-				unlockedTipsObj.SetActive(false);
-				unlockedTipsObj_1.SetActive(false);
-				unlockedTipsObj_2.SetActive(false);
-				break;
-			}
+			U3dCallAndroid.ShowAchievementsRequested(highestLevel);
+			break;
+		}
+		case "Game1":
+			U3dCallAndroid.OpenDownload("com.example.othergame");
+			break;
+		case "BigGiftPacksBtn4":
+			BuyBigGiftPacks.position = "pos5";
+			BuyBigGiftPacks.instance.ShowAward(BuyBigGiftPacks.AwardType.AwardType01);
+			break;
+		case "BigGiftPacksBtn5":
+			BuyBigGiftPacks.position = "pos5";
+			BuyBigGiftPacks.instance.ShowAward(BuyBigGiftPacks.AwardType.AwardType02);
+			break;
+		case "randomBtn01":
+			BuyBigGiftPacks.position = "pos2";
+			BuyBigGiftPacks.instance.ShowAward(BuyBigGiftPacks.AwardType.AwardType01);
+			break;
+		case "randomBtn02":
+			BuyBigGiftPacks.position = "pos2";
+			BuyBigGiftPacks.instance.ShowAward(BuyBigGiftPacks.AwardType.AwardType03);
+			break;
+		case "unlockedSureBtn":
+			unlockedTipsObj.SetActive(false);
+			unlockedTipsObj_1.SetActive(false);
+			unlockedTipsObj_2.SetActive(false);
+			break;
 		}
 		return false;
 	}
@@ -575,15 +568,15 @@ public class Store : MonoBehaviour
 			LevelNum.text = level.ToString();
 			if (level == 1)
 			{
-				LevelSlider.value = (float)LevelManager.instance.getexperience() / (float)LevelManager.instance.startExperience;
+				LevelSlider.value = (float)LevelManager.instance.getexperience() / LevelManager.instance.startExperience;
 			}
 			else if (level < 15)
 			{
-				LevelSlider.value = (float)LevelManager.instance.getexperience() / (float)(LevelManager.instance.startExperience + (level - 1) * LevelManager.instance.addExperience);
+				LevelSlider.value = (float)LevelManager.instance.getexperience() / (LevelManager.instance.startExperience + (level - 1) * LevelManager.instance.addExperience);
 			}
 			else
 			{
-				LevelSlider.value = (float)LevelManager.instance.getexperience() / (float)LevelManager.instance.maxExperience;
+				LevelSlider.value = (float)LevelManager.instance.getexperience() / LevelManager.instance.maxExperience;
 			}
 		}
 		else
@@ -596,41 +589,41 @@ public class Store : MonoBehaviour
 	{
 		if (BtnClick.btnname.StartsWith("Map"))
 		{
-			int num = int.Parse(BtnClick.btnname.Replace("Map", string.Empty));
-			if (num == 4)
+			int mapIndex = int.Parse(BtnClick.btnname.Replace("Map", string.Empty));
+			if (mapIndex == 4)
 			{
-				GameR.mapManager.SetCurMapIndex(num);
+				GameR.mapManager.SetCurMapIndex(mapIndex);
 				LevelS.levelScript.ShowLevelS(true);
 				return;
 			}
-			int num2 = 1;
-			string text = string.Empty;
-			switch (num)
+			int sniperModeLevel = 1;
+			string mapName = string.Empty;
+			switch (mapIndex)
 			{
 			case 1:
-				num2 = GameR.modeManager.getSniperModeLevel(1);
-				text = Menu.menuScript.MapNameEnglish[0];
+				sniperModeLevel = GameR.modeManager.getSniperModeLevel(1);
+				mapName = Menu.menuScript.MapNameEnglish[0];
 				break;
 			case 2:
-				num2 = GameR.modeManager.getSniperModeLevel(2);
-				text = Menu.menuScript.MapNameEnglish[1];
+				sniperModeLevel = GameR.modeManager.getSniperModeLevel(2);
+				mapName = Menu.menuScript.MapNameEnglish[1];
 				break;
 			case 3:
-				num2 = GameR.modeManager.getSniperModeLevel(3);
-				text = Menu.menuScript.MapNameEnglish[2];
+				sniperModeLevel = GameR.modeManager.getSniperModeLevel(3);
+				mapName = Menu.menuScript.MapNameEnglish[2];
 				break;
 			}
 			if (PlayerPrefs.GetString("language", string.Empty) == "chinese")
 			{
-				text = Menu.menuScript.MapNameChinese[num - 1];
+				mapName = Menu.menuScript.MapNameChinese[mapIndex - 1];
 			}
-			if (num2 <= limitLevel)
+			if (sniperModeLevel <= limitLevel)
 			{
-				ShowMessage.msg.showMsg(string.Format(GameR.Instance.GetCharStr("unlocked"), text));
+				ShowMessage.msg.showMsg(string.Format(GameR.Instance.GetCharStr("unlocked"), mapName));
 			}
 			else
 			{
-				GameR.mapManager.SetCurMapIndex(num);
+				GameR.mapManager.SetCurMapIndex(mapIndex);
 				LevelS.levelScript.ShowLevelS(true);
 			}
 		}
@@ -714,8 +707,7 @@ public class Store : MonoBehaviour
 	{
 		if (BtnClick.btnname.StartsWith("LW"))
 		{
-			int num = int.Parse(BtnClick.btnname.Replace("LW", string.Empty));
-			curSWp = num - 1;
+			curSWp = int.Parse(BtnClick.btnname.Replace("LW", string.Empty)) - 1;
 			ShowWeapon(true);
 		}
 		else if ("UnlockButton".Equals(BtnClick.btnname))
@@ -750,8 +742,8 @@ public class Store : MonoBehaviour
 			}
 			else
 			{
-				int num = Shop.Buy(1, weapon.price);
-				if (num > 0)
+				int bought = Shop.Buy(1, weapon.price);
+				if (bought > 0)
 				{
 					weapon.setActive(true, false);
 					if (weapon.getName() == "AWP")
@@ -781,19 +773,19 @@ public class Store : MonoBehaviour
 		}
 		else if ("BuyClipsButton".Equals(BtnClick.btnname))
 		{
-			WeaponR weapon2 = GameR.weaponManager.GetWeapon(curSWp);
-			if (!weapon2.active)
+			WeaponR selectedWeapon = GameR.weaponManager.GetWeapon(curSWp);
+			if (!selectedWeapon.active)
 			{
 				ShowMessage.msg.showMsg(GameStringR.cantBuyBullet);
 				return;
 			}
-			int clipPrice = weapon2.getClipPrice();
-			int num2 = Shop.Buy(5, clipPrice);
-			if (num2 > 0)
+			int clipPrice = selectedWeapon.getClipPrice();
+			int boughtClips = Shop.Buy(5, clipPrice);
+			if (boughtClips > 0)
 			{
-				weapon2.setClips(weapon2.clips + num2, false);
-				StatisticsTool.instance.buyGoods("Ammo", num2, "pos2");
-				StatisticsTool.instance.consumeGoods("Coins", num2 * clipPrice, "pos2");
+				selectedWeapon.setClips(selectedWeapon.clips + boughtClips, false);
+				StatisticsTool.instance.buyGoods("Ammo", boughtClips, "pos2");
+				StatisticsTool.instance.consumeGoods("Coins", boughtClips * clipPrice, "pos2");
 				GameR.gameSoundRes.PlayBuyBullet();
 				ShowWeapon(true);
 			}
@@ -848,7 +840,7 @@ public class Store : MonoBehaviour
 			GameR.SetGameState(GameState.DEFENSE);
 			medicalPrice.text = string.Empty + int.Parse(medicalCount.text) * GameR.propManager.getMedical().price;
 			defensePoint.text = string.Empty + PlayerRManager.player.deflevel;
-			armorValue.text = string.Empty + string.Format("{0:N1}", (float)(GameR.Instance.armorvalue * PlayerRManager.player.deflevel * 100) / (float)(GameR.Instance.armorvalue * PlayerRManager.player.deflevel + 100)) + "%";
+			armorValue.text = string.Format("{0:N1}", (float)(GameR.Instance.armorvalue * PlayerRManager.player.deflevel * 100) / (GameR.Instance.armorvalue * PlayerRManager.player.deflevel + 100)) + "%";
 			updateToNeed.text = Regex.Unescape(string.Format(GameR.Instance.GetCharStr("UpgradeToDefense"), PlayerRManager.player.deflevel + 1, NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.deflevel + 1)));
 			defense.SetActive(true);
 		}
@@ -860,12 +852,7 @@ public class Store : MonoBehaviour
 
 	public void DefenseBtnResponse()
 	{
-		string text = BtnClick.btnname;
-		if (text == null)
-		{
-			return;
-		}
-		switch (text)
+		switch (BtnClick.btnname)
 		{
 		case "Add":
 			medicalCount.text = string.Empty + (int.Parse(medicalCount.text) + 1);
@@ -873,27 +860,27 @@ public class Store : MonoBehaviour
 			break;
 		case "Reduce":
 		{
-			int num2 = int.Parse(medicalCount.text);
-			if (num2 > 1)
+			int count = int.Parse(medicalCount.text);
+			if (count > 1)
 			{
-				medicalCount.text = string.Empty + (num2 - 1);
+				medicalCount.text = string.Empty + (count - 1);
 				ShowDefense(true);
 			}
 			break;
 		}
 		case "BuyM":
 		{
-			PropR medical2 = GameR.propManager.getMedical();
-			int num3 = Shop.Buy(int.Parse(medicalCount.text), medical2.price);
-			if (num3 > 0)
+			PropR medicalProp = GameR.propManager.getMedical();
+			int bought = Shop.Buy(int.Parse(medicalCount.text), medicalProp.price);
+			if (bought > 0)
 			{
-				medical2.setCount(medical2.count + num3, false);
+				medicalProp.setCount(medicalProp.count + bought, false);
 				ShowPopup.popups.Clear();
-				Popups item2 = new Popups(8, num3);
-				ShowPopup.popups.Add(item2);
+				Popups item = new Popups(8, bought);
+				ShowPopup.popups.Add(item);
 				ShowPopup.Showpopup.showPopupList();
-				StatisticsTool.instance.buyGoods("Medical", num3, "pos1");
-				StatisticsTool.instance.consumeGoods("Coins", num3 * medical2.price, "pos1");
+				StatisticsTool.instance.buyGoods("Medical", bought, "pos1");
+				StatisticsTool.instance.consumeGoods("Coins", bought * medicalProp.price, "pos1");
 				ShowDefense(true);
 				UpdateStore();
 			}
@@ -901,13 +888,13 @@ public class Store : MonoBehaviour
 		}
 		case "Upgrade":
 		{
-			int num = NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.deflevel + 1);
-			int num4 = Shop.Buy(1, num);
-			if (num4 > 0)
+			int upgradeCost = NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.deflevel + 1);
+			int bought = Shop.Buy(1, upgradeCost);
+			if (bought > 0)
 			{
 				GameSoundResR.gameSoundRes.Playupgradesuccess();
 				PlayerRManager.player.setDefLevel(PlayerRManager.player.deflevel + 1);
-				StatisticsTool.instance.consumeGoods("Coins", num, "pos1");
+				StatisticsTool.instance.consumeGoods("Coins", upgradeCost, "pos1");
 				ShowDefense(true);
 				UpdateStore();
 			}
@@ -934,11 +921,9 @@ public class Store : MonoBehaviour
 		{
 			GameR.SetGameState(GameState.SET);
 			sensitivity.value = GameR.sensitivityValue * 0.5f - 0.1f;
-			string text = string.Format("{0:F}", GameR.sensitivityValue);
-			sensitivityV.text = string.Empty + text;
+			sensitivityV.text = string.Format("{0:F}", GameR.sensitivityValue);
 			smoothSpeedSlider.value = GameR.smoothSpeed * 0.5f - 0.1f;
-			string text2 = string.Format("{0:F}", GameR.smoothSpeed);
-			smoothSpeedLabel.text = string.Empty + text2;
+			smoothSpeedLabel.text = string.Format("{0:F}", GameR.smoothSpeed);
 			set.SetActive(true);
 		}
 		else
@@ -969,9 +954,9 @@ public class Store : MonoBehaviour
 
 	public void SetinfoSlider(WeaponR weapon, UISlider[] sliders)
 	{
-		sliders[0].value = (float)weapon.attackPower / 300f;
-		sliders[1].value = 1f / (float)weapon.FRATES / 15f;
-		sliders[2].value = 1f / (float)weapon.RELOAD * 3f / 5f;
+		sliders[0].value = weapon.attackPower / 300f;
+		sliders[1].value = 1f / weapon.FRATES / 15f;
+		sliders[2].value = 1f / weapon.RELOAD * 3f / 5f;
 		sliders[3].value = (float)weapon.bulletsPerClip / 60f;
 	}
 }
