@@ -75,8 +75,8 @@ public class LevelS : MonoBehaviour {
 			// Finds the page of the highest unlocked level. For 12, the division gives page 1, but
 			// level 12 is the last slot of page 0, so exact multiples step back one page; 13 stays
 			// on page 1.
-			curPage=sniperModeLevel/12;
-			if(sniperModeLevel>0&&sniperModeLevel%12==0){
+			curPage=sniperModeLevel/levelCount;
+			if(sniperModeLevel>0&&sniperModeLevel%levelCount==0){
 				curPage--;
 			}
 			

@@ -72,7 +72,7 @@ public class ShowPopup : MonoBehaviour {
 		}
 		else
 		{
-	   PictureName[id].transform.FindChild ("num").gameObject.GetComponent<UILabel>().text = string.Empty+"x" + num;
+	   PictureName[id].transform.FindChild ("num").gameObject.GetComponent<UILabel>().text = "x" + num;
 		}
 	}
 }
