@@ -83,8 +83,8 @@ public class Menu : MonoBehaviour {
 		// Levels default to 1, so a map with no saved sniper progress raises no notice while
 		// limitLevel is 1 or more. Example: limitLevel 5 and a saved level of 6 for map index 3
 		// fill the second tip slot, named with entry [2].
-		int widthSample = GameR.modeManager.getSniperModeLevel (3);
-		if (widthSample > Store.storeScript.limitLevel) {
+		int sniperLevel = GameR.modeManager.getSniperModeLevel (3);
+		if (sniperLevel > Store.storeScript.limitLevel) {
 			// Setting this flag right away makes each notice appear only once per saved profile.
 			if(!PreviewLabs.PlayerPrefs.GetBool("unlockedmap3",false))
 			{
@@ -109,8 +109,8 @@ public class Menu : MonoBehaviour {
 		}
 
 
-		widthSample = GameR.modeManager.getSniperModeLevel (2);
-		if (widthSample > Store.storeScript.limitLevel) {
+		sniperLevel = GameR.modeManager.getSniperModeLevel (2);
+		if (sniperLevel > Store.storeScript.limitLevel) {
 
 
 			if(!PreviewLabs.PlayerPrefs.GetBool("unlockedmap2",false))
@@ -135,8 +135,8 @@ public class Menu : MonoBehaviour {
 
 
 
-		widthSample = GameR.modeManager.getSniperModeLevel (1);
-		if (widthSample > Store.storeScript.limitLevel) {
+		sniperLevel = GameR.modeManager.getSniperModeLevel (1);
+		if (sniperLevel > Store.storeScript.limitLevel) {
 
 			if(!PreviewLabs.PlayerPrefs.GetBool("unlockedmap1",false))
 			{
