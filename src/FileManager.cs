@@ -29,18 +29,18 @@ public class FileManager  {
 		}
 		else if(Application.platform == RuntimePlatform.Android)
 		{
-			string ss = Application.persistentDataPath;
+			string folder = Application.persistentDataPath;
 			// On Android the file sits in the parent folder of the persistent data path.
-			ss = ss.Substring (0, ss.LastIndexOf ('/') );
-			return Path.Combine (ss, filename);
+			folder = folder.Substring (0, folder.LastIndexOf ('/') );
+			return Path.Combine (folder, filename);
 		}
 		else 
 		{
-			string path2;
-			path2 = Application.dataPath;
+			string folder;
+			folder = Application.dataPath;
 			// Any other platform uses the folder that contains the data folder.
-			path2 = path2.Substring(0, path2.LastIndexOf('/'));
-			return Path.Combine(path2, filename);
+			folder = folder.Substring(0, folder.LastIndexOf('/'));
+			return Path.Combine(folder, filename);
 		}
 	}
 	
@@ -59,7 +59,7 @@ public class FileManager  {
 		fs.Seek (0, SeekOrigin.Begin);
 		byte[] bs = new byte[fs.Length];
 		// Reads the whole file with a single Read call into a buffer sized to the file length.
-		fs.Read(bs, 0, (int)bs.Length);
+		fs.Read(bs, 0, bs.Length);
 		fs.Close();
 		return bs;
 	}
