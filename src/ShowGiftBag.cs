@@ -37,10 +37,10 @@ public class ShowGiftBag : MonoBehaviour {
 	}
 	
 	
-	public float abs(float num)
+	public float abs(float value)
 	{
-		if (num<0) num=-num;
-		return num;
+		if (value<0) value=-value;
+		return value;
 	}
 	
 	
