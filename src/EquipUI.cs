@@ -89,7 +89,7 @@ public class EquipUI : MonoBehaviour
 			// The row index comes from the pressed button's parent name, so a parent named
 			// "Frame2" yields 2. This relies on the names the row builders assign; a name without
 			// a number after "Frame" makes int.Parse throw.
-			int index = int.Parse(((Transform)(UIButton.current.transform.parent)).name.Replace("Frame", string.Empty));
+			int index = int.Parse(UIButton.current.transform.parent.name.Replace("Frame", string.Empty));
 			PropR prop = null;
 			switch(pc)
 			{		
@@ -158,7 +158,7 @@ public class EquipUI : MonoBehaviour
 		}
 		else if(btnname.Equals("ButtonEquip"))
 		{
-			int index = int.Parse(((Transform)(UIButton.current.transform.parent)).name.Replace("Frame", string.Empty));
+			int index = int.Parse(UIButton.current.transform.parent.name.Replace("Frame", string.Empty));
 			PropR prop = null;
 			switch(pc)
 			{

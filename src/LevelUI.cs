@@ -88,7 +88,7 @@ public class LevelUI : MonoBehaviour {
 			for(int j = 0; j < 7; j++)
 			{
 				// Group i, slot j holds level i*7+j+1, so group 1, slot 0 is level 8.
-				int level=(int)(i*7)+j+1;
+				int level=i*7+j+1;
 				
 				UILabel label=map.FindChild("Level"+(j+1)).FindChild("LevelNum").GetComponent<UILabel>();
 				label.text=""+level;
