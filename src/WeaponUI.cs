@@ -339,9 +339,7 @@ public class WeaponUI : MonoBehaviour
 			
 			inswp.parent = wpParent;
 			
-			Vector3 itemPos = weapon.localPosition;
-			
-			Vector3 pos = itemPos;
+			Vector3 pos = weapon.localPosition;
 			
 			// Rows are spaced 76 units downward, so row 2 sits 152 below the template.
 			pos.y -= i * 76;
