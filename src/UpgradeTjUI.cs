@@ -108,17 +108,17 @@ public class UpgradeTjUI : MonoBehaviour {
 		int huafei = ncs/50;
 		
 		
-		int c = PlayerRManager.player.coins-huafei;
+		int coinsLeft = PlayerRManager.player.coins-huafei;
 		
 		// A step is refused when the coins left would be zero or negative, so the balance can
 		// never be spent down to exactly 0. For example, 20 coins against a cost of 20 is
 		// rejected.
-		if(c<=0){
+		if(coinsLeft<=0){
 		ShowMessage.msg.showMsg(GameR.Instance.GetCharStr("noCoins"));
 		return;
 		}
 		
-		PlayerRManager.player.setCoins(c);
+		PlayerRManager.player.setCoins(coinsLeft);
 
 		// Each paid step adds 0.06, so the bar needs 17 steps to fill (17 × 0.06 = 1.02).
 		defenseSlider.value+=0.06f;
@@ -165,26 +165,26 @@ public class UpgradeTjUI : MonoBehaviour {
 		upgradeTjUI.SetActive(true);
 		GameR.SetGameState(GameState.UPGRADETJ);
 			
-		// Both sections are filled before deciding anything. b is false once the player's level
-		// has reached zombieModeLevel, and b2 is false when there is no recommendation.
-		bool b = ShowUpgrade2();
-		bool b2 = ShowRecommandWp();
+		// Both sections are filled before deciding anything. bUpgrade is false once the player's level
+		// has reached zombieModeLevel, and bRecommend is false when there is no recommendation.
+		bool bUpgrade = ShowUpgrade2();
+		bool bRecommend = ShowRecommandWp();
 		
 		// Outside zombie mode only the weapon offer counts, and the upgrade part is always hidden.
 		// In zombie mode the panel closes only when both parts are unavailable. Because closing
 		// can start a scene load, an empty panel opened from the map or level select goes straight
 		// on to loading.
 		if(GameR.modeManager.curMode!=GameMode.ZombieMode){
-			if(!b2){
+			if(!bRecommend){
 				CloseUT();
 			}
 			
 			upgradeObj.SetActive(false);
 		}else{
-			if(!b&&!b2){
+			if(!bUpgrade&&!bRecommend){
 				CloseUT();
 			}
-			upgradeObj.SetActive(b);
+			upgradeObj.SetActive(bUpgrade);
 		}
 		}
 		
