@@ -17,12 +17,12 @@ public class WeaponRecommend  {
 	
 	public static int getRecommendWeaponIndex(){
 		wrAl.Clear();
-		int r= getRecommendWeaponIndex(WR1);
-		if(r==-1){
-			r=getRecommendWeaponIndex(WR2);
+		int index= getRecommendWeaponIndex(WR1);
+		if(index==-1){
+			index=getRecommendWeaponIndex(WR2);
 		}
 		
-		return r;
+		return index;
 	}
 	
 	private static int getRecommendWeaponIndex(int[] WR){
@@ -35,8 +35,8 @@ public class WeaponRecommend  {
 		}
 		
 		if(wrAl.Count>0){
-			int r=Random.Range(0,wrAl.Count);
-			return (int)wrAl[r];
+			int pick=Random.Range(0,wrAl.Count);
+			return (int)wrAl[pick];
 		}else{
 			return -1;
 		}
