@@ -177,7 +177,7 @@ public class GameR : MonoBehaviour
         //统计 保留在home页面 多少分钟 页面统计
         StatisticsTool.instance.homePage();
 
-        FLAG = UnityEngine.Random.Range(0, 2) == 0 ? true : false;
+        FLAG = UnityEngine.Random.Range(0, 2) == 0;
     }
 
     #region 多语言通用语句

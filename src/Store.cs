@@ -291,7 +291,7 @@ public class Store : MonoBehaviour
 
 	public void UpdateStore()
 	{
-		if (!(GameR.propManager == null))
+		if (GameR.propManager != null)
 		{
 			medical.text = string.Empty + GameR.propManager.getMedical().getCount();
 			coins.text = string.Empty + PlayerRManager.player.coins;
@@ -538,8 +538,8 @@ public class Store : MonoBehaviour
 	private IEnumerator loadScene()
 	{
 		LScene = "map" + GameR.mapManager.curMapIndex;
-		GameR.@async = Application.LoadLevelAsync(LScene);
-		yield return GameR.@async;
+		GameR.async = Application.LoadLevelAsync(LScene);
+		yield return GameR.async;
 	}
 
 	public void ShowMap(bool bShow)
