@@ -111,9 +111,9 @@ public class PlayUI : MonoBehaviour
 
     }
     private bool isBoom = false;
-    public void ShowBombTips(bool flag)
+    public void ShowBombTips(bool bShow)
     {
-        if (flag)
+        if (bShow)
         {
             bombTipsObj.SetActive(true);
             bombTipsObj.GetComponent<TweenAlpha>().ResetToBeginning();
@@ -971,7 +971,7 @@ public class PlayUI : MonoBehaviour
                 {
                     case GameMode.SniperMode:
                         residueTime = (int)(GangsterManagerS.timeLimit - (Time.time - GangsterManagerS.playTime));
-                        leftTime.text = string.Empty + (residueTime).ToString();
+                        leftTime.text = (residueTime).ToString();
                         if (residueTime <= 0)
                         {
                             GameR.SetGameState(GameState.REVIVE);
@@ -990,7 +990,7 @@ public class PlayUI : MonoBehaviour
                         break;
                     case GameMode.BreakBomb:
                         residueTime = (int)(BreakBombModeManager.timeLimit - (Time.time - BreakBombModeManager.playTime));
-                        leftTime.text = string.Empty + (residueTime).ToString();
+                        leftTime.text = (residueTime).ToString();
                         if (residueTime <= 0)
                         {
                             GameR.gameManager.bGameOver = true;
@@ -1000,7 +1000,7 @@ public class PlayUI : MonoBehaviour
                         break;
                     case GameMode.HostageRescue:
                         residueTime = (int)(HostageRescueModeManager.timeLimit - (Time.time - HostageRescueModeManager.playTime));
-                        leftTime.text = string.Empty + (residueTime).ToString();
+                        leftTime.text = (residueTime).ToString();
                         if (residueTime <= 0)
                         {
                             GameR.gameManager.bGameOver = true;
