@@ -10,7 +10,7 @@ public class JujiSoundController : MonoBehaviour
 
 	private void Start()
 	{
-		audio = base.gameObject.AddComponent("AudioSource") as AudioSource;
+		audio = gameObject.AddComponent("AudioSource") as AudioSource;
 		audio.loop = false;
 		audio.playOnAwake = false;
 		audio.volume = 1f;
