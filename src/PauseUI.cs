@@ -37,12 +37,10 @@ public class PauseUI : MonoBehaviour {
 		GameR.SetGameState(GameState.PAUSE);
 
 		sensitivity.value = GameR.sensitivityValue * 0.5f - 0.1f;
-		string str = string.Format ("{0:F}",GameR.sensitivityValue);
-		sensitivityValue.text = "" + str;
+		sensitivityValue.text = string.Format ("{0:F}",GameR.sensitivityValue);
 
 		smoothSpeedSlider.value = GameR.smoothSpeed * 0.5f - 0.1f;
-		string str2 = string.Format ("{0:F}",GameR.smoothSpeed);
-		smoothSpeedLabel.text = "" + str2;
+		smoothSpeedLabel.text = string.Format ("{0:F}",GameR.smoothSpeed);
 
 		qPause.SetActiveRecursively (true);
 
@@ -52,13 +50,13 @@ public class PauseUI : MonoBehaviour {
 	public void SensitivityChange()
 	{
 		GameR.sensitivityValue = (sensitivity.value + 0.1f) * 2.0f;
-		sensitivityValue.text = "" + GameR.sensitivityValue.ToString ("0.00");
+		sensitivityValue.text = GameR.sensitivityValue.ToString ("0.00");
 	}
 
 	public void SmoothSpeedChange()
 	{
 		GameR.smoothSpeed = (smoothSpeedSlider.value + 0.1f) * 2.0f;
-		smoothSpeedLabel.text = "" + GameR.smoothSpeed.ToString ("0.00");
+		smoothSpeedLabel.text = GameR.smoothSpeed.ToString ("0.00");
 	}
 
 
