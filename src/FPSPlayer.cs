@@ -284,7 +284,7 @@ public class FPSPlayer : MonoBehaviour {
 		Ironsights ironSights = GetComponent("Ironsights") as Ironsights;
 		FPSRigidBodyWalker walker = GetComponent("FPSRigidBodyWalker") as FPSRigidBodyWalker;
 		PlayerWeapons weaponScript = weaponObj.GetComponent("PlayerWeapons") as PlayerWeapons;
-		WeaponBehavior weaponScript2 = weaponScript.weaponOrder[weaponScript.currentWeapon].GetComponent("WeaponBehavior") as WeaponBehavior;
+		WeaponBehavior weaponBehavior = weaponScript.weaponOrder[weaponScript.currentWeapon].GetComponent("WeaponBehavior") as WeaponBehavior;
 		// RELOAD LEVEL
 		if (Input.GetKey(restartScene) && !restarting)
 		{
@@ -305,7 +305,7 @@ public class FPSPlayer : MonoBehaviour {
 
 			}
 		}
-    if (PlayUI.playUIScript.bZoom && (weaponScript2.canZoom && !walker.climbing || weaponScript2.canZoom && !walker.lowerGunForClimb))
+    if (PlayUI.playUIScript.bZoom && (weaponBehavior.canZoom && !walker.climbing || weaponBehavior.canZoom && !walker.lowerGunForClimb))
     {
       if (!zoomStartState)
       {
@@ -344,7 +344,7 @@ public class FPSPlayer : MonoBehaviour {
 		// CROSSHAIR VISIBILITY
 		if (ironSights.reloading || zoomed)
 		{
-			if (weaponScript2.meleeSwingDelay == 0 && !weaponScript2.unarmed)
+			if (weaponBehavior.meleeSwingDelay == 0 && !weaponBehavior.unarmed)
 			{
 				if (crosshairVisibleState)
 				{
@@ -353,8 +353,8 @@ public class FPSPlayer : MonoBehaviour {
 				}
 			}
 		}
-		else if ((weaponScript2.bulletsPerClip != weaponScript2.bulletsToReload && weaponScript2.reloadLastStartTime + weaponScript2.reloadLastTime < Time.time) ||
-			weaponScript2.bulletsPerClip == weaponScript2.bulletsToReload)
+		else if ((weaponBehavior.bulletsPerClip != weaponBehavior.bulletsToReload && weaponBehavior.reloadLastStartTime + weaponBehavior.reloadLastTime < Time.time) ||
+			weaponBehavior.bulletsPerClip == weaponBehavior.bulletsToReload)
 		{
 			if (!crosshairVisibleState && zoomStopTime + 0.20f < Time.time)
 			{
@@ -363,7 +363,7 @@ public class FPSPlayer : MonoBehaviour {
 			}
 		}
 
-		if (weaponScript2.showAimingCrosshair)
+		if (weaponBehavior.showAimingCrosshair)
 			{
 				reticleColor.a = 0.25f;
 				(CrosshairGuiObjInstance.GetComponent("GUITexture") as GUITexture).color = reticleColor;
@@ -374,7 +374,7 @@ public class FPSPlayer : MonoBehaviour {
 				(CrosshairGuiObjInstance.GetComponent("GUITexture") as GUITexture).color = reticleColor;
 			}
 
-		if (!ironSights.reloading && !weaponScript2.lastReload && !weaponScript.switching)
+		if (!ironSights.reloading && !weaponBehavior.lastReload && !weaponScript.switching)
 		{
 			if (!walker.canRun || walker.inputY == 0)
 			{
