@@ -158,7 +158,7 @@ public class OverUI : MonoBehaviour {
 				PlayerRManager.player.setCoins(PlayerRManager.player.coins + GameManagerR.rewardCoins * 2);
 				ShowMessage.msg.showMsg(string.Format(GameR.Instance.GetCharStr("Get1000Coins"), GameManagerR.rewardCoins * 2));
 				PlayUI.playUIScript.updatePlayData();
-				GetFreeCoinsObj.SetActive(failTopObj==null?false:true);
+				GetFreeCoinsObj.SetActive(failTopObj!=null);
 				GetFreeCoinsObj.GetComponent<BoxCollider>().enabled=false;
 				GetFreeCoinsObj.transform.FindChild("hide").gameObject.SetActive(true);
 			});
