@@ -130,8 +130,8 @@ public class MapManagerR {
 	public void ClearAllMaps()
 	{
 		GameObject[] obss = GameObject.FindGameObjectsWithTag ("MAP");
-		foreach (GameObject obj in obss) {
-			UnityEngine.Object.Destroy (obj.gameObject);
+		foreach (GameObject mapObject in obss) {
+			UnityEngine.Object.Destroy (mapObject.gameObject);
 		}
 	}
 

@@ -334,24 +334,24 @@ public class PlayerRManager : MonoBehaviour
 	
 	private bool isJuji()
 	{
-		bool flag = false;
+		bool found = false;
 		for(int i = 0;i<WeaponManagerR.wpSniperIndex.Length;i++)
 		{
 			if(player.curSelectedGun == WeaponManagerR.wpSniperIndex[i])
-				flag = true;
+				found = true;
 		}
-		return flag;
+		return found;
 	}
 	
 	private bool isKnife()
 	{
-		bool flag = false;
+		bool found = false;
 		for(int i = 0;i<WeaponManagerR.wpKnifeIndex.Length;i++)
 		{
 			if(player.curSelectedGun == WeaponManagerR.wpKnifeIndex[i])
-				flag = true;
+				found = true;
 		}
-		return flag;
+		return found;
 	}
 	
 	
@@ -443,8 +443,8 @@ public class PlayerRManager : MonoBehaviour
 	
 	private void ThrowBomb() 
 	{
-		GameObject obj = Instantiate(bomb, shootPos.transform.position, Quaternion.identity) as GameObject;
-		obj.rigidbody.AddForce(playerController.transform.forward*2500);
+		GameObject thrownBomb = Instantiate(bomb, shootPos.transform.position, Quaternion.identity) as GameObject;
+		thrownBomb.rigidbody.AddForce(playerController.transform.forward*2500);
 	}
 	private void DoKnifeShoot()
 	{
