@@ -21,7 +21,7 @@ public class Hk23SoundController : MonoBehaviour
 
 	private void Awake()
 	{
-		audio = base.gameObject.AddComponent("AudioSource") as AudioSource;
+		audio = gameObject.AddComponent("AudioSource") as AudioSource;
 		audio.loop = false;
 		audio.playOnAwake = false;
 		audio.clip = Shoot;
