@@ -44,7 +44,7 @@ public class NumericalHostageRescueModeManager {
 				if (GameR.gameManager.ydcount <= 4) {
 						return 0.1f;
 				} else {
-						return 0.15f + (0.006f * (float)ai);
+						return 0.15f + (0.006f * ai);
 				}
 		}
 	
