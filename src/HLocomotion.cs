@@ -24,8 +24,8 @@ public class HLocomotion
 
 	public void DoUp()
 	{
-		AnimatorStateInfo currentAnimatorStateInfo = m_Animator.GetCurrentAnimatorStateInfo(0);
-		if (!currentAnimatorStateInfo.IsName("Base Layer.up"))
+		AnimatorStateInfo currentState = m_Animator.GetCurrentAnimatorStateInfo(0);
+		if (!currentState.IsName("Base Layer.up"))
 		{
 			m_Animator.SetInteger(m_iBLState, 0);
 			bUp = true;
@@ -34,7 +34,7 @@ public class HLocomotion
 		{
 			// normalizedTime reaching 1 means one full play of the up clip; bUp makes
 			// StandComplete fire only once per rise.
-			if (bUp && currentAnimatorStateInfo.normalizedTime >= 1f)
+			if (bUp && currentState.normalizedTime >= 1f)
 			{
 				bUp = false;
 				hostage.StandComplete();
