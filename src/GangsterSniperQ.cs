@@ -12,9 +12,9 @@ public class GangsterSniperQ : GangsterQ
 		if (Time.time - beginAttackTime >= attackTimeInterval)
 		{
 			fireEffectParticleSystem.Play();
-			if (UnityEngine.Random.value <= hitPlayRandom && RoleImp.playerObj)
+			if (UnityEngine.Random.value <= hitPlayRandom && playerObj)
 			{
-				RoleImp.playerObj.SendMessage("ApplyDamage", attackforce, SendMessageOptions.DontRequireReceiver);
+				playerObj.SendMessage("ApplyDamage", attackforce, SendMessageOptions.DontRequireReceiver);
 			}
 			bulletsPerClip--;
 			beginAttackTime = Time.time;
