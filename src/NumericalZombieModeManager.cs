@@ -53,13 +53,13 @@ public class NumericalZombieModeManager {
 			}
 		
 			Debug.Log("hitedCount:" + hitedCount);
-			Debug.Log("PRICE:" + ((float)currentWp.clipPrice/(float)currentWp.bulletsPerClip));
+			Debug.Log("PRICE:" + ((float)currentWp.clipPrice/currentWp.bulletsPerClip));
 		
 			float rw = 0;
 			if(GameR.modeManager.curMode == GameMode.ZombieMode){
-					rw = (float)currentWp.clipPrice/(float)currentWp.bulletsPerClip * hitedCount * 1.3f;
+					rw = (float)currentWp.clipPrice/currentWp.bulletsPerClip * hitedCount * 1.3f;
 			}else{
-					rw = (float)currentWp.clipPrice/(float)currentWp.bulletsPerClip * hitedCount * 2;
+					rw = (float)currentWp.clipPrice/currentWp.bulletsPerClip * hitedCount * 2;
 			}
 
 			Debug.Log("rewardCoins:" + rw);
