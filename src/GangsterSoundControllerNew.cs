@@ -37,7 +37,7 @@ public class GangsterSoundControllerNew : MonoBehaviour
 	private void Start()
 	{
 		GameSoundResPlayR gameSoundResPleay = GamePlayR.gameSoundResPlay;
-		gAudio = base.gameObject.AddComponent("AudioSource") as AudioSource;
+		gAudio = gameObject.AddComponent("AudioSource") as AudioSource;
 		gAudio.loop = false;
 		gAudio.playOnAwake = false;
 		gAudio.volume = 1f;
