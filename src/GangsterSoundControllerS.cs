@@ -25,7 +25,7 @@ public class GangsterSoundControllerS : MonoBehaviour
 
 	private void Start()
 	{
-		audio = base.gameObject.AddComponent("AudioSource") as AudioSource;
+		audio = gameObject.AddComponent("AudioSource") as AudioSource;
 		audio.loop = false;
 		audio.playOnAwake = false;
 		audio.volume = 1f;
@@ -40,8 +40,8 @@ public class GangsterSoundControllerS : MonoBehaviour
 	{
 		if (GameR.bSound)
 		{
-			int num = UnityEngine.Random.Range(0, GamePlayR.gameSoundResPlay.die.Length);
-			audio.clip = GamePlayR.gameSoundResPlay.die[num];
+			int dieIndex = UnityEngine.Random.Range(0, GamePlayR.gameSoundResPlay.die.Length);
+			audio.clip = GamePlayR.gameSoundResPlay.die[dieIndex];
 			audio.Play();
 		}
 	}

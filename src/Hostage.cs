@@ -43,7 +43,7 @@ public class Hostage : MonoBehaviour
 	{
 		if (!bRescued)
 		{
-			AudioSource.PlayClipAtPoint(GamePlayR.gameSoundResPlay.GetHelpMe(), base.transform.position);
+			AudioSource.PlayClipAtPoint(GamePlayR.gameSoundResPlay.GetHelpMe(), transform.position);
 			Invoke("PlayHelpMe", UnityEngine.Random.Range(2f, 4.5f));
 		}
 	}
@@ -87,7 +87,7 @@ public class Hostage : MonoBehaviour
 		roleState = HostageRoleState.Stand;
 		bRescued = true;
 		HostageRescueModeManager.hostageRescueModeManager.CheckHostage();
-		AudioSource.PlayClipAtPoint(GamePlayR.gameSoundResPlay.GetThanks(), base.transform.position);
+		AudioSource.PlayClipAtPoint(GamePlayR.gameSoundResPlay.GetThanks(), transform.position);
 	}
 
 	private void UpdateAnim()
