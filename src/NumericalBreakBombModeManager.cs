@@ -41,7 +41,7 @@ public class NumericalBreakBombModeManager : MonoBehaviour {
 				if (GameR.gameManager.ydcount <= 1) {
 						return 0.1f;
 				} else {
-						return 0.15f + (0.006f * (float)ai);
+						return 0.15f + (0.006f * ai);
 				}
 		}
 	

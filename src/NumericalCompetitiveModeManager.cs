@@ -48,7 +48,7 @@ public class NumericalCompetitiveModeManager {
 			{
 					return 0.1f;
 			}else{
-					return 0.15f + (0.006f * (float)ai);
+					return 0.15f + (0.006f * ai);
 			}
 	}
 	

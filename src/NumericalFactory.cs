@@ -14,7 +14,7 @@ public class NumericalFactory {
 				gangster.SetAttackforce(NumericalCompetitiveModeManager.getAtk());
 				gangster.SetDefense(NumericalCompetitiveModeManager.getDefense());
 				gangster.SetBlood(NumericalCompetitiveModeManager.geHp());
-				if(((Terrorist)gangster).gtType == GType.GT47)
+				if(gangster.gtType == GType.GT47)
 				{
 						gangster.SetAttackTimeInterval(NumericalCompetitiveModeManager.getAK47AttackTimeInterval());
 				}
@@ -65,7 +65,7 @@ public class NumericalFactory {
 					gangster.SetDefense(1);
 					gangster.SetBlood(NumericalEliteModeManager.geHp());
 	
-					if(((Terrorist)gangster).gtType == GType.GT47)
+					if(gangster.gtType == GType.GT47)
 					{
 							gangster.SetAttackTimeInterval(NumericalEliteModeManager.getAK47AttackTimeInterval());
 					}

@@ -22,7 +22,7 @@ public class NumericalKnifeModeManager {
 			if(kill + headkill == 0){
 					return 0;
 			}	
-			int get = (int)(kill + headkill);
+			int get = kill + headkill;
 					
 			return get;
 					
