@@ -8,7 +8,7 @@ public class Tutorial5 : MonoBehaviour
 {
 	public void SetDurationToCurrentProgress()
 	{
-		UITweener[] col = GetComponentsInChildren<UITweener>() as UITweener[];
+		UITweener[] col = GetComponentsInChildren<UITweener>();
 		
 		foreach (UITweener c in col)
 		{
